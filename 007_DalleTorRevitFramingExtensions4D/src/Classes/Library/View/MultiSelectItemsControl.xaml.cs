@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+using DalleTor.CommonControls.KeyboardExtensions;
+using DalleTor.Wpf.Extensions;
+using DalleTor.Wpf.Extensions.Editors;
+using DalleTor.Wpf.Extensions.ItemsControlDataTemplateSelection;
+
+namespace DalleTor.Revit.FramingExtensions4D.Classes.Library.View
+{
+    /// <summary>
+    /// Interaction logic for MultiSelectItemsControl.xaml
+    /// </summary>
+    public partial class MultiSelectItemsControl : UserControl
+    {
+        /// <summary>
+        /// No logic beyond loading the XAML; behaviour comes from its markup.
+        /// </summary>
+        public MultiSelectItemsControl()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

@@ -1,0 +1,69 @@
+using DalleTor.ElementUtils;
+using DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport;
+using DalleTor.Revit.FramingExtensions4D.Resources.ML;
+using Autodesk.Revit.DB;
+
+namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop
+{
+    public class ViewConfigItem
+    {
+        /// <summary>
+        /// Returns true when the view is null, the prefix plus name is blank, or any exception
+        /// escapes; false only when the view ends up with a name other than prefix plus name.
+        /// </summary>
+        public bool SetViewName(View view, string name, string viewNamePrefix = "",
+                                bool tryToSetOtherNameIfFailedToSetPassedOne = false,
+                                bool addErrorsToLog = true)
+        {
+            try
+            {
+                if (view != null && !string.IsNullOrWhiteSpace(viewNamePrefix + name))
+                {
+                    if(tryToSetOtherNameIfFailedToSetPassedOne)
+                    {
+                        var viewNameToSet = name;
+
+                        // Tries the name, then name1 to name4, each with the prefix; stops at the
+                        // first call that doesn't throw.
+                        for(int i = 1; i <= 5; i++)
+                        {
+                            try
+                            {
+                                view.SetViewName(viewNamePrefix + viewNameToSet);
+
+                                break;
+                            }
+                            catch
+                            {
+                                viewNameToSet = name + i.ToString();
+                            }
+
+                        }
+                    }
+                    else
+                    {
+                        // A throw here skips the report and returns true.
+                        view.SetViewName(viewNamePrefix + name);
+                    }
+
+                    /// failed to set view name report
+                    if (view.GetViewName() != viewNamePrefix + name)
+                    {
+                        // A numbered variant that was set still counts as a failure here.
+                        if (addErrorsToLog)
+                        {
+                            AssemblyErrorLoger.Log(ReportItemType.SettingAssemblyViewNameFailed,
+                                view, string.Format(SmartAssembliesML.GetString(SmartAssemblies.warnSettingAssemblyViewNameFailed),
+                                viewNamePrefix + name));
+                        }
+
+                        return false;
+                    }
+                }
+            }
+            catch { }
+
+            return true;
+        }
+    }
+}

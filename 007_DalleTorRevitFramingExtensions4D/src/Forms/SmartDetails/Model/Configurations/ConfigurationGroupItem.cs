@@ -1,0 +1,35 @@
+using Ac.Mui;
+using DalleTor.Common.Model;
+
+namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurations {
+  public class ConfigurationGroupItem : DisplayModel {
+    public ConfigurationGroupItem() { }
+    public ConfigurationGroupItem(string id, string name) : base(id, name) { }
+
+    public bool IsEqualTo(ConfigurationGroupItem other) =>
+      Name == other.Name;
+
+    public static ConfigurationGroupItem GetNotAssignedItem() =>
+      new ConfigurationGroupItem("-1", Localization.GetString("labelNotAssigned"));
+
+    /// <summary>
+    /// A group is real only when its name differs from the localized "not assigned" label, so a
+    /// real group with that exact name also counts as not assigned.
+    /// </summary>
+    public bool IsValidConfigurationGroup() => !IsEqualTo(GetNotAssignedItem());
+
+    public override bool Equals(object obj) {
+      var param = obj as ConfigurationGroupItem;
+
+      if(param is null)
+        return false;
+
+      return Id == param.Id;
+    }
+
+    /// <summary>
+    /// Hashes by Id to stay consistent with Equals, which compares only Id.
+    /// </summary>
+    public override int GetHashCode() => Id.GetHashCode();
+  }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
+{
+    /// <summary>
+    /// Represents the point based tab provider in the smart details dialog.
+    /// inheits from <see cref="MouseMoveChangeImageTabBase"/>
+    /// </summary>
+    public class PointBasedTabProvider : MouseMoveChangeImageTabBase
+    {
+        [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PointBasedTabProvider"/> class.
+        /// </summary>
+        public PointBasedTabProvider()
+        {
+            // This tag identifies the point-based tab and, unlike the other tabs, has no "Tab"
+            // suffix. Use it exactly as written wherever the tag is matched.
+            this.TAG = "PointBased";
+            // Only the file name is localized, and the Tabs folder prefix stays fixed. Each
+            // language variant must be embedded in that folder or the pack URI will not resolve.
+            this.TabInnerImage = "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\SmartDetails\\Resources\\Images\\Tabs\\" +
+                DalleTor.Revit.FramingExtensions4D.Classes.Utils.LocalizedFileNameProvider
+                .GetLocalizedFileName("PointTopBottomFacesTree_Tab1_2D_X.png");
+        }
+
+
+        /// <param name="settings">Represents the settings assigned to the smart details dialog</param>
+        public void RefreshTabImages(SmartDetailsConfiguration settings) { }
+    }
+}
