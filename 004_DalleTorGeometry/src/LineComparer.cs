@@ -12,11 +12,11 @@ namespace DalleTor.Geometry
 
         public int GetHashCode(Line obj)
         {
-            // Hash joins both endpoint strings in order, so a reversed line may hash differently
-            // from one AreLinesEqual treats as equal.
+            // Hash combines both endpoint strings regardless of order, so a reversed line hashes
+            // like the one AreLinesEqual treats as equal.
             try
             {
-                return (CurveUtils.GetEndPoint(obj, 0).ToString() + CurveUtils.GetEndPoint(obj, 1).ToString()).GetHashCode();
+                return CurveUtils.GetEndPoint(obj, 0).ToString().GetHashCode() ^ CurveUtils.GetEndPoint(obj, 1).ToString().GetHashCode();
             }
             catch
             { }

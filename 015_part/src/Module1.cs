@@ -3,14 +3,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Resources;
-using Autodesk.Revit.Proxy.Internal;
-using Autodesk.Revit.Proxy.Database;
-using Autodesk.Revit.Proxy.Internal.Exceptions;
-using Autodesk.Revit.Proxy.Internal.Interfaces;
 using Autodesk.Revit.Proxy.Internal.TypeConversion;
-using Autodesk.Revit.Proxy.Internal.TypeConversion.Exceptions;
 using Autodesk.Revit.Proxy.Internal.Hospices;
-using Autodesk.Revit.Proxy.Internal.Hospices.ContainerWrapper;
 using Autodesk.Revit.Proxy.Exceptions;
 
 internal partial class Module1

@@ -13,9 +13,9 @@ namespace DalleTor.Wpf.Styles.AttachedProperties
 		  DependencyProperty.RegisterAttached("MinimizeVisible", typeof(Visibility),
 			typeof(WindowButtonProperties), new FrameworkPropertyMetadata(Visibility.Visible));
 
-		public static double GetMinimizeVisible(DependencyObject obj)
+		public static Visibility GetMinimizeVisible(DependencyObject obj)
 		{
-			return (double)obj.GetValue(MinimizeVisibleProperty);
+			return (Visibility)obj.GetValue(MinimizeVisibleProperty);
 		}
 
 		public static void SetMinimizeVisible(DependencyObject obj, Visibility value)
@@ -30,9 +30,9 @@ namespace DalleTor.Wpf.Styles.AttachedProperties
 		  DependencyProperty.RegisterAttached("MaximizeVisible", typeof(Visibility),
 			typeof(WindowButtonProperties), new FrameworkPropertyMetadata(Visibility.Visible));
 
-		public static double GetMaximizeVisible(DependencyObject obj)
+		public static Visibility GetMaximizeVisible(DependencyObject obj)
 		{
-			return (double)obj.GetValue(MaximizeVisibleProperty);
+			return (Visibility)obj.GetValue(MaximizeVisibleProperty);
 		}
 
 		public static void SetMaximizeVisible(DependencyObject obj, Visibility value)

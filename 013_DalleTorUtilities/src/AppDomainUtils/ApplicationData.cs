@@ -273,16 +273,7 @@ namespace DalleTor.Utilities.AppDomainUtils
             //Because we don't know if xml file contains folders
             if (!Directory.Exists(isolatedFolder))
             {
-                string[] paths = FileName.Split(new char[] { '\\' });
-                string isolatedFolderDynamic = Folder;
-                for (int i = 0; i <= paths.Length - 1; i++)
-                {
-                    isolatedFolderDynamic = isolatedFolderDynamic + "\\" + paths[i];
-                    if (!Directory.Exists(isolatedFolderDynamic))
-                    {
-                        Directory.CreateDirectory(isolatedFolderDynamic);
-                    }
-                }
+                Directory.CreateDirectory(isolatedFolder);
             }
 
             string t = isolatedFolder + "\\" + FileName;

@@ -1,0 +1,7 @@
+namespace DalleTor.Revit.ExcelReader.Utils
+{
+    interface IArgument<T>
+    {
+        T Value { get; }
+    }
+}

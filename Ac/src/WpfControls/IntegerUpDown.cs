@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace Ac.WpfControls
+{
+    /// <summary>
+    /// Entry box for a whole number.
+    /// </summary>
+    public class IntegerUpDown : TextBox
+    {
+    }
+}

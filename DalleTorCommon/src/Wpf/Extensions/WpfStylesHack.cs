@@ -1,0 +1,9 @@
+namespace DalleTor.Wpf.Extensions
+{
+    /// <summary>
+    /// Creating one makes the runtime load this assembly, so its styles and controls resolve.
+    /// </summary>
+    public class WpfStylesHack
+    {
+    }
+}

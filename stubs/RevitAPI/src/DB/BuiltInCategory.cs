@@ -1,0 +1,13 @@
+// Stand-in for Revit's API (RevitAPI.dll): the built-in categories the code names, with Revit's numbers.
+namespace Autodesk.Revit.DB
+{
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_Walls = -2000011,
+        OST_Doors = -2000023,
+        OST_Windows = -2000014,
+        OST_GenericModel = -2000151,
+        OST_MEPSpaces = -2003600,
+    }
+}

@@ -1,0 +1,44 @@
+// Stand-in for Revit's API (RevitAPI.dll): filters a stand-in document's elements.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class FilteredElementCollector : IEnumerable<Element>
+    {
+        private IEnumerable<Element> _elements;
+
+        public FilteredElementCollector(Document document)
+        {
+            _elements = document.Elements.ToList();
+        }
+
+        public FilteredElementCollector OfClass(Type type)
+        {
+            _elements = _elements.Where(e => type.IsInstanceOfType(e));
+            return this;
+        }
+
+        public FilteredElementCollector OfCategory(BuiltInCategory category)
+        {
+            _elements = _elements.Where(e => e.Category != null && e.Category.Id.Value == (long)category);
+            return this;
+        }
+
+        public FilteredElementCollector WhereElementIsNotElementType()
+        {
+            _elements = _elements.Where(e => !(e is ElementType));
+            return this;
+        }
+
+        public IList<Element> ToElements() => _elements.ToList();
+
+        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
+
+        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

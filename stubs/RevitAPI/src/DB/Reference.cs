@@ -1,0 +1,28 @@
+// Stand-in for Revit's API (RevitAPI.dll): references to elements, as dimensions hold them.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public class Reference
+    {
+        public Reference(Element element)
+        {
+            ElementId = element.Id;
+        }
+
+        public ElementId ElementId { get; }
+    }
+
+    public class ReferenceArray : IEnumerable
+    {
+        private readonly List<Reference> _items = new List<Reference>();
+
+        public int Size => _items.Count;
+        public bool IsEmpty => _items.Count == 0;
+
+        public void Append(Reference reference) => _items.Add(reference);
+
+        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+    }
+}
