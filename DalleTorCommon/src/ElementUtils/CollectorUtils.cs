@@ -5,7 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace DalleTor.ElementUtils
 {
-    public static class CollectorUtils
+    public static partial class CollectorUtils
     {
         /// <summary>
         /// Every element of the document that is of the given class.

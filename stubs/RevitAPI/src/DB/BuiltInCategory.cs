@@ -7,7 +7,13 @@ namespace Autodesk.Revit.DB
         OST_Walls = -2000011,
         OST_Doors = -2000023,
         OST_Windows = -2000014,
+        OST_Floors = -2000032,
+        OST_Roofs = -2000035,
+        OST_Ceilings = -2000038,
         OST_GenericModel = -2000151,
+        OST_Grids = -2000220,
+        OST_Levels = -2000240,
+        OST_CLines = -2000530,
         OST_MEPSpaces = -2003600,
     }
 }

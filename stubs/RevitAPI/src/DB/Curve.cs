@@ -7,7 +7,7 @@ namespace Autodesk.Revit.DB
     {
     }
 
-    public abstract class Curve : GeometryObject
+    public abstract partial class Curve : GeometryObject
     {
         protected XYZ[] EndPoints;
 
@@ -25,7 +25,7 @@ namespace Autodesk.Revit.DB
         public abstract double Length { get; }
     }
 
-    public class Line : Curve
+    public partial class Line : Curve
     {
         private Line(XYZ origin, XYZ direction, XYZ[] endPoints)
         {

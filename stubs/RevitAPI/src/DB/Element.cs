@@ -5,7 +5,7 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 
 namespace Autodesk.Revit.DB
 {
-    public class Element
+    public partial class Element
     {
         private readonly Dictionary<Guid, Entity> _entities = new Dictionary<Guid, Entity>();
 
@@ -29,11 +29,11 @@ namespace Autodesk.Revit.DB
         public bool DeleteEntity(Schema schema) => _entities.Remove(schema.GUID);
     }
 
-    public class ElementType : Element
+    public partial class ElementType : Element
     {
     }
 
-    public class Category
+    public partial class Category
     {
         public Category(BuiltInCategory category, string name)
         {

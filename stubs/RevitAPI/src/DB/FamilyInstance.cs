@@ -3,8 +3,10 @@ using Autodesk.Revit.DB.Mechanical;
 
 namespace Autodesk.Revit.DB
 {
-    public class FamilyInstance : Element
+    public partial class FamilyInstance : Element
     {
         public Space Space { get; set; }
+        public Element Host { get; set; }
+        public FamilySymbol Symbol { get; set; }
     }
 }

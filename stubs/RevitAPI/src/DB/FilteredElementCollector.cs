@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public class FilteredElementCollector : IEnumerable<Element>
+    public partial class FilteredElementCollector : IEnumerable<Element>
     {
         private IEnumerable<Element> _elements;
 
@@ -32,6 +32,24 @@ namespace Autodesk.Revit.DB
             _elements = _elements.Where(e => !(e is ElementType));
             return this;
         }
+
+        public FilteredElementCollector OfCategoryId(ElementId categoryId)
+        {
+            _elements = _elements.Where(e => e.Category != null && e.Category.Id == categoryId);
+            return this;
+        }
+
+        public FilteredElementCollector WhereElementIsElementType()
+        {
+            _elements = _elements.Where(e => e is ElementType);
+            return this;
+        }
+
+        public Element FirstElement() => _elements.FirstOrDefault();
+
+        public ElementId FirstElementId() => FirstElement()?.Id ?? ElementId.InvalidElementId;
+
+        public int GetElementCount() => _elements.Count();
 
         public IList<Element> ToElements() => _elements.ToList();
 

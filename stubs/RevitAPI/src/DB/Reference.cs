@@ -4,14 +4,17 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public class Reference
+    public partial class Reference
     {
         public Reference(Element element)
         {
             ElementId = element.Id;
+            Document = element.Document;
         }
 
         public ElementId ElementId { get; }
+        public XYZ GlobalPoint { get; set; }
+        internal Document Document { get; }
     }
 
     public class ReferenceArray : IEnumerable

@@ -3,7 +3,7 @@ using Autodesk.Revit.ApplicationServices;
 
 namespace Autodesk.Revit.UI
 {
-    public class UIControlledApplication
+    public partial class UIControlledApplication
     {
         public UIControlledApplication()
         {

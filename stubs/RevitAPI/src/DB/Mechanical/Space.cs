@@ -1,7 +1,7 @@
 // Stand-in for Revit's API (RevitAPI.dll): an MEP space.
 namespace Autodesk.Revit.DB.Mechanical
 {
-    public class Space : Element
+    public partial class Space : Element
     {
     }
 }

@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Selection;
+
+namespace DalleTor.ElementUtils
+{
+    /// <summary>
+    /// Reads and sets the selection of a document, and prompts the user to pick in the model; Esc
+    /// ends a prompt.
+    /// </summary>
+    public static partial class SelectionUtils
+    {
+        public static void ClearSelection(UIDocument uiDoc)
+        {
+            uiDoc.Selection.SetElementIds(new List<ElementId>());
+        }
+
+        public static List<Element> GetSelectionElements(UIDocument uiDoc)
+        {
+            return uiDoc.Selection.GetElementIds().Select(id => uiDoc.Document.GetElement(id)).Where(e => e != null).ToList();
+        }
+
+        public static List<Element> GetElementsFromSelection(UIDocument uiDoc)
+        {
+            return GetSelectionElements(uiDoc);
+        }
+
+        public static bool IsMultipleCategoriesSelected(UIDocument uiDoc)
+        {
+            return GetSelectionElements(uiDoc).Where(e => e.Category != null).Select(e => e.Category.Id).Distinct().Count() > 1;
+        }
+
+        /// <summary>
+        /// Lets the user pick one element and makes it the selection; Esc leaves the selection as
+        /// it was.
+        /// </summary>
+        public static void PickOne(UIDocument uiDoc)
+        {
+            Element element = PromptUserToSelectInModel(uiDoc, ObjectType.Element, null, "", true);
+        }
+
+        /// <summary>
+        /// The picked element, or null on Esc; selectPicked makes it the selection.
+        /// </summary>
+        public static Element PromptUserToSelectInModel(UIDocument uiDoc, ObjectType objectType, ISelectionFilter filter, string prompt, bool selectPicked)
+        {
+            bool isEscapePressed;
+            Reference reference = PromptUserToSelectInModelReference(uiDoc, objectType, filter, prompt, out isEscapePressed);
+            if (reference == null)
+                return null;
+
+            Element element = uiDoc.Document.GetElement(reference);
+            if (selectPicked)
+                uiDoc.Selection.SetElementIds(new List<ElementId> { element.Id });
+            return element;
+        }
+
+        /// <summary>
+        /// Picks elements one by one until Esc.
+        /// </summary>
+        public static List<Element> PromptUserToSelectInModelMultiEscape(UIDocument uiDoc, ObjectType objectType, ISelectionFilter filter, string prompt, bool selectPicked)
+        {
+            List<Element> elements = PromptUserToSelectInModelReferenceMultiEscape(uiDoc, objectType, filter, prompt)
+                .Select(r => uiDoc.Document.GetElement(r)).Distinct().ToList();
+            if (selectPicked)
+                uiDoc.Selection.SetElementIds(elements.Select(e => e.Id).ToList());
+            return elements;
+        }
+
+        /// <summary>
+        /// Picks references one by one until Esc.
+        /// </summary>
+        public static List<Reference> PromptUserToSelectInModelReferenceMultiEscape(UIDocument uiDoc, ObjectType objectType, ISelectionFilter filter, string prompt)
+        {
+            var references = new List<Reference>();
+            bool isEscapePressed = false;
+            while (!isEscapePressed)
+            {
+                Reference reference = PromptUserToSelectInModelReference(uiDoc, objectType, filter, prompt, out isEscapePressed);
+                if (reference != null)
+                    references.Add(reference);
+            }
+
+            return references;
+        }
+
+        /// <summary>
+        /// One pick; on Esc it gives null and sets isEscapePressed.
+        /// </summary>
+        public static Reference PromptUserToSelectInModelReference(UIDocument uiDoc, ObjectType objectType, ISelectionFilter filter, string prompt, out bool isEscapePressed)
+        {
+            isEscapePressed = false;
+            try
+            {
+                return filter == null
+                    ? uiDoc.Selection.PickObject(objectType, prompt)
+                    : uiDoc.Selection.PickObject(objectType, filter, prompt);
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                isEscapePressed = true;
+                return null;
+            }
+        }
+    }
+}

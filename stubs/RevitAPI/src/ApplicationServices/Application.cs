@@ -1,0 +1,19 @@
+// Stand-in for Revit's API (RevitAPI.dll): the running Revit application.
+using System;
+using Autodesk.Revit.DB.Events;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public string VersionNumber { get; set; } = "2021";
+        public string VersionName { get; set; } = "Autodesk Revit 2021";
+        public string Language { get; set; } = "English_USA";
+
+        /// <summary>Revit's shortest allowed curve, in feet.</summary>
+        public double ShortCurveTolerance => 1.0 / 256.0;
+
+        public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
+        public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
+    }
+}

@@ -1,0 +1,104 @@
+// Stand-in for Revit's API (RevitAPI.dll): element parameters, held by name on each element.
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public enum BuiltInParameter
+    {
+        INVALID = -1,
+        ALL_MODEL_MARK = -1001203,
+        WALL_USER_HEIGHT_PARAM,
+        WALL_BASE_OFFSET,
+        WALL_BASE_CONSTRAINT,
+        WALL_TOP_OFFSET,
+        WALL_STRUCTURAL_SIGNIFICANT,
+        WALL_KEY_REF_PARAM,
+        INSTANCE_SILL_HEIGHT_PARAM,
+        FAMILY_WIDTH_PARAM,
+        FAMILY_HEIGHT_PARAM,
+        WALL_HEIGHT_TYPE,
+        WALL_ATTR_WIDTH_PARAM,
+        HOST_AREA_COMPUTED,
+        HOST_VOLUME_COMPUTED,
+        SYMBOL_NAME_PARAM,
+        ELEM_FAMILY_PARAM,
+        ELEM_TYPE_PARAM,
+        DATUM_TEXT,
+    }
+
+    public partial class Definition
+    {
+        internal Definition(string name) { Name = name; }
+        public string Name { get; }
+    }
+
+    public partial class Parameter
+    {
+        private object _value;
+
+        public Parameter(Element element, string name, StorageType storageType, object value = null)
+        {
+            Element = element;
+            Definition = new Definition(name);
+            StorageType = storageType;
+            _value = value;
+        }
+
+        public Element Element { get; }
+        public Definition Definition { get; }
+        public StorageType StorageType { get; }
+        public bool IsReadOnly { get; set; }
+        public bool HasValue => _value != null;
+
+        public double AsDouble() => _value is double d ? d : _value is int i ? i : 0;
+        public int AsInteger() => _value is int i ? i : 0;
+        public string AsString() => _value as string;
+        public ElementId AsElementId() => _value as ElementId ?? ElementId.InvalidElementId;
+        public string AsValueString() => _value is double d ? d.ToString(System.Globalization.CultureInfo.InvariantCulture) : _value?.ToString();
+
+        public bool Set(double value) => Store(StorageType.Double, value);
+        public bool Set(int value) => Store(StorageType.Integer, value);
+        public bool Set(string value) => Store(StorageType.String, value);
+        public bool Set(ElementId value) => Store(StorageType.ElementId, value);
+
+        private bool Store(StorageType type, object value)
+        {
+            if (IsReadOnly)
+                throw new Autodesk.Revit.Exceptions.InvalidOperationException("The parameter is read-only.");
+            if (type != StorageType)
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The value does not fit the parameter's storage type.");
+            Element?.Document?.EnsureModifiable();
+            _value = value;
+            return true;
+        }
+    }
+
+    public partial class Element
+    {
+        private readonly Dictionary<string, Parameter> _parameters = new Dictionary<string, Parameter>();
+
+        public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
+        public virtual Location Location { get; set; }
+        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
+
+        public virtual ElementId GetTypeId() => ElementId.InvalidElementId;
+
+        public ICollection<Parameter> Parameters => _parameters.Values;
+
+        public Parameter LookupParameter(string name) => _parameters.TryGetValue(name, out var p) ? p : null;
+
+        public Parameter get_Parameter(BuiltInParameter parameter) => LookupParameter(parameter.ToString());
+
+        /// <summary>Stand-in's own way in: gives the element a parameter, or returns the one it has.</summary>
+        public Parameter AddParameter(string name, StorageType storageType, object value = null)
+        {
+            if (!_parameters.TryGetValue(name, out var parameter))
+                _parameters[name] = parameter = new Parameter(this, name, storageType, value);
+            return parameter;
+        }
+
+        public Parameter AddParameter(BuiltInParameter parameter, StorageType storageType, object value = null) =>
+            AddParameter(parameter.ToString(), storageType, value);
+    }
+}
