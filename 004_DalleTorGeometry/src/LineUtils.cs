@@ -5,6 +5,11 @@ namespace DalleTor.Geometry
     public static class LineUtils
     {
         /// <summary>
+        /// The host's shortest allowed curve, set when a tool starts.
+        /// </summary>
+        public static double ShortCurveTolerance { get; set; }
+
+        /// <summary>
         /// Lines are equal when their end points match, in either order.
         /// </summary>
         public static bool AreLinesEqual(Line line1, Line line2)

@@ -4,9 +4,6 @@ using Autodesk.Revit.Attributes;
 using System.IO;
 using Autodesk.Revit.UI;
 using Ac.Mui;
-using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.SupremeUbuilder;
-using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.SupremeUbuilder.Models.DTO;
-using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.SupremeUbuilder.Models.LProfiles;
 using Autodesk.Revit.DB;
 
 namespace DalleTor.Revit.SmartWalls.Applications

@@ -12,11 +12,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using DalleTor.Revit.Extentions;
 using DalleTor.Revit.Extentions.AppVerCheckUtils;
-using DalleTor.Revit.ProgressBar.ValueObjects;
-using DalleTor.Revit.UValue.BuisnessLogic.ConfigManagerUI.ConfigEditorByteBase;
 using Autodesk.Revit.DB;
 using DalleTor.Utilities;
-using app = Ac.Products.HostApplication;
 
 namespace DalleTor.Revit.SmartWalls.Menu
 {

@@ -15,6 +15,11 @@ namespace Ac.Mui
         /// </summary>
         public static string Language { get; set; } = "en";
 
+        /// <summary>
+        /// Shows the keys instead of their texts.
+        /// </summary>
+        public static bool DebugMode { get; set; }
+
         public static string GetString(string key)
         {
             return GetString(key, key);
@@ -25,6 +30,8 @@ namespace Ac.Mui
         /// </summary>
         public static string GetString(string key, string defaultValue)
         {
+            if (DebugMode)
+                return key;
             return Strings.GetString(key, new CultureInfo(Language)) ?? defaultValue;
         }
     }

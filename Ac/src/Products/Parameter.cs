@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
 namespace Ac.Products
 {
     /// <summary>
@@ -5,7 +8,21 @@ namespace Ac.Products
     /// </summary>
     public class Parameter
     {
+        [XmlAttribute]
         public string Key { get; set; }
+
+        [XmlAttribute]
         public string Value { get; set; }
+    }
+
+    public class Parameters : List<Parameter>
+    {
+        /// <summary>
+        /// The value of the key; null when the key is missing.
+        /// </summary>
+        public string GetValue(string key)
+        {
+            return Find(p => p.Key == key)?.Value;
+        }
     }
 }

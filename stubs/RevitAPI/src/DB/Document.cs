@@ -82,7 +82,7 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>Puts a newly created element in the document: only inside a transaction.</summary>
-        internal T Create<T>(T element) where T : Element
+        internal T CreateElement<T>(T element) where T : Element
         {
             EnsureModifiable();
             return AddElement(element);

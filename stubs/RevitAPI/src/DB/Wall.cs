@@ -11,7 +11,7 @@ namespace Autodesk.Revit.DB
 
         public static Level Create(Document document, double elevation)
         {
-            return document.Create(new Level { Elevation = elevation, Name = "Level " + elevation });
+            return document.CreateElement(new Level { Elevation = elevation, Name = "Level " + elevation });
         }
     }
 
@@ -70,7 +70,7 @@ namespace Autodesk.Revit.DB
 
         public static Wall Create(Document document, Curve curve, ElementId wallTypeId, ElementId levelId, double height, double offset, bool flip, bool structural)
         {
-            var wall = document.Create(new Wall
+            var wall = document.CreateElement(new Wall
             {
                 WallType = document.GetElement(wallTypeId) as WallType,
                 LevelId = levelId,

@@ -1,0 +1,18 @@
+using System.Drawing;
+
+namespace DalleTor.Revit.SmartWalls.Properties
+{
+    /// <summary>
+    /// The add-in's resources; its icons are blank placeholders.
+    /// </summary>
+    internal static class Resources
+    {
+        internal static string ApplicationData_ProductC56 => "DalleTor";
+        internal static string ApplicationData_SubProductC56 => "SmartWalls";
+
+        internal static Bitmap SmartWalls => new Bitmap(32, 32);
+        internal static Bitmap icon_16x16_Help => new Bitmap(16, 16);
+        internal static Bitmap icon_16x16_about1 => new Bitmap(16, 16);
+        internal static Bitmap RecommendedUpdate => new Bitmap(32, 32);
+    }
+}
