@@ -11,12 +11,10 @@ namespace DalleTor.Revit.SmartWalls
     {
         public const string PackageFileName = "DalleTor.Revit.SmartWalls.package.xml";
 
-        private static Package _package;
-
         /// <summary>
         /// Null when the package file is missing.
         /// </summary>
-        public static Package Package => _package ?? (_package = Load());
+        public static Package Package => Load();
 
         public static InstalledPackage InstalledPackage => Package == null ? null : new InstalledPackage { PackageFile = PackageFile };
 
