@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using DalleTor.Revit.SmartWalls.Classes.SplitWalls;
 using DalleTor.Revit.SmartWalls.Classes.WallInformation;
-using DalleTor.Revit.UValue.ClassesNetF48;
-using DalleTor.Revit.SmartWalls.Classes.WallInformation.Interfaces;
 namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
 {
     /// <summary>

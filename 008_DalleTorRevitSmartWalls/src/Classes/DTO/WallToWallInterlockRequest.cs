@@ -1,10 +1,8 @@
 using Autodesk.Revit.DB;
 using DalleTor.ElementExtentions;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.WallByProfileByVectorsProvider;
-using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.BasicProfileToProfileClculatorProvider;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.InterlockingPersistance;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.InterlockingRules;
-using DalleTor.Revit.SmartWalls.Classes.DTO.Interfaces;
 
 namespace DalleTor.Revit.SmartWalls.Classes.DTO
 {
@@ -23,6 +21,7 @@ namespace DalleTor.Revit.SmartWalls.Classes.DTO
 	public enum InterlockType
 	{
 		Calculated,
-		Equal
+		Equal,
+		Default
 	}
 }

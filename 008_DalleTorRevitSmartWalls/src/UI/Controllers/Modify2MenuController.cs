@@ -1,7 +1,5 @@
-using DalleTor.Common.Globals.EventAggregator.Events;
 using DalleTor.Revit.Extentions.Common.Controls;
 using DalleTor.Revit.Extentions.Common.Controls.Modify2.Controllers;
-using DalleTor.Revit.Extentions.Common.Controls.SelectByViewControl.Controller;
 using DalleTor.Revit.Extentions.Common.Interfaces;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;

@@ -1,5 +1,4 @@
 using DalleTor.Common;
-using DalleTor.Common.Globals.Constants;
 using DalleTor.ElementExtentions;
 using DalleTor.Revit.Extentions;
 using DalleTor.Revit.Extentions.Common.Util.DataSharing;

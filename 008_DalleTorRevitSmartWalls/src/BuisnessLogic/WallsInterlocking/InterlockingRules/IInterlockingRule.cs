@@ -3,21 +3,10 @@ using DalleTor.Revit.SmartWalls.BuisnessLogic.WallByProfileByVectorsProvider;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.InterlockingPersistance;
 using DalleTor.Revit.SmartWalls.Classes.DTO;
 using DalleTor.Revit.SmartWalls.Classes.Enums;
-using DalleTor.Revit.SmartWalls.Classes.MySplit;
-using DalleTor.Revit.SmartWalls.Classes.MySplit.SplitInitiationPoints;
-using DalleTor.Revit.SmartWalls.Classes.Profile;
 using DalleTor.Revit.SmartWalls.Classes.Profile.Interfaces;
-using DalleTor.Revit.SmartWalls.Services.ElementsIntersectionProvider;
-using DalleTor.Revit.SmartWalls.Services.Profile.PeaksProvider;
-using DalleTor.Revit.SmartWalls.Services.SplitConfigProvider;
-using DalleTor.Revit.SmartWalls.Services.SplitModificator;
-using DalleTor.Revit.SmartWalls.Services.UIProvider.ElevationUIProvider;
-using DalleTor.Revit.UValue.BuisnessLogic.SystemCalculation.BudgetCalculatorProvider;
-using DalleTor.Utilities.SystemExtentions;
 using Autodesk.Revit.DB;
 using System;
 using Autodesk.Revit.UI;
-using app = Ac.Products.HostApplication;
 
 namespace DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.InterlockingRules
 {

@@ -1,9 +1,6 @@
 using DalleTor.GeometryAnalyzer.ValueObjects;
 
-using DalleTor.Helpers;
-using DalleTor.LoggingUtility.ExceptionLogger;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking;
-using DalleTor.Revit.SmartWalls.Classes.Profile.Contracts;
 using Autodesk.Revit.DB;
 
 namespace DalleTor.Revit.SmartWalls.Classes.Profile.Interfaces

@@ -5,8 +5,6 @@ using DalleTor.Wpf.Extensions.Base;
 using System.Linq;
 using System.ComponentModel;
 using Prism.Events;
-using DalleTor.Common.Globals.EventAggregator.Events;
-using DalleTor.Wpf;
 
 namespace DalleTor.Revit.SmartWalls.UI.ViewModels.InterlockingViewModels
 {

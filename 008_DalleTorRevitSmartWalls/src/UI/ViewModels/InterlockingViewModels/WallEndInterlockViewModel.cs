@@ -3,7 +3,6 @@ using DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels;
 using DalleTor.ElementExtentions;
 using DalleTor.Revit.SmartWalls.Classes.DTO;
 using DalleTor.Wpf.Extensions.Base;
-using DalleTor.Wpf.Extensions.ValidationBase;
 using Prism.Events;
 using System;
 using System.Linq;
@@ -252,7 +251,7 @@ namespace DalleTor.Revit.SmartWalls.UI.ViewModels.InterlockingViewModels
         /// </summary>
         public override bool CanClose(object parameter)
         {
-            bool changed = WallInterlockSettingWrapper.IsChanged;            
+            bool changed = WallInterlockSettingWrapper?.IsChanged ?? false;
 
             return true;
         }

@@ -75,7 +75,6 @@ namespace DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels
         public RelayCommand SaveCommand { get; private set; }
         public RelayCommand SaveAsCommand { get; private set; }
         public RelayCommand RenameCommand { get; private set; }
-        public RelayCommand DeleteCommand { get; private set; }
 
         #endregion Fields and Properties
 
@@ -98,7 +97,6 @@ namespace DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels
                 o => !UiErrors.Any() && HasConfigurationName());
             RenameCommand = new RelayCommand(o => _eventAggregator.GetEvent<RepositoryRenameInvokedEvent>().Publish(),
                 o => !UiErrors.Any() && IsCurrentSavable() && HasConfigurationName());
-            DeleteCommand = new RelayCommand(ExecuteDeleteCommand, o => IsCurrentSavable());
 
             _eventAggregator.GetEvent<RepositorySaveEvent<T>>().Subscribe(Save);
             _eventAggregator.GetEvent<RepositorySaveAsEvent<T>>().Subscribe(SaveAs);
@@ -128,7 +126,6 @@ namespace DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels
             SaveCommand.OnCanExecuteChanged();
             SaveAsCommand.OnCanExecuteChanged();
             RenameCommand.OnCanExecuteChanged();
-            DeleteCommand.OnCanExecuteChanged();
         }
 
         /// <summary>
@@ -182,14 +179,6 @@ namespace DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels
 
             config.Name = ConfigurationName;
             Save(config);
-        }
-
-        private void ExecuteDeleteCommand(object obj)
-        {
-            List<T> stored = LoadStored();
-            stored.RemoveAll(c => c.GUID == CurrentConfig.Item.GUID);
-
-            Store(stored, NonSavableConfigurationGuid);
         }
 
         private bool IsCurrentSavable()

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using DalleTor.ElementExtentions;
+using DalleTor.Revit.SmartWalls.Classes;
+using DalleTor.Revit.SmartWalls.Classes.SplitWalls;
+using DalleTor.Revit.SmartWalls.Classes.WallInformation;
+
+namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
+{
+    /// <summary>
+    /// Splits the host wall of each door at both edges of its opening, so the door stands in a
+    /// piece of its own; the gap and minimal distance come from the split settings.
+    /// </summary>
+    public class WallsSplitterAroundDoor
+    {
+        private readonly DocumentContainer _docH;
+
+        public WallsSplitterAroundDoor(DocumentContainer docH)
+        {
+            _docH = docH;
+        }
+
+        public SplitResult SplitWalls(List<FamilyInstance> doors)
+        {
+            SplitSettings settings = SplitSettings.Load();
+            var result = new SplitResult();
+            foreach (Wall wall in doors.Select(d => d.Host).OfType<Wall>().GroupBy(w => w.Id).Select(g => g.First()))
+            {
+                var info = new WallInfo(wall);
+                IEnumerable<double> edges = doors.Where(d => d.Host.Id == wall.Id)
+                    .SelectMany(d => new[] { info.InsertCentre(d) - WallInfo.InsertWidth(d) / 2, info.InsertCentre(d) + WallInfo.InsertWidth(d) / 2 });
+                List<double> cuts = WallPieces.Order(edges, settings.Gap);
+                SplitResultEnum check = WallPieces.Check(cuts, info.Length, settings.MinimalDistanceFromEnd);
+                if (check != SplitResultEnum.Success)
+                {
+                    result.InvalidWalls.Add(Tuple.Create((Element)wall, check));
+                    continue;
+                }
+
+                WallPieces.SplitAlong(_docH, info, cuts, settings.Gap);
+                result.Result = Autodesk.Revit.UI.Result.Succeeded;
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Windows;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
+using Localization = Ac.Mui.Localization;
+using DalleTor.Wpf.Extensions.Base;
+
+namespace DalleTor.Revit.SmartWalls.UI.InterlockSplit
+{
+    /// <summary>
+    /// The window of the interlock settings: the repository of configurations when asked for,
+    /// the setting of the bound view model's WallInterlockSettingWrapper, OK and Cancel.
+    /// </summary>
+    public partial class InterlockSplitSettingMainView : Window
+    {
+        public InterlockSplitSettingMainView(bool showRepository)
+        {
+            InitializeComponent();
+
+            repositoryPanel.Visibility = showRepository ? Visibility.Visible : Visibility.Collapsed;
+            buttonSave.Content = Localization.GetString("buttonSave", "Save");
+            buttonSaveAs.Content = Localization.GetString("buttonSaveAs", "Save as");
+            buttonRename.Content = Localization.GetString("buttonRename", "Rename");
+            labelTopToothHeight.Text = Localization.GetString("labelTopToothHeight", "Top tooth height");
+            labelTopToothLength.Text = Localization.GetString("labelTopToothLength", "Top tooth length");
+            labelVerticalGap.Text = Localization.GetString("labelVerticalGap", "Vertical gap");
+            labelHorizontalGap.Text = Localization.GetString("labelHorizontalGap", "Horizontal gap");
+            settingView.checkBoxEqualH.Content = Localization.GetString("labelEqualInterlock", "Equal heights");
+            settingView.checkBoxEqualH.SetBinding(ToggleButton.IsCheckedProperty, new Binding("WallInterlockSettingWrapper.Type"));
+            buttonOk.Content = Localization.GetString("buttonOk", "OK");
+            buttonCancel.Content = Localization.GetString("buttonCancel", "Cancel");
+        }
+
+        /// <summary>
+        /// Closes the dialog with the view model's result.
+        /// </summary>
+        public void CloseView(bool result)
+        {
+            DialogResult = result;
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            (DataContext as ViewModelBaseWithUIValidation)?.ViewLoaded();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+
+namespace DalleTor.ElementUtils
+{
+    public static class DocumentUtils
+    {
+        /// <summary>
+        /// The document, then each loaded linked document once.
+        /// </summary>
+        public static List<Document> GetAllDocuments(Document document)
+        {
+            var documents = new List<Document> { document };
+            foreach (RevitLinkInstance link in new FilteredElementCollector(document).OfClass(typeof(RevitLinkInstance)).Cast<RevitLinkInstance>())
+            {
+                Document linked = link.GetLinkDocument();
+                if (linked != null && !documents.Contains(linked))
+                    documents.Add(linked);
+            }
+
+            return documents;
+        }
+    }
+}
