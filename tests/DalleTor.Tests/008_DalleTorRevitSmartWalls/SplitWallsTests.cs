@@ -56,6 +56,21 @@ namespace DalleTor.Tests.SmartWalls
         }
 
         [Fact]
+        public void A_gable_walls_top_boundary_splits_it_at_the_ridge()
+        {
+            var model = new SplitWallsModel();
+            XYZ[] outline = { new XYZ(0, 0, 3.5), new XYZ(20, 0, 3.5), new XYZ(20, 0, 13.5), new XYZ(10, 0, 16), new XYZ(0, 0, 13.5) };
+            Wall wall = null;
+            model.Run(() => wall = Wall.Create(model.Doc, outline.Select((p, i) => (Curve)Line.CreateBound(p, outline[(i + 1) % outline.Length])).ToList(), model.Type.Id, model.Level.Id, true));
+
+            SplitResult result = Split(model, new SplitPointsByTopBoundaryProvider(model.DocH, SpacingType.Boundary), SpacingType.Boundary, wall);
+
+            Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, result.Result);
+            Assert.Equal(new[] { 10.0 }, model.Cuts());
+            Assert.Equal(SplitResultEnum.SplitElementNotFound, Split(model, new SplitPointsByTopBoundaryProvider(model.DocH, SpacingType.Boundary), SpacingType.Boundary, model.AddWall(8)).InvalidWalls.Single().Item2);
+        }
+
+        [Fact]
         public void Pieces_keep_the_wall_and_its_properties_leave_the_gap_and_keep_their_doors()
         {
             var model = new SplitWallsModel(gap: 0.2);

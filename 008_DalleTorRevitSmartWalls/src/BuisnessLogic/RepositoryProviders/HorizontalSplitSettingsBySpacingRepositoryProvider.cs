@@ -1,38 +1,20 @@
-using System.Collections.Generic;
 using Ac.Mui;
-using DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels;
 using DalleTor.SplitExtentions.Settings;
-using DalleTor.Utilities.AppDomainUtils;
-using Prism.Events;
 
 namespace DalleTor.Revit.SmartWalls.BuisnessLogic.RepositoryProviders
 {
     /// <summary>
-    /// The stored configurations of the horizontal split by spacing, kept per user in one XML file.
+    /// The stored configurations of the horizontal split by spacing.
     /// </summary>
-    public class HorizontalSplitSettingsBySpacingRepositoryProvider
+    public class HorizontalSplitSettingsBySpacingRepositoryProvider : XmlRepositoryProvider<SplitBySpacingSettings>
     {
         public const string FileName = "HorizontalSplitSettingsBySpacing.xml";
 
-        public RepositoryManager<SplitBySpacingSettings> Provide(IEventAggregator eventAggregator)
+        public HorizontalSplitSettingsBySpacingRepositoryProvider() : base(FileName)
         {
-            return new RepositoryManager<SplitBySpacingSettings>(eventAggregator, Load, Save, CreateDefault);
         }
 
-        /// <summary>
-        /// The stored configurations; null when none are stored.
-        /// </summary>
-        public List<SplitBySpacingSettings> Load()
-        {
-            return ApplicationData.DeserializeXml(typeof(List<SplitBySpacingSettings>), FileName, true) as List<SplitBySpacingSettings>;
-        }
-
-        public void Save(List<SplitBySpacingSettings> configurations)
-        {
-            ApplicationData.SerializeXml(configurations, FileName);
-        }
-
-        public SplitBySpacingSettings CreateDefault()
+        public override SplitBySpacingSettings CreateDefault()
         {
             return new SplitBySpacingSettings
             {

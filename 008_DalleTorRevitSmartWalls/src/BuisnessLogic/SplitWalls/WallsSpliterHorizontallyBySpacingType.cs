@@ -43,7 +43,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
         public SplitResult SplitWalls(List<Wall> walls, SpacingType spacingType)
         {
             var repository = new HorizontalSplitSettingsBySpacingRepositoryProvider();
-            SplitBySpacingSettings spacing = repository.Load()?.FirstOrDefault() ?? repository.CreateDefault();
+            SplitBySpacingSettings spacing = repository.GetCurrentConfiguration();
             double minimalDistance = SplitSettings.Load().MinimalDistanceFromEnd;
 
             List<HorizontalSplitDatumPlane> planes = null;

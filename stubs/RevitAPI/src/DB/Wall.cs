@@ -63,7 +63,7 @@ namespace Autodesk.Revit.DB
             get
             {
                 var line = ((LocationCurve)Location).Curve as Line;
-                var orientation = line == null ? XYZ.BasisY : XYZ.BasisZ.CrossProduct(line.Direction).Negate();
+                var orientation = line == null ? XYZ.BasisY : XYZ.BasisZ.CrossProduct(line.Direction);
                 return Flipped ? orientation.Negate() : orientation;
             }
         }

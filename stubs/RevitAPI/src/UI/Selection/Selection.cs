@@ -48,7 +48,7 @@ namespace Autodesk.Revit.UI.Selection
         {
             while (Picks.Count > 0)
             {
-                if (Picks.Dequeue() is Reference reference && Allows(filter, reference))
+                if (Picks.Dequeue() is Reference reference && Allows(filter, objectType, reference))
                     return reference;
             }
             throw new OperationCanceledException("The user aborted the pick operation.");
@@ -61,7 +61,7 @@ namespace Autodesk.Revit.UI.Selection
             if (Picks.Count > 0 && Picks.Peek() is IEnumerable<Reference> references)
             {
                 Picks.Dequeue();
-                return references.Where(r => Allows(filter, r)).ToList();
+                return references.Where(r => Allows(filter, objectType, r)).ToList();
             }
             throw new OperationCanceledException("The user aborted the pick operation.");
         }
@@ -73,12 +73,17 @@ namespace Autodesk.Revit.UI.Selection
             throw new OperationCanceledException("The user aborted the pick operation.");
         }
 
-        private static bool Allows(ISelectionFilter filter, Reference reference)
+        /// <summary>
+        /// As Revit, a pick of elements asks only AllowElement; a pick of faces, edges or points
+        /// asks AllowReference too.
+        /// </summary>
+        private static bool Allows(ISelectionFilter filter, ObjectType objectType, Reference reference)
         {
             if (filter == null)
                 return true;
             var element = reference.Document?.GetElement(reference.ElementId);
-            return element != null && filter.AllowElement(element) && filter.AllowReference(reference, reference.GlobalPoint);
+            return element != null && filter.AllowElement(element)
+                && (objectType == ObjectType.Element || filter.AllowReference(reference, reference.GlobalPoint));
         }
     }
 }
