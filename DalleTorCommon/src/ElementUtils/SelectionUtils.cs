@@ -27,6 +27,26 @@ namespace DalleTor.ElementUtils
             return GetSelectionElements(uiDoc);
         }
 
+        /// <summary>
+        /// The selected elements the filter accepts, or, with none selected, the ones the user
+        /// picks; null when the pick is cancelled.
+        /// </summary>
+        public static List<Element> GetSelectedOrPickedElements(UIDocument uiDoc, ISelectionFilter filter, string prompt)
+        {
+            List<Element> elements = GetSelectionElements(uiDoc).Where(filter.AllowElement).ToList();
+            if (elements.Count > 0)
+                return elements;
+
+            try
+            {
+                return uiDoc.Selection.PickObjects(ObjectType.Element, filter, prompt).Select(r => uiDoc.Document.GetElement(r)).ToList();
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                return null;
+            }
+        }
+
         public static bool IsMultipleCategoriesSelected(UIDocument uiDoc)
         {
             return GetSelectionElements(uiDoc).Where(e => e.Category != null).Select(e => e.Category.Id).Distinct().Count() > 1;

@@ -18,20 +18,8 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.Selection
         /// </summary>
         public static List<FamilyInstance> GetSelectedDoorsWithWallHostOrPrompt(UIDocument uiDoc, string prompt)
         {
-            var filter = new DoorWithWallHostSelectionFilter();
-            List<FamilyInstance> doors = SelectionUtils.GetSelectionElements(uiDoc).Where(filter.AllowElement).Cast<FamilyInstance>().ToList();
-            if (doors.Count > 0)
-                return doors;
-
-            try
-            {
-                return uiDoc.Selection.PickObjects(ObjectType.Element, filter, prompt)
-                    .Select(r => uiDoc.Document.GetElement(r)).OfType<FamilyInstance>().ToList();
-            }
-            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
-            {
-                return null;
-            }
+            List<Element> doors = SelectionUtils.GetSelectedOrPickedElements(uiDoc, new DoorWithWallHostSelectionFilter(), prompt);
+            return doors?.OfType<FamilyInstance>().ToList();
         }
 
         private class DoorWithWallHostSelectionFilter : ISelectionFilter

@@ -18,19 +18,8 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.Selection
         /// </summary>
         public static List<Wall> GetSelectedWallsOrPrompt(UIDocument uiDoc, string prompt, ISelectionFilter filter)
         {
-            List<Wall> walls = ElementWallsToWalls(SelectionUtils.GetSelectionElements(uiDoc).Where(filter.AllowElement).ToList());
-            if (walls.Count > 0)
-                return walls;
-
-            try
-            {
-                IList<Reference> references = uiDoc.Selection.PickObjects(ObjectType.Element, filter, prompt);
-                return ElementWallsToWalls(references.Select(r => uiDoc.Document.GetElement(r)).ToList());
-            }
-            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
-            {
-                return null;
-            }
+            List<Element> elements = SelectionUtils.GetSelectedOrPickedElements(uiDoc, filter, prompt);
+            return elements == null ? null : ElementWallsToWalls(elements);
         }
 
         /// <summary>

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using DalleTor.ElementExtentions;
+using DalleTor.Revit.SmartWalls.Classes;
 using DalleTor.Revit.SmartWalls.Classes.SplitWalls;
 using DalleTor.Revit.SmartWalls.Classes.WallInformation;
 
@@ -44,6 +46,24 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
             }
 
             return ordered;
+        }
+
+        /// <summary>
+        /// Splits the wall along its line at the cuts when they pass the check; otherwise the wall
+        /// is left as it is and listed invalid with the reason.
+        /// </summary>
+        public static void SplitAlongOrReport(DocumentContainer docH, WallInfo info, IEnumerable<double> cuts, SplitSettings settings, SplitResult result)
+        {
+            List<double> ordered = Order(cuts, settings.Gap);
+            SplitResultEnum check = Check(ordered, info.Length, settings.MinimalDistanceFromEnd);
+            if (check != SplitResultEnum.Success)
+            {
+                result.InvalidWalls.Add(Tuple.Create((Element)info.Wall, check));
+                return;
+            }
+
+            SplitAlong(docH, info, ordered, settings.Gap);
+            result.Result = Autodesk.Revit.UI.Result.Succeeded;
         }
 
         /// <summary>

@@ -38,16 +38,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
             {
                 var info = new WallInfo(wall);
                 List<XYZ> points = _splitPointsProvider.Provide(info) ?? new List<XYZ>();
-                List<double> cuts = WallPieces.Order(points.Select(info.DistanceAlong), settings.Gap);
-                SplitResultEnum check = WallPieces.Check(cuts, info.Length, settings.MinimalDistanceFromEnd);
-                if (check != SplitResultEnum.Success)
-                {
-                    result.InvalidWalls.Add(Tuple.Create((Element)wall, check));
-                    continue;
-                }
-
-                WallPieces.SplitAlong(_docH, info, cuts, settings.Gap);
-                result.Result = Autodesk.Revit.UI.Result.Succeeded;
+                WallPieces.SplitAlongOrReport(_docH, info, points.Select(info.DistanceAlong), settings, result);
             }
 
             return result;

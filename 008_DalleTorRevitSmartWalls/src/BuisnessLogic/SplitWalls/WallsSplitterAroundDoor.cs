@@ -31,16 +31,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
                 var info = new WallInfo(wall);
                 IEnumerable<double> edges = doors.Where(d => d.Host.Id == wall.Id)
                     .SelectMany(d => new[] { info.InsertCentre(d) - WallInfo.InsertWidth(d) / 2, info.InsertCentre(d) + WallInfo.InsertWidth(d) / 2 });
-                List<double> cuts = WallPieces.Order(edges, settings.Gap);
-                SplitResultEnum check = WallPieces.Check(cuts, info.Length, settings.MinimalDistanceFromEnd);
-                if (check != SplitResultEnum.Success)
-                {
-                    result.InvalidWalls.Add(Tuple.Create((Element)wall, check));
-                    continue;
-                }
-
-                WallPieces.SplitAlong(_docH, info, cuts, settings.Gap);
-                result.Result = Autodesk.Revit.UI.Result.Succeeded;
+                WallPieces.SplitAlongOrReport(_docH, info, edges, settings, result);
             }
 
             return result;

@@ -17,13 +17,11 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers
     public class SplitPointsByTopBoundaryProvider : IValueProvider<WallInfo, List<XYZ>>
     {
         private readonly DocumentContainer _docH;
-        private readonly SpacingType _spacingType;
         private readonly SplitSettings _settings;
 
         public SplitPointsByTopBoundaryProvider(DocumentContainer docH, SpacingType spacingType)
         {
             _docH = docH;
-            _spacingType = spacingType;
             _settings = SplitSettings.Load();
         }
 
