@@ -58,3 +58,16 @@ namespace DalleTor.Common.Model
         }
     }
 }
+
+namespace DalleTor.Common.Model
+{
+    /// <summary>
+    /// A value shown in a list by its key and name alone.
+    /// </summary>
+    public class DisplayModel : DisplayModel<string>
+    {
+        public DisplayModel(string guid, string name) : base(guid, name, guid)
+        {
+        }
+    }
+}

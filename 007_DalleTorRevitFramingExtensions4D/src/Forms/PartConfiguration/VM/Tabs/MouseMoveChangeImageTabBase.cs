@@ -1,6 +1,7 @@
 using System.Windows.Input;
 using System.Xml.Serialization;
 using DalleTor.CommonControls.UI.TreeConfiguration.Classes;
+using DalleTor.Revit.FramingExtensions4D.Config;
 using DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.View;
 using DalleTor.Wpf.Extensions.Base;
 
@@ -55,7 +56,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
                 // On non-wall hosts, "...Resources\\Images\\Tabs\\T\\" becomes
                 // "...Resources\\ImagesFloorWood\\Tabs\\T\\" for wood, or ImagesFloorMetal for
                 // steel.
-                if (GLOBAL_STATE.FRAME_HOST_TYPE != GLOBAL_STATE.FRAME_HOST.Wall)
+                if (GLOBAL_STATE.FRAME_HOST_TYPE != FRAME_HOST_TYPE_ENUM.WALL)
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
@@ -77,7 +78,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
             }
             else
             {
-                if (GLOBAL_STATE.FRAME_HOST_TYPE != GLOBAL_STATE.FRAME_HOST.Wall)
+                if (GLOBAL_STATE.FRAME_HOST_TYPE != FRAME_HOST_TYPE_ENUM.WALL)
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
