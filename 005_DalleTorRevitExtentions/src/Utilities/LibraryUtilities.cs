@@ -20,7 +20,7 @@ namespace DalleTor.Revit.Extentions.Utilities
         /// The library folder, or with unitFolder its Metric or Imperial folder for the document's
         /// units.
         /// </summary>
-        public static string GetLibraryLocation(DisplayUnit displayUnit, string libraryLocation, bool unitFolder)
+        public static string GetLibraryLocation(DisplayUnit displayUnit, string libraryLocation, bool unitFolder = true)
         {
             if (!unitFolder)
                 return libraryLocation;

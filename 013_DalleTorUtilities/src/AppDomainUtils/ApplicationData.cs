@@ -814,8 +814,19 @@ namespace DalleTor.Utilities.AppDomainUtils
             libraryPaths.Add(displayName, libraryPath);
             application.ControlledApplication.SetLibraryPaths(libraryPaths);
         }
+        /// <summary>
+        /// Removes the entry SetLibraryPaths stores ("T4B " plus displayName) when it still holds
+        /// libraryPath; a path the user changed stays.
+        /// </summary>
         public static void RemoveLibraryPath(UIControlledApplication application, string displayName, string libraryPath)
         {
+            IDictionary<string, string> libraryPaths = application.ControlledApplication.GetLibraryPaths();
+
+            if (libraryPaths.TryGetValue("T4B " + displayName, out string path) && path.Equals(libraryPath))
+            {
+                libraryPaths.Remove("T4B " + displayName);
+                application.ControlledApplication.SetLibraryPaths(libraryPaths);
+            }
         }
 
         /// <summary>

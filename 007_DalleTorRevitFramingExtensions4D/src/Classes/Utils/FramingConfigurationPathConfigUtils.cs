@@ -148,7 +148,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
         }
 
         /// <summary>
-        /// If SetPath throws, nothing is saved and the error is swallowed.
+        /// The settings are saved where GetPathSettingsOld reads them. If SetPath throws, nothing is
+        /// saved and the error is swallowed.
         /// </summary>
         public static void SetPath(ConfigPaths pathSettings, string path)
         {
@@ -156,7 +157,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
             {
                 pathSettings.SetPath(path);
 
-                ConfigurePathsController.Create().SaveSettings(pathSettings);
+                ConfigurePathsController.Create().SetDirectoryPath(GetPath()).SaveSettings(pathSettings);
             }
             catch
             {

@@ -9,7 +9,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop
     {
         /// <summary>
         /// Returns true when the view is null, the prefix plus name is blank, or any exception
-        /// escapes; false only when the view ends up with a name other than prefix plus name.
+        /// escapes; false only when the view ends up with a name other than the one tried last.
         /// </summary>
         public bool SetViewName(View view, string name, string viewNamePrefix = "",
                                 bool tryToSetOtherNameIfFailedToSetPassedOne = false,
@@ -19,9 +19,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop
             {
                 if (view != null && !string.IsNullOrWhiteSpace(viewNamePrefix + name))
                 {
+                    var viewNameToSet = name;
+
                     if(tryToSetOtherNameIfFailedToSetPassedOne)
                     {
-                        var viewNameToSet = name;
 
                         // Tries the name, then name1 to name4, each with the prefix; stops at the
                         // first call that doesn't throw.
@@ -47,9 +48,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop
                     }
 
                     /// failed to set view name report
-                    if (view.GetViewName() != viewNamePrefix + name)
+                    if (view.GetViewName() != viewNamePrefix + viewNameToSet)
                     {
-                        // A numbered variant that was set still counts as a failure here.
                         if (addErrorsToLog)
                         {
                             AssemblyErrorLoger.Log(ReportItemType.SettingAssemblyViewNameFailed,

@@ -1,5 +1,6 @@
 // Stand-in for Revit's API (RevitAPI.dll): the running Revit application.
 using System;
+using System.Collections.Generic;
 using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.ApplicationServices
@@ -12,6 +13,15 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>Revit's shortest allowed curve, in feet.</summary>
         public double ShortCurveTolerance => 1.0 / 256.0;
+
+        private IDictionary<string, string> _libraryPaths = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Returns a copy, as Revit does; the Load Family dialog opens in the first path.
+        /// </summary>
+        public IDictionary<string, string> GetLibraryPaths() => new Dictionary<string, string>(_libraryPaths);
+
+        public void SetLibraryPaths(IDictionary<string, string> paths) => _libraryPaths = new Dictionary<string, string>(paths);
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;

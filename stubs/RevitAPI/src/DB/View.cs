@@ -1,11 +1,31 @@
 // Stand-in for Revit's API (RevitAPI.dll): views, families and element sets.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
     public partial class View : Element
     {
+        private string _name = "";
+
+        /// <summary>
+        /// As in Revit, a name that another view of the document already has is refused.
+        /// </summary>
+        public override string Name
+        {
+            get => _name;
+            set
+            {
+                if (Document != null && new FilteredElementCollector(Document).OfClass(typeof(View)).ToElements()
+                        .Any(x => x != this && x.Name == value))
+                {
+                    throw new Autodesk.Revit.Exceptions.ArgumentException("The name \"" + value + "\" is already in use.");
+                }
+
+                _name = value;
+            }
+        }
     }
 
     public partial class View3D : View

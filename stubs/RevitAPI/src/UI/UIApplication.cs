@@ -34,7 +34,7 @@ namespace Autodesk.Revit.UI
         public UIDocument OpenDocument(Document document)
         {
             document.Application = Application;
-            ActiveUIDocument = new UIDocument(document);
+            ActiveUIDocument = new UIDocument(document) { _application = this };
             return ActiveUIDocument;
         }
     }
@@ -47,7 +47,17 @@ namespace Autodesk.Revit.UI
             Selection = Autodesk.Revit.UI.Selection.Selection.Of(document);
         }
 
+        internal UIApplication _application;
+
         public Document Document { get; }
+
+        /// <summary>
+        /// The application that opened the document; for a document made on its own, one over the
+        /// document's application.
+        /// </summary>
+        public UIApplication Application => _application ?? (_application =
+            new UIApplication(Document.Application ?? (Document.Application = new Autodesk.Revit.ApplicationServices.Application())));
+
         public Autodesk.Revit.UI.Selection.Selection Selection { get; }
         public View ActiveView { get; set; }
 
