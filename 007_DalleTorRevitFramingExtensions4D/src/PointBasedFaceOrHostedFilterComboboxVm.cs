@@ -27,11 +27,10 @@ public class PointBasedFaceOrHostedFilterComboboxVm : ComboBoxVm<PointFaceOrHost
     }
 
     /// <summary>
-    /// Leaves _model null, so CurrentItem must not be read or set on an instance built this way.
+    /// Keeps the choice in a configuration of its own.
     /// </summary>
-    public PointBasedFaceOrHostedFilterComboboxVm()
+    public PointBasedFaceOrHostedFilterComboboxVm() : this(new FilterElementsConfiguration())
     {
-        Init();
     }
 
     private void Init()

@@ -1,4 +1,4 @@
-using System.Windows.Media;
+using System.Drawing;
 
 namespace Ac.Revit.FramingIntegration
 {
@@ -35,6 +35,6 @@ namespace Ac.Revit.FramingIntegration
     /// </summary>
     public class FramingIntegrationMenu
     {
-        public ImageSource LargeImage { get; set; }
+        public Bitmap LargeImage { get; set; }
     }
 }
