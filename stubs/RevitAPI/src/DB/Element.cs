@@ -31,6 +31,10 @@ namespace Autodesk.Revit.DB
 
     public partial class ElementType : Element
     {
+        /// <summary>
+        /// No previews are drawn here: as for a type without one, null.
+        /// </summary>
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => null;
     }
 
     public partial class Category

@@ -64,6 +64,7 @@ public static class TreeConfigWindowHelper
         window.Resources.MergedDictionaries.Add(tabTemplatesFra);
         window.Resources.MergedDictionaries.Add(CNCMarkingTemplates);
         window.Resources.MergedDictionaries.Add(NumberingSetupTemplates);
+        window.Resources.MergedDictionaries.Add(trussNumberingTemplates);
     }
 
     /// <summary>
