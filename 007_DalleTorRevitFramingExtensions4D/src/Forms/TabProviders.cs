@@ -27,14 +27,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
             {
                 string TabImageName = "StandartCuts";
                 
-                // Only DimensionLine (TL) and NoRule (NS) add a suffix. Any other rule adds none.
-                if (settings.PositioningRule == Forms.SmartAssemblies.DimensionPositioningRules.DimensionLine)
+                // Only TopLeftRule (TL) and NoRule (NS) add a suffix. Any other rule adds none.
+                if (settings.PositioningRule == Forms.SmartAssemblies.DimensionPositioningRules.TopLeftRule)
                     TabImageName += "TL"; 
                 else if (settings.PositioningRule == Forms.SmartAssemblies.DimensionPositioningRules.NoRule)
                     TabImageName += "NS";
 
                 // The combined flag wins over JoinStandartCuts, so having both set gives JALL,
-                // never JJALL. For example, DimensionLine with both joins gives
+                // never JJALL. For example, TopLeftRule with both joins gives
                 // StandartCutsTLJALL.png.
                 if(settings.JoinStandartAndNonStandartCuts)
                     TabImageName += "JALL";
@@ -68,7 +68,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
             {
                 string TabImageName = "Openings";
 
-                if (settings.PositioningRule == Forms.SmartAssemblies.DimensionPositioningRules.DimensionLine)
+                if (settings.PositioningRule == Forms.SmartAssemblies.DimensionPositioningRules.TopLeftRule)
                     TabImageName += "TL";
                 else if (settings.PositioningRule == Forms.SmartAssemblies.DimensionPositioningRules.NoRule)
                     TabImageName += "NS";

@@ -111,8 +111,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
             }
             catch { }
 
-            _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
-            _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
+            _sas.VisibilityMainElement.PropertyChanged += SettingsChangeed;
 
             _sas.VisibilitySteelDetails.PropertyChanged += SettingsChangeed;
             _sas.VisibilityConcreteDetails.PropertyChanged += SettingsChangeed;
@@ -215,7 +214,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
             this.TreeNodes.Add(dimPriorityGenSettings);
 
             var notePositioning = new NotePositioningTabProvider();
-            var notePositioningGenSettings = new TreeViewNodeProvider("Note Positioning", new ObservableCollectionEx<ITreeViewTabProvider>() { notePositioning }, "DimPriority");
+            var notePositioningGenSettings = new TreeViewNodeProvider("Note Positioning", new ObservableCollectionEx<ITreeViewTabProvider>() { notePositioning }, "NotePositioning");
             notePositioningGenSettings.ImageResourceName = "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\NotePositioning.png";
             
             this.TreeNodes.Add(notePositioningGenSettings);
@@ -325,7 +324,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
                                 imageName += "WS";
                                 break;
                             case Priority.DimensionableItemType.HostedSteelElements:
-                                imageName += "HE";
+                                imageName += "HS";
                                 break;
                             case Priority.DimensionableItemType.CutHole:
                                 imageName += "PC";
@@ -468,7 +467,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
                 string imageName = "DimensioningRules";
                 // Only these two rules add a suffix. Any other rule shows the plain
                 // DimensioningRules.png.
-                if (settings.PositioningRule == DimensionPositioningRules.TopLeftDownRight)
+                if (settings.PositioningRule == DimensionPositioningRules.TopLeftRule)
                     imageName += "TL";
                 if (settings.PositioningRule == DimensionPositioningRules.NoRule)
                     imageName += "NS";
@@ -504,10 +503,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
             {
                 // determine image to show on the big tab part
                 string imageName = "NonStandartCuts";
-                // The rule suffix comes before the join flag. For example, TopLeftDownRight with
+                // The rule suffix comes before the join flag. For example, TopLeftRule with
                 // joining on gives NonStandartCutsTLJ.png. Any other rule with joining gives
                 // NonStandartCutsJ.png.
-                if (settings.PositioningRule == DimensionPositioningRules.TopLeftDownRight)
+                if (settings.PositioningRule == DimensionPositioningRules.TopLeftRule)
                     imageName += "TL";
                 else if (settings.PositioningRule == DimensionPositioningRules.NoRule)
                     imageName += "NS";

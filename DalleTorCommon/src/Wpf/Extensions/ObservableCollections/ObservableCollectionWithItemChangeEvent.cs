@@ -16,6 +16,10 @@ namespace DalleTor.Wpf.Extensions.ObservableCollections
         /// </summary>
         public event PropertyChangedEventHandler ItemPropertyChanged;
 
+        public ObservableCollectionWithItemChangeEvent()
+        {
+        }
+
         public ObservableCollectionWithItemChangeEvent(IEnumerable<T> items) : base(items)
         {
             foreach (T item in this)
