@@ -8,6 +8,7 @@ namespace Autodesk.Revit.DB
         OST_Doors = -2000023,
         OST_Windows = -2000014,
         OST_Floors = -2000032,
+        OST_StructuralFraming = -2001320,
         OST_Roofs = -2000035,
         OST_Ceilings = -2000038,
         OST_GenericModel = -2000151,

@@ -9,7 +9,7 @@ using DalleTor.Repository.Repositories.Interfaces;
 using DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Base;
 using DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Providers;
 using DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewModels.TreeViewModels;
-using DalleTor.Utilities;
+using AppDomainUtils = DalleTor.Utilities.AppDomainUtils;
 using DalleTor.Wpf.Extensions.Base;
 
 using Ac.Mui;

@@ -1,0 +1,24 @@
+using DalleTor.Common.Model;
+using DalleTor.WorkshopDrawings.TextNote;
+
+namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ModelWrappers.TextNote
+{
+    /// <summary>
+    /// A text note's settings being edited; the view shows all of them only when asked to.
+    /// </summary>
+    public class TextNoteGeneralSettingsWrapper : TrackedModelWrapper<TextNoteGeneralSettings>
+    {
+        public TextNoteGeneralSettingsWrapper(TextNoteGeneralSettings model, bool displayFullTextNoteSetting) : base(model)
+        {
+            DisplayFullTextNoteSetting = displayFullTextNoteSetting;
+        }
+
+        public bool DisplayFullTextNoteSetting { get; }
+
+        public DisplayModel Parameter
+        {
+            get => GetValue<DisplayModel>();
+            set => SetValue(value);
+        }
+    }
+}
