@@ -117,6 +117,18 @@ namespace DalleTor.Revit.SmartWalls.Applications
             DockableMenuItem commandOnClick = new DockableMenuItem(typeof(cOnClick).FullName,
                 Localization.GetString("commandOnClickShorten"), assemblyPath, typeof(cOnClick).FullName);
             commandOnClick.ToolTip = Localization.GetString("commandOnClickShortenTooltip");
+
+            DockableMenuItem commandOnClickLengthen = new DockableMenuItem(typeof(cOnClickLengthen).FullName,
+                Localization.GetString("commandOnClickLengthen"), assemblyPath, typeof(cOnClickLengthen).FullName);
+            commandOnClickLengthen.ToolTip = Localization.GetString("commandOnClickLengthenTooltip");
+
+            DockableMenuItem commandOnClickReverse = new DockableMenuItem(typeof(cOnClickReverse).FullName,
+                Localization.GetString("commandOnClickReverse"), assemblyPath, typeof(cOnClickReverse).FullName);
+            commandOnClickReverse.ToolTip = Localization.GetString("commandOnClickReverseTooltip");
+
+            DockableMenuItem cJoinWalls = new DockableMenuItem(typeof(cJoinWalls).FullName,
+                Localization.GetString("cJoinWalls"), assemblyPath, typeof(cJoinWalls).FullName);
+            cJoinWalls.ToolTip = Localization.GetString("cJoinWallsTooltip");
       
 
 
@@ -151,6 +163,9 @@ namespace DalleTor.Revit.SmartWalls.Applications
             docableMenuGroupIGaps.MenuItems.Add(cCustomAllow);
             docableMenuGroupIGaps.MenuItems.Add(changeGap);
             docableMenuGroupIGaps.MenuItems.Add(commandOnClick);
+            docableMenuGroupIGaps.MenuItems.Add(commandOnClickLengthen);
+            docableMenuGroupIGaps.MenuItems.Add(commandOnClickReverse);
+            docableMenuGroupIGaps.MenuItems.Add(cJoinWalls);
             docableMenu.MenuGroups.Add(docableMenuGroupIGaps);
 
             DocableMenuGroup docableMenuGroupWindowGaps = new DocableMenuGroup();

@@ -37,6 +37,9 @@ namespace DalleTor.Revit.SmartWalls.Commands
     public class cCustomAllow : CoreCommand { protected override string Action => "commandCustomAllow"; }
     public class cChangeGap : CoreCommand { protected override string Action => "commandChangeGapToDefault"; }
     public class cOnClick : CoreCommand { protected override string Action => "commandOnClickShorten"; }
+    public class cOnClickLengthen : CoreCommand { protected override string Action => "commandOnClickLengthen"; }
+    public class cOnClickReverse : CoreCommand { protected override string Action => "commandOnClickReverse"; }
+    public class cJoinWalls : CoreCommand { protected override string Action => "cJoinWalls"; }
     public class cShowModelessMenu : CoreCommand { protected override string Action => "cShowModelessMenu"; }
     public class cInterlockSplitMenu : CoreCommand { protected override string Action => "cInterlockSplitMenu"; }
     public class cInsertGravityPoints : CoreCommand { protected override string Action => "cInsertGravityPoints"; }

@@ -492,6 +492,14 @@ namespace DalleTor.Revit.SmartWalls.Core
         /// <returns></returns>
         public Autodesk.Revit.UI.Result GapConfig(UIApplication uiApp)
         {
+            // CLEAR SELECTION
+            UIDocument m_document_Current = new UIDocument(uiApp.ActiveUIDocument.Document);
+            Autodesk.Revit.UI.Selection.Selection m_selection = m_document_Current.Selection;
+            if (m_selection != null && m_selection.GetElementIds().Count > 0)
+            {
+                DalleTor.ElementUtils.SelectionUtils.ClearSelection(m_document_Current);
+            }
+
             // GET SELECTION
             HashSet<ElementInfoCS> _selectedElements = new HashSet<ElementInfoCS>();
 
@@ -499,7 +507,7 @@ namespace DalleTor.Revit.SmartWalls.Core
             foreach (Element sel in DalleTor.ElementUtils.SelectionUtils.GetSelectionElements(uiApp.ActiveUIDocument))
             {
 
-                if (sel.Category != null && DalleTor.Utilities.Extensions.ElementIdExtensions.IntOrLong(sel.Category.Id) == (long)BuiltInCategory.OST_Walls)
+                if (sel.Category != null || DalleTor.Utilities.Extensions.ElementIdExtensions.IntOrLong(sel.Category.Id) == (long)BuiltInCategory.OST_Walls)
                 {
                     bool okType = true;
 
@@ -521,14 +529,6 @@ namespace DalleTor.Revit.SmartWalls.Core
             if (_selectedElements.Count() == 0 && uiApp.ActiveUIDocument.Selection.GetElementIds().Count > 0)
             {
                 return Autodesk.Revit.UI.Result.Cancelled;
-            }
-
-            // CLEAR SELECTION
-            UIDocument m_document_Current = new UIDocument(uiApp.ActiveUIDocument.Document);
-            Autodesk.Revit.UI.Selection.Selection m_selection = m_document_Current.Selection;
-            if (m_selection != null && m_selection.GetElementIds().Count > 0)
-            {
-                DalleTor.ElementUtils.SelectionUtils.ClearSelection(m_document_Current);
             }
 
 
@@ -1843,6 +1843,12 @@ namespace DalleTor.Revit.SmartWalls.Core
                   case "cDoorSplitSettings":
                       {                     
                           this.Result = OpenDoorSplitSettings();
+                          break;
+                      }
+
+                  case "cSplitWallAroundDoorOpening":
+                      {
+                          this.Result = SplitWallAroundDoorOpening();
                           break;
                       }
 

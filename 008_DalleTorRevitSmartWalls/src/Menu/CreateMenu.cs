@@ -179,6 +179,21 @@ namespace DalleTor.Revit.SmartWalls.Menu
             commandOnClick.ToolTip = Localization.GetString("commandOnClickShortenTooltip");
             dropDownMenuItemsList.Add(commandOnClick);
 
+            Command commandOnClickLengthen = new Command(typeof(cOnClickLengthen).FullName,
+                Localization.GetString("commandOnClickLengthen"), assemblyPath, typeof(cOnClickLengthen).FullName);
+            commandOnClickLengthen.ToolTip = Localization.GetString("commandOnClickLengthenTooltip");
+            dropDownMenuItemsList.Add(commandOnClickLengthen);
+
+            Command commandOnClickReverse = new Command(typeof(cOnClickReverse).FullName,
+                Localization.GetString("commandOnClickReverse"), assemblyPath, typeof(cOnClickReverse).FullName);
+            commandOnClickReverse.ToolTip = Localization.GetString("commandOnClickReverseTooltip");
+            dropDownMenuItemsList.Add(commandOnClickReverse);
+
+            Command cJoinWalls = new Command(typeof(cJoinWalls).FullName,
+                Localization.GetString("cJoinWalls"), assemblyPath, typeof(cJoinWalls).FullName);
+            cJoinWalls.ToolTip = Localization.GetString("cJoinWallsTooltip");
+            dropDownMenuItemsList.Add(cJoinWalls);
+
 
             dropDownMenuItemsList.Add(new Separator());
 

@@ -25,7 +25,7 @@ namespace DalleTor.Tests.ModelessMenus
                     "cSplitWallsInMiddleBetweenOpeningEdgesAndOpeningsMiddle", "cSplitWallsBySelectedGrids", "cSplitWallsByAllGrids",
                     "cSplitWallsBySelectedReferencePlanes", "cSplitWallsByAllReferencePlanes", "cSplitWallsByCoreFace", "cSplitWallsByCoreCenter",
                     "cSplitWallsByBoundary", "cHorizontalSplitSettings", "cSplitHorizontally", "cSplitWallsByLevel",
-                    "cSplitWallsByReferencePlaneHorizontal", "cDoorSplitSettings"
+                    "cSplitWallsByReferencePlaneHorizontal", "cDoorSplitSettings", "cSplitWallAroundDoorOpening"
                 }
             };
             yield return new object[]

@@ -5,6 +5,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 using DalleTor.Common.ValueProviders.Interfaces;
 using DalleTor.ElementUtils;
+using DalleTor.Revit.SmartWalls.BuisnessLogic.RepositoryProviders;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.Selection;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls;
 using DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers;
@@ -12,6 +13,7 @@ using DalleTor.Revit.SmartWalls.Classes;
 using DalleTor.Revit.SmartWalls.Classes.SplitWalls;
 using DalleTor.Revit.SmartWalls.Classes.WallInformation;
 using DalleTor.SplitExtentions.Enums;
+using DalleTor.SplitExtentions.Settings;
 using DalleTor.Tests.Utilities;
 using Xunit;
 
@@ -55,6 +57,19 @@ namespace DalleTor.Tests.SmartWalls
             Assert.Equal(cuts, model.Cuts());
         }
 
+        [Theory]
+        [InlineData(12, new[] { 6.0 })]
+        [InlineData(24, new[] { 6.0, 12, 18 })]
+        public void Split_from_both_ends_cuts_where_the_panels_meet(double length, double[] cuts)
+        {
+            var model = new SplitWallsModel();
+            Wall wall = model.AddWall(length);
+
+            Split(model, new SplitPointsProvider(model.DocH, SpacingType.FromBoth), SpacingType.FromBoth, wall);
+
+            Assert.Equal(cuts, model.Cuts());
+        }
+
         [Fact]
         public void A_gable_walls_top_boundary_splits_it_at_the_ridge()
         {
@@ -67,6 +82,9 @@ namespace DalleTor.Tests.SmartWalls
 
             Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, result.Result);
             Assert.Equal(new[] { 10.0 }, model.Cuts());
+            Assert.Equal(new[] { "0,3.5 10,3.5 10,16 0,13.5", "10,3.5 20,3.5 20,13.5 10,16" }, model.Walls()
+                .Select(w => string.Join(" ", ((Sketch)model.Doc.GetElement(w.SketchId)).Profile.Cast<CurveArray>().Single().Cast<Curve>()
+                    .Select(c => FormattableString.Invariant($"{c.GetEndPoint(0).X},{c.GetEndPoint(0).Z}")))).OrderBy(p => p));
             Assert.Equal(SplitResultEnum.SplitElementNotFound, Split(model, new SplitPointsByTopBoundaryProvider(model.DocH, SpacingType.Boundary), SpacingType.Boundary, model.AddWall(8)).InvalidWalls.Single().Item2);
         }
 
@@ -222,9 +240,10 @@ namespace DalleTor.Tests.SmartWalls
         }
 
         [Fact]
-        public void A_door_split_cuts_its_wall_at_the_opening_edges()
+        public void A_door_split_cuts_its_wall_at_the_opening_edges_with_the_door_split_gap()
         {
-            var model = new SplitWallsModel();
+            var model = new SplitWallsModel(gap: 0.5);
+            new HorizontalSplitSettingsBySpacingRepositoryProvider().Save(new List<SplitBySpacingSettings> { new SplitBySpacingSettings { Gap = 0.2 } });
             Wall wall = model.AddWall(20);
             FamilyInstance door = model.AddDoor(wall, 10, 2);
             model.UiApp.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { door.Id });
@@ -235,8 +254,8 @@ namespace DalleTor.Tests.SmartWalls
             model.DocH.CommitTransaction(false);
 
             Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, result.Result);
-            Assert.Equal(new[] { 9.0, 11 }, model.Cuts());
-            Assert.Equal(9, ((LocationCurve)((Wall)Assert.Single(model.Doors()).Host).Location).Curve.GetEndPoint(0).X);
+            Assert.Equal(new[] { new[] { 0, 8.9 }, new[] { 9.1, 10.9 }, new[] { 11.1, 20.0 } }, model.Pieces());
+            Assert.Equal(9.1, ((LocationCurve)((Wall)Assert.Single(model.Doors()).Host).Location).Curve.GetEndPoint(0).X, 6);
         }
     }
 }

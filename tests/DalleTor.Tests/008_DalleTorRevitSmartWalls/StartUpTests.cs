@@ -28,7 +28,7 @@ namespace DalleTor.Tests.SmartWallsStart
             Assert.Equal(new[]
             {
                 "cModifyElements", "-", "cDecomposeWallsConfiguration", "cDecomposeWallsLinkConfig", "cDecomposeWalls", "-",
-                "cGapByType", "cConfiguration", "cCustomDisAllow", "cCustomAllow", "-", "cChangeGap", "-", "cOnClick", "-",
+                "cGapByType", "cConfiguration", "cCustomDisAllow", "cCustomAllow", "-", "cChangeGap", "-", "cOnClick", "cOnClickLengthen", "cOnClickReverse", "cJoinWalls", "-",
                 "cShowModelessMenu", "cInterlockSplitMenu", "-", "cInsertGravityPoints", "cInsertOneGravityPoint", "-",
                 "cEHelp", "cAbout"
             }, layout);
@@ -60,13 +60,17 @@ namespace DalleTor.Tests.SmartWallsStart
         {
             var menu = new DocableAppLauncher().CreateDocableAplicationMenus(new UIApplication(new Application()));
 
-            Assert.Equal(new[] { 4, 6, 2, 2 }, menu.MenuGroups.Select(g => g.MenuItems.Count));
+            Assert.Equal(new[] { 4, 9, 2, 2 }, menu.MenuGroups.Select(g => g.MenuItems.Count));
             Assert.Equal(new[] { "Wall Gaps", "Split", "Gravity Points" }, menu.MenuGroups.Skip(1).Select(g => g.Definition.Text));
             Assert.Contains(menu.MenuGroups[0].MenuItems, i => i.ClassName == typeof(cDecomposeWalls).FullName);
         }
 
-        [Fact]
-        public void RibbonCommand_StopsAtTheLicenceAndLeavesTheDocumentUnchanged()
+        [Theory]
+        [InlineData(typeof(cDecomposeWalls))]
+        [InlineData(typeof(cOnClickLengthen))]
+        [InlineData(typeof(cOnClickReverse))]
+        [InlineData(typeof(cJoinWalls))]
+        public void RibbonCommand_StopsAtTheLicenceAndLeavesTheDocumentUnchanged(System.Type command)
         {
             var document = new Document();
             var type = document.AddElement(new WallType { Name = "Basic 200", Width = 0.656 });
@@ -82,7 +86,7 @@ namespace DalleTor.Tests.SmartWallsStart
             uiApplication.OpenDocument(document).Selection.SetElementIds(new[] { wall.Id });
             string message = "";
 
-            Result result = new cDecomposeWalls().Execute(new ExternalCommandData { Application = uiApplication }, ref message, new ElementSet());
+            Result result = ((IExternalCommand)System.Activator.CreateInstance(command)).Execute(new ExternalCommandData { Application = uiApplication }, ref message, new ElementSet());
 
             Assert.Equal(Result.Failed, result);
             Assert.Equal(3, new FilteredElementCollector(document).GetElementCount());

@@ -94,5 +94,28 @@ namespace DalleTor.Tests.WallJoins
             Assert.Equal(ok, read.WallTypes.Single().AllowJoins);
             Assert.Equal((ok ? 35 : 20) / 304.8, read.WallTypes.Single().GapDistance, 9);
         }
+
+        [Fact]
+        public void GapConfig_ListsTheWallTypesOnlyWithAWallSelected()
+        {
+            var model = new WallJoinsModel();
+            model.UiApp.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { model.Add(0, 0, 8, 0).Id });
+            DalleTor.Revit.SmartWalls.Core.Core.uiApp = model.UiApp;
+            List<Element> listed = null;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                ExportDataForm form = Application.OpenForms.OfType<ExportDataForm>().FirstOrDefault();
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                listed = form.elementBrowser2._dataTable.Rows.Cast<DataRow>().Select(r => ((ElementInfoCS)r["AGAElementHid"]).Element).ToList();
+                form.buttonCancel.PerformClick();
+            };
+            Application.Idle += idle;
+
+            Assert.Equal(Autodesk.Revit.UI.Result.Cancelled, new DalleTor.Revit.SmartWalls.Core.Core().GapConfig(model.UiApp));
+            Assert.Equal(new[] { model.Type.Name }, listed.Select(e => e.Name));
+        }
     }
 }

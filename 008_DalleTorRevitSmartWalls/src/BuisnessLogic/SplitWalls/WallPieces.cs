@@ -10,9 +10,9 @@ using DalleTor.Revit.SmartWalls.Classes.WallInformation;
 namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
 {
     /// <summary>
-    /// Cuts a wall into pieces: the first piece keeps the original wall, the others are new walls
-    /// of its type, level and parameters; the gap is left between the pieces and the inserts go to
-    /// the piece that holds them.
+    /// Cuts a wall into pieces: the first piece keeps the original wall (unless its profile is
+    /// edited), the others are new walls of its type, level and parameters; the gap is left between
+    /// the pieces and the inserts go to the piece that holds them.
     /// </summary>
     internal static class WallPieces
     {
@@ -67,30 +67,63 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
         }
 
         /// <summary>
-        /// Splits the wall along its location line at the distances from its start.
+        /// Splits the wall along its location line at the distances from its start. A wall with an
+        /// edited profile is made anew piece by piece, each with its part of the profile.
         /// </summary>
         public static List<WallSplitResult> SplitAlong(DocumentContainer docH, WallInfo info, List<double> cuts, double gap)
         {
             var pieces = new List<WallSplitResult>();
+            var sketch = docH.Doc.GetElement(info.Wall.SketchId) as Sketch;
             foreach (double[] bounds in Bounds(cuts, info.Length, gap))
             {
                 Line line = Line.CreateBound(info.PointAt(bounds[0]), info.PointAt(bounds[1]));
                 Wall wall;
-                if (pieces.Count == 0)
+                if (pieces.Count == 0 && sketch == null)
                 {
                     wall = info.Wall;
                     ((LocationCurve)wall.Location).Curve = line;
                 }
                 else
                 {
-                    wall = NewWall(docH, info, line, info.Height, info.BaseOffset);
+                    wall = NewWall(docH, info, line, info.Height, info.BaseOffset, sketch == null ? null : ProfilePart(info, sketch, bounds[0], bounds[1]));
                 }
 
                 pieces.Add(new WallSplitResult(wall, bounds[0], bounds[1], false));
             }
 
             RestoreInserts(docH, info, pieces);
+            if (sketch != null)
+                docH.Doc.Delete(info.Wall.Id);
             return pieces;
+        }
+
+        /// <summary>
+        /// The part of the wall's elevation profile between the distances along it.
+        /// </summary>
+        private static List<Curve> ProfilePart(WallInfo info, Sketch sketch, double from, double to)
+        {
+            List<XYZ> corners = sketch.Profile.Cast<CurveArray>().SelectMany(loop => loop.Cast<Curve>()).Select(c => c.GetEndPoint(0)).ToList();
+            corners = Clip(Clip(corners, p => info.DistanceAlong(p) - from), p => to - info.DistanceAlong(p));
+            return corners.Select((p, i) => (Curve)Line.CreateBound(p, corners[(i + 1) % corners.Count])).ToList();
+        }
+
+        /// <summary>
+        /// The polygon's part where the side is not below zero.
+        /// </summary>
+        private static List<XYZ> Clip(List<XYZ> polygon, Func<XYZ, double> side)
+        {
+            var clipped = new List<XYZ>();
+            for (int i = 0; i < polygon.Count; i++)
+            {
+                XYZ a = polygon[i], b = polygon[(i + 1) % polygon.Count];
+                double sideA = side(a), sideB = side(b);
+                if (sideA >= 0)
+                    clipped.Add(a);
+                if (sideA * sideB < 0)
+                    clipped.Add(a + (b - a) * (sideA / (sideA - sideB)));
+            }
+
+            return clipped;
         }
 
         /// <summary>
@@ -141,11 +174,16 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
             return bounds;
         }
 
-        private static Wall NewWall(DocumentContainer docH, WallInfo info, Line line, double height, double baseOffset)
+        /// <summary>
+        /// A new wall like the original on the line, or on the profile when one is given.
+        /// </summary>
+        private static Wall NewWall(DocumentContainer docH, WallInfo info, Line line, double height, double baseOffset, List<Curve> profile = null)
         {
             Wall original = info.Wall;
             bool structural = original.get_Parameter(BuiltInParameter.WALL_STRUCTURAL_SIGNIFICANT)?.AsInteger() == 1;
-            Wall wall = Wall.Create(docH.Doc, line, original.GetTypeId(), original.LevelId, height, baseOffset, original.Flipped, structural);
+            Wall wall = profile == null
+                ? Wall.Create(docH.Doc, line, original.GetTypeId(), original.LevelId, height, baseOffset, original.Flipped, structural)
+                : Wall.Create(docH.Doc, profile, original.GetTypeId(), original.LevelId, structural);
             CopyParameters(original, wall, BuiltInParameter.WALL_USER_HEIGHT_PARAM.ToString(), BuiltInParameter.WALL_BASE_OFFSET.ToString());
             return wall;
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using DalleTor.ElementExtentions;
+using DalleTor.Revit.SmartWalls.BuisnessLogic.RepositoryProviders;
 using DalleTor.Revit.SmartWalls.Classes;
 using DalleTor.Revit.SmartWalls.Classes.SplitWalls;
 using DalleTor.Revit.SmartWalls.Classes.WallInformation;
@@ -11,7 +12,8 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
 {
     /// <summary>
     /// Splits the host wall of each door at both edges of its opening, so the door stands in a
-    /// piece of its own; the gap and minimal distance come from the split settings.
+    /// piece of its own; the gap comes from the door split settings (Core.OpenDoorSplitSettings),
+    /// the minimal distance from the split settings.
     /// </summary>
     public class WallsSplitterAroundDoor
     {
@@ -25,6 +27,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
         public SplitResult SplitWalls(List<FamilyInstance> doors)
         {
             SplitSettings settings = SplitSettings.Load();
+            settings.Gap = new HorizontalSplitSettingsBySpacingRepositoryProvider().GetCurrentConfiguration().Gap;
             var result = new SplitResult();
             foreach (Wall wall in doors.Select(d => d.Host).OfType<Wall>().GroupBy(w => w.Id).Select(g => g.First()))
             {

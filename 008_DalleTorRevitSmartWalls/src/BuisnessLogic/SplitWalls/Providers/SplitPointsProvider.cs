@@ -52,12 +52,16 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers
                     return Series(length, 0, -panel);
                 case SpacingType.FromBoth:
                     var both = new List<double>();
-                    for (int k = 1; length - 2 * k * panel >= Math.Max(_settings.MinimalDistanceFromEnd, 1e-6); k++)
+                    int k = 1;
+                    for (; length - 2 * k * panel >= Math.Max(_settings.MinimalDistanceFromEnd, 1e-6); k++)
                     {
                         both.Add(k * panel);
                         both.Add(length - k * panel);
                     }
 
+                    // Where the panels from both ends meet exactly, the wall is cut there.
+                    if (Math.Abs(length - 2 * k * panel) < 1e-6)
+                        both.Add(k * panel);
                     return both;
                 case SpacingType.WallMiddle:
                     return Centred(0, length, 0);

@@ -55,6 +55,7 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu.Commands
             Add(provider, "cSplitWallsByReferencePlaneHorizontal", "Split by horizontal reference planes", "Splits the selected walls horizontally at the reference planes.");
             Add(provider, Separator);
             Add(provider, "cDoorSplitSettings", "Door split settings", "Sets how walls are split around doors.");
+            Add(provider, "cSplitWallAroundDoorOpening", "Split around door", "Splits the wall of each selected door at both edges of its opening.");
             return provider;
         }
 
