@@ -14,5 +14,13 @@ namespace DalleTor.ElementUtils
         {
             return new FilteredElementCollector(doc).OfClass(type).ToElements().ToList();
         }
+
+        /// <summary>
+        /// The elements of the given ids that are in the document, in the order given.
+        /// </summary>
+        public static List<Element> GetElements(Document doc, IEnumerable<ElementId> ids)
+        {
+            return ids.Select(doc.GetElement).Where(e => e != null).ToList();
+        }
     }
 }

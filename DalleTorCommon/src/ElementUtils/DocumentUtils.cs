@@ -21,5 +21,16 @@ namespace DalleTor.ElementUtils
 
             return documents;
         }
+
+        /// <summary>
+        /// Deletes the elements; an empty list deletes nothing.
+        /// </summary>
+        public static void DeleteElements(ICollection<ElementId> ids, Document doc)
+        {
+            if (ids.Count > 0)
+            {
+                doc.Delete(ids);
+            }
+        }
     }
 }

@@ -13,10 +13,21 @@ namespace DalleTor.ProgressBar
         public static int Step { get; private set; }
         public static int Steps { get; private set; }
 
+        /// <summary>
+        /// Set when the user presses the cancel button of the shown window; cleared by Show.
+        /// </summary>
+        public static bool WasTerminatedByUser { get; set; }
+
         public static void Show(string title = "", bool marquee = false)
         {
             Title = title;
             IsShown = true;
+            WasTerminatedByUser = false;
+        }
+
+        public static void SetTitle(string title)
+        {
+            Title = title;
         }
 
         public static void Hide(bool keepCancelButton = false)
@@ -45,6 +56,11 @@ namespace DalleTor.ProgressBar
         public static void HideCancelButton()
         {
             _cancelButtonVisible = false;
+        }
+
+        public static void ShowCancelButton()
+        {
+            _cancelButtonVisible = true;
         }
     }
 }

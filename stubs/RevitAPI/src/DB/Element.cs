@@ -7,10 +7,10 @@ namespace Autodesk.Revit.DB
 {
     public partial class Element
     {
-        private readonly Dictionary<Guid, Entity> _entities = new Dictionary<Guid, Entity>();
+        private Dictionary<Guid, Entity> _entities = new Dictionary<Guid, Entity>();
 
         public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
-        public string UniqueId { get; } = Guid.NewGuid().ToString();
+        public string UniqueId { get; private set; } = Guid.NewGuid().ToString();
         public Document Document { get; internal set; }
         public virtual string Name { get; set; } = "";
         public Category Category { get; set; }

@@ -58,7 +58,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
                         .ForEach(x =>
                         {
                             _copiedViewsPersistence.SetValue(x,
-                                new CopiedElementFromViewToViewInfo(x.UniqueId));
+                                new CopiedElementFromViewToViewInfo(source.UniqueId));
                         });
                 }
             }
@@ -84,7 +84,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
                                 .GetElement(v))).ToList(), view.Document);
 
                 //Delete TB
-                DocumentUtils.DeleteElements(GetAdditionalTitleBlocksFromView(view as ViewSheet), view.Document);
+                DocumentUtils.DeleteElements(
+                    GetAdditionalTitleBlocksFromView(view as ViewSheet)
+                        .Where(v =>
+                            _copiedViewsPersistence.HasInfo(view.Document
+                                .GetElement(v))).ToList(), view.Document);
             }
             catch
             {

@@ -1,9 +1,7 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Xml.Serialization;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.ExtensibleStorage;
+using DalleTor.ElementUtils.PersistanceUtils;
 
 namespace DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.InterlockingPersistance
 {
@@ -13,51 +11,20 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking.Interlocking
     /// </summary>
     public class InterlockingSplitSchemaProvider
     {
-        private static readonly Guid SchemaGuid = new Guid("5C0E4B7A-2F1D-4E8B-9A63-1D7C2B9E4F10");
-        private const string SchemaName = "SmartWallsInterlockingSplit";
-        private const string DataField = "InterlockData";
-
-        private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(WallInterlockData));
-
-        public Schema GetSchema()
-        {
-            Schema schema = Schema.Lookup(SchemaGuid);
-            if (schema != null)
-            {
-                return schema;
-            }
-
-            var builder = new SchemaBuilder(SchemaGuid);
-            builder.SetReadAccessLevel(AccessLevel.Public);
-            builder.SetWriteAccessLevel(AccessLevel.Public);
-            builder.SetSchemaName(SchemaName);
-            builder.AddSimpleField(DataField, typeof(string));
-            return builder.Finish();
-        }
+        private readonly GeneralElementSchema<WallInterlockData> _schema = new GeneralElementSchema<WallInterlockData>(
+            new Guid("5C0E4B7A-2F1D-4E8B-9A63-1D7C2B9E4F10"), "SmartWallsInterlockingSplit", "Interlock of a split wall", "InterlockData");
 
         /// <summary>
         /// Null for a wall that has no interlock.
         /// </summary>
         public WallInterlockData Get(Element wall)
         {
-            Entity entity = wall.GetEntity(GetSchema());
-            string xml = entity.IsValid() ? entity.Get<string>(DataField) : null;
-            if (string.IsNullOrEmpty(xml))
-            {
-                return null;
-            }
-
-            return (WallInterlockData)Serializer.Deserialize(new StringReader(xml));
+            return _schema.GetInfo(wall);
         }
 
         public void Set(Element wall, WallInterlockData data)
         {
-            var writer = new StringWriter();
-            Serializer.Serialize(writer, data);
-
-            var entity = new Entity(GetSchema());
-            entity.Set(DataField, writer.ToString());
-            wall.SetEntity(entity);
+            _schema.SaveInfo(wall, data);
         }
 
         /// <summary>

@@ -71,6 +71,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public SchemaBuilder SetReadAccessLevel(AccessLevel level) { _read = level; return this; }
         public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { _write = level; return this; }
         public SchemaBuilder SetSchemaName(string name) { _name = name; return this; }
+        public SchemaBuilder SetDocumentation(string documentation) { return this; }
 
         public void AddSimpleField(string name, Type type) => AddField(name, null, type);
         public void AddMapField(string name, Type keyType, Type valueType) => AddField(name, keyType, valueType);
