@@ -39,6 +39,13 @@ namespace Autodesk.Revit.DB
             destinationView.Document.EnsureModifiable();
             return elementsToCopy.Select(id => sourceView.Document.GetElement(id).CopyTo(destinationView.Document, destinationView.Id).Id).ToList();
         }
+
+        /// <summary>Copies elements of one document into another; the copies' ids in the order given.</summary>
+        public static ICollection<ElementId> CopyElements(Document sourceDocument, ICollection<ElementId> elementsToCopy, Document destinationDocument, Transform transform, CopyPasteOptions options)
+        {
+            destinationDocument.EnsureModifiable();
+            return elementsToCopy.Select(id => sourceDocument.GetElement(id).CopyTo(destinationDocument, ElementId.InvalidElementId).Id).ToList();
+        }
     }
 
     public abstract class ElementFilter

@@ -1,0 +1,32 @@
+// Stand-in for Revit's API (RevitAPI.dll): opening a project file. A project file can't be read here: the document opened is empty.
+using System.IO;
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        public Document OpenDocumentFile(string fileName)
+        {
+            if (!File.Exists(fileName))
+                throw new Autodesk.Revit.Exceptions.FileNotFoundException("The file does not exist: " + fileName);
+            return new Document { PathName = fileName, Title = Path.GetFileNameWithoutExtension(fileName), Application = this };
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Document
+    {
+        public bool Close(bool saveModified) => true;
+    }
+}
+
+namespace Autodesk.Revit.Exceptions
+{
+    public class FileNotFoundException : ApplicationException
+    {
+        public FileNotFoundException(string message) : base(message) { }
+    }
+}
