@@ -262,7 +262,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
                             result = false;
 
                             familySymbol = beamCache.FindTypeByFamilyName(customJoinItem, materialType, _typesFilter);
-                            CheckTypeUtils.SetType(customJoinItem, familySymbol, true);
+                            CheckTypeUtils.SetType(customJoinItem, familySymbol, false);
                         }
                     }
                     catch

@@ -1,6 +1,5 @@
 using System.Linq;
 using DalleTor.Geometry;
-using DalleTor.Revit.FramingExtensions4D.Classes.BeamSegment.Model;
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.AdditionalElement;
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.AdditionalElement.Horizontal;
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Noggings;

@@ -32,7 +32,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
             // alongside the settings view model built from them.
             NoggingBlock block = settings.NoggingSettings.Block;
             bool extendEnds = extendEndsEnabled;
-            StudType mark = StudType.HorizontalAddNogging;
+            StudType mark = StudType.HorAdditionalElementStud;
             ConfigurationType configMode = frame.GetConfigurationType();
             // Always false here: this path does not build a frame from a regular template.
             bool creatingFrame = creatingFrameFromRegularTemplate;
