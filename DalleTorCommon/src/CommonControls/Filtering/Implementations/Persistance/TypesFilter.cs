@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace DalleTor.CommonControls.Filtering.Implementations.Persistance
 {
     /// <summary>
-    /// Three saved filters, joined by their boolean operations.
+    /// The saved filter that narrows the member types a configuration may choose from: three
+    /// saved filters, joined by their boolean operations.
     /// </summary>
     public class TypesFilter
     {
