@@ -74,5 +74,18 @@ namespace DalleTor.Tests.Utilities
 
             Assert.Equal(new Dictionary<string, string> { { "T4B Walls", "lib" } }, application.ControlledApplication.GetLibraryPaths());
         }
+
+        [Fact]
+        public void LibraryPathIsRemovedOnlyWhileItHoldsThePathAdded()
+        {
+            var application = new UIControlledApplication();
+            ApplicationData.SetLibraryPaths(application, "Walls", "lib");
+
+            ApplicationData.RemoveLibraryPath(application, "Walls", "changed");
+            Assert.Single(application.ControlledApplication.GetLibraryPaths());
+
+            ApplicationData.RemoveLibraryPath(application, "Walls", "lib");
+            Assert.Empty(application.ControlledApplication.GetLibraryPaths());
+        }
     }
 }
