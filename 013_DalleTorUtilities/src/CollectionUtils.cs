@@ -4,7 +4,7 @@ namespace DalleTor.Utilities
 {
     public static class CollectionUtils
     {
-        public static bool IsNullOrEmptyIList(IList list)
+        public static bool IsNullOrEmptyIList(this IList list)
         {
             return list == null || list.Count == 0;
         }

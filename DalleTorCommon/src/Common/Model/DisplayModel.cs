@@ -14,12 +14,17 @@ namespace DalleTor.Common.Model
         /// <summary>
         /// Gets the key of the value
         /// </summary>
-        public string Guid { get; }
+        public string Guid { get; set; }
+
+        /// <summary>
+        /// Gets the key of the value, under the name the framing library reads
+        /// </summary>
+        public string Id => Guid;
 
         /// <summary>
         /// Gets the name shown
         /// </summary>
-        public string Name { get; }
+        public string Name { get; set; }
 
         /// <summary>
         /// Gets the shown value
@@ -33,6 +38,10 @@ namespace DalleTor.Common.Model
         {
             get { return _isSelected; }
             set { SetProperty(ref _isSelected, value, nameof(IsSelected)); }
+        }
+
+        protected DisplayModel()
+        {
         }
 
         public DisplayModel(string guid, string name, T value)
@@ -66,6 +75,10 @@ namespace DalleTor.Common.Model
     /// </summary>
     public class DisplayModel : DisplayModel<string>
     {
+        public DisplayModel()
+        {
+        }
+
         public DisplayModel(string guid, string name) : base(guid, name, guid)
         {
         }

@@ -15,5 +15,9 @@ namespace Autodesk.Revit.DB
         OST_Levels = -2000240,
         OST_CLines = -2000530,
         OST_MEPSpaces = -2003600,
+        OST_FabricationDuctwork = -2008193,
+        OST_FabricationHangers = -2008203,
+        OST_FabricationPipework = -2008208,
+        OST_FabricationContainment = -2008209,
     }
 }

@@ -46,15 +46,14 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
 
         /// <summary>
-        /// The handler is attached to the instance passed in before ManageConfigBySaw runs, so if
-        /// that delegate returns a different object, change notifications still come from the
-        /// original one and the replacement raises none here. Tabs are built from the replacement.
+        /// The handler is attached after ManageConfigBySaw runs, so if that delegate returns a
+        /// different object, change notifications come from the replacement, which the tabs are
+        /// built from.
         /// </summary>
         public MarkingConfigTreeWindowVM(MarkingConfigVM sas, MarkingConfigUISettings markingUiSettings, Dictionary<MarkingUiCategory, FilteringBy3ViewModel<Element, Parameter, object>> filteringVmsByCategories,
             Dictionary<MarkingUiCategory, List<ParamInfo>> availableNamingPartsByCategories)
 		{
             _sas = sas;
-            _sas.PropertyChanged += SettingsChangeed;
 
             // ManageConfigBySaw may return a different instance; every tab built below binds to
             // the returned object, not to the argument.
@@ -62,6 +61,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
             {
                 _sas = markingUiSettings?.ManageConfigBySaw(_sas);
             }
+            _sas.PropertyChanged += SettingsChangeed;
             _markingUiSettings = markingUiSettings;
 
             _filteringVmsByCategories = filteringVmsByCategories;

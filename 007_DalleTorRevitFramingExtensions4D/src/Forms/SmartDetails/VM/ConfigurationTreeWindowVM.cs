@@ -9,11 +9,11 @@ using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs;
 using DalleTor.CommonControls.UI.TreeConfiguration.Classes;
 using DalleTor.CommonControls.UI.TreeConfiguration.Classes.Interfaces;
 using DalleTor.Wpf.Extensions.ObservableCollections;
-using WPF_DOC_HACk = DalleTor.Wpf.Hack.WPF_DOC_HACk;
+using WPF_DOC_HACk = DalleTor.Revit.FramingExtensions4D.Forms.WPF_DOC_HACk;
 using System.Windows;
-using WpfDetails;
 using System.ComponentModel;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 
 namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM
 {

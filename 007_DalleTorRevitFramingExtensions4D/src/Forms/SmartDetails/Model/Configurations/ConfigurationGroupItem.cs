@@ -7,14 +7,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
     public ConfigurationGroupItem(string id, string name) : base(id, name) { }
 
     public bool IsEqualTo(ConfigurationGroupItem other) =>
-      Name == other.Name;
+      Id == other.Id;
 
     public static ConfigurationGroupItem GetNotAssignedItem() =>
       new ConfigurationGroupItem("-1", Localization.GetString("labelNotAssigned"));
 
     /// <summary>
-    /// A group is real only when its name differs from the localized "not assigned" label, so a
-    /// real group with that exact name also counts as not assigned.
+    /// A group is real only when its id differs from the "not assigned" item's.
     /// </summary>
     public bool IsValidConfigurationGroup() => !IsEqualTo(GetNotAssignedItem());
 

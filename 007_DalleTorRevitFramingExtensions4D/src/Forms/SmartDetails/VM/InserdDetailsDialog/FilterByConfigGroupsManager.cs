@@ -1,25 +1,15 @@
-using DalleTor.CommonControls.Wpf.Mui;
-using DalleTor.CommonControls.UI.Dlg;
 using Ac.Mui;
 using Autodesk.Revit.DB;
-using DalleTor.BimCore.Base.WpfVmBase;
-using DalleTor.Revit.FramingExtensions4D.Forms.CopyParameters.ProjectLocations.Model;
 using System.Collections.Generic;
 using System.Linq;
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model;
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurations;
-using DalleTor.Revit.MenuBuilder.ContextMenu;
-using Application = Autodesk.Revit.DB.Application;
 using ComboBox = System.Windows.Controls.ComboBox;
 using DalleTor.CommonControls.UI.TreeConfiguration;
-using static DalleTor.BimCore.Revit.FramingIntegration.Model.ElarysIntegrationRepository;
 using static DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Controllers.FilterSmartDetailsTreeViewModelRepository;
-using static DalleTor.CommonControls.Wpf.Repository.DataContextRepository;
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Controllers;
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs;
 using Prism.Events;
-using WpfDetails;
-using STRUCURAL_FRAMING = DalleTor.BimCore.RevitTypes.STRUCURAL_FRAMING;
 
 namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.InserdDetailsDialog
 {

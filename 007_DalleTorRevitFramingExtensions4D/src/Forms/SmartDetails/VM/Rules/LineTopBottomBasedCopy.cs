@@ -1,6 +1,5 @@
 using DalleTor.Revit.FramingExtensions4D.Classes.Utils;
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Docks;
-using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.WorkShop;
 using System.Xml.Serialization;
 
 namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Rules

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Docks;
-using GongSolutions.Wpf.DragDrop.Utilities;
 
 namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Rules
 {

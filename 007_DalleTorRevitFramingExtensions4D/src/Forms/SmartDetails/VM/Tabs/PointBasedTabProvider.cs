@@ -3,6 +3,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
+using DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs;
 
 namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
 {

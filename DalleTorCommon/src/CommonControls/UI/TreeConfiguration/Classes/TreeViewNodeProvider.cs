@@ -38,6 +38,11 @@ namespace DalleTor.CommonControls.UI.TreeConfiguration.Classes
         /// </summary>
         public double TextBlockWidth { get; set; } = double.NaN;
 
+        /// <summary>
+        /// The settings the node's tabs read to show or hide their parts.
+        /// </summary>
+        public object VisibilitySettings { get; set; }
+
         public object Data
         {
             get => _data;

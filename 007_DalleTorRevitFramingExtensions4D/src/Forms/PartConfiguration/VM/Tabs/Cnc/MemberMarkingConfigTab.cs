@@ -109,6 +109,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
 
     public class MemberMarkingConfigTab : MouseMoveChangeImageTabBase
     {
+        public bool TabOutterImageVisible { get; set; }
+
+        public string GroupBoxDisplayName { get; set; }
+
         /// <summary>
         /// Returns the tab so this call can be chained.
         /// </summary>
