@@ -3,7 +3,8 @@ using System.Collections.Generic;
 namespace DalleTor.CommonControls.Filtering.Implementations.Persistance
 {
     /// <summary>
-    /// Three saved filters, joined by their boolean operations.
+    /// A saved filter: three filters joined by their boolean operations, e.g. narrowing the member
+    /// types a configuration may choose from, or the elements a marking applies to.
     /// </summary>
     public class TypesFilter
     {
