@@ -9,6 +9,7 @@ using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.InserdDetailsDial
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Rules;
 using DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs;
 using DalleTor.Tests.Utilities;
+using DalleTor.Utilities.AppDomainUtils;
 using Prism.Events;
 using Xunit;
 
@@ -67,6 +68,8 @@ namespace DalleTor.Tests.Framing4D
             var walls = repository.Add("Walls");
             var roofs = repository.Add("Roofs");
             var otherWalls = repository.Add("Walls");
+            var saved = (List<ConfigurationGroupItem>)ApplicationData.DeserializeXml(typeof(List<ConfigurationGroupItem>), ConfigurationsGroupRepository.FileName);
+            Assert.Equal(repository.GetAll().Select(x => x.Id + x.Name), saved.Select(x => x.Id + x.Name));
             var aggregator = new EventAggregator();
             var published = 0;
             aggregator.GetEvent<SmartDetailsConfigurationGroupChangedEvent>().Subscribe(() => published++);

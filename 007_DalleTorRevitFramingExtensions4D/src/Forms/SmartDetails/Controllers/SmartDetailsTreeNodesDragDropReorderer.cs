@@ -32,7 +32,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Controllers
 
         public void DragOver(IDropInfo dropInfo)
         {
-            if (dropInfo.Data is TreeViewNodeProvider && dropInfo.TargetCollection is IList<TreeViewNodeProvider>)
+            if (dropInfo.Data is TreeViewNodeProvider node && dropInfo.TargetCollection is IList<TreeViewNodeProvider> nodes && nodes.Contains(node))
             {
                 dropInfo.Effects = DragDropEffects.Move;
             }
@@ -43,7 +43,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Controllers
         /// </summary>
         public void Drop(IDropInfo dropInfo)
         {
-            if (!(dropInfo.Data is TreeViewNodeProvider node) || !(dropInfo.TargetCollection is IList<TreeViewNodeProvider> nodes))
+            if (!(dropInfo.Data is TreeViewNodeProvider node) || !(dropInfo.TargetCollection is IList<TreeViewNodeProvider> nodes) || !nodes.Contains(node))
             {
                 return;
             }
