@@ -31,7 +31,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs.Configur
             {
                 if (!string.IsNullOrWhiteSpace(NewGroupName))
                 {
-                    AddItem(_repository.Add(NewGroupName), true);
+                    var group = _repository.Add(NewGroupName);
+                    AddItem(group, true);
+                    _configurationGroups.Groups.Add(group);
                 }
             });
         }
@@ -47,7 +49,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs.Configur
             var item = new DisplayModel<ConfigurationGroupItem>(group.Id, group.Name, group) { IsSelected = isSelected };
             item.PropertyChanged += OnItemChanged;
             Groups.Add(item);
-            OnItemChanged(item, null);
         }
 
         private void OnItemChanged(object sender, PropertyChangedEventArgs e)
