@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
 using DalleTor.BimCore.Models.Parameters;
+using DalleTor.Common.Filtering.Implementations.FiltersBy;
 using DalleTor.Common.Filtering.Model;
 using DalleTor.CommonControls.Filtering.Implementations.Persistance;
 using DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig;
@@ -36,11 +37,14 @@ namespace DalleTor.Tests.Framing4D
             FilteringTabs = { AddStructuralFramingTab = true, AddPartsTab = true }
         };
 
-        private static MarkingConfigTreeWindowVM Window(MarkingConfigVM config) =>
-            new MarkingConfigTreeWindowVM(config, UiSettings(),
+        private static MarkingConfigTreeWindowVM Window(MarkingConfigVM config)
+        {
+            var filters = new FilteringBy3ViewModel<Element, Parameter, object>();
+            filters.Filter2.AvailableFilters.Add(new EmptyFilterBy<Element, Parameter>());
+            return new MarkingConfigTreeWindowVM(config, UiSettings(),
                 new Dictionary<MarkingUiCategory, FilteringBy3ViewModel<Element, Parameter, object>>
                 {
-                    [MarkingUiCategory.StructuralFraming] = new FilteringBy3ViewModel<Element, Parameter, object>()
+                    [MarkingUiCategory.StructuralFraming] = filters
                 },
                 new Dictionary<MarkingUiCategory, List<ParamInfo>>
                 {
@@ -48,6 +52,7 @@ namespace DalleTor.Tests.Framing4D
                     [MarkingUiCategory.StructuralFraming] =
                         [Param("Length-Instance--1--1001375"), Param(SortMarkId), Param("Material-Type--1--1", StorageType.ElementId)]
                 });
+        }
 
         [Fact]
         public void Window_BuildsTheAskedNodesAndTabs_CreatesMissingRulesAndPicksTheDefaultParameters()
@@ -82,7 +87,7 @@ namespace DalleTor.Tests.Framing4D
             var length = items.AvailableItems[0];
             items.AvailableItems.Remove(length);
             items.SelectedItems.Add(length);
-            config.FilteringVM.Filter2.ParameterId = SortMarkId;
+            config.FilteringVM.Filter2.SelectedFilter = config.FilteringVM.Filter2.AvailableFilters[0];
             config.FilteringVM.Filter2.Operation = FilterOperation.Contains;
             config.FilteringVM.Filter2.Value = "W";
             config.FilteringVM.Filter2.BooleanOperation = BooleanOperation.Or;
@@ -94,9 +99,9 @@ namespace DalleTor.Tests.Framing4D
             Assert.Equal(new[] { SortMarkId, "Length-Instance--1--1001375" },
                 again.StudsMarkingRules.MarkLabelNamingRuleVM.SelectedItems.Select(x => x.Id));
             var filter = again.FilteringVM.Filter2;
-            Assert.Equal((SortMarkId, FilterOperation.Contains, "W", BooleanOperation.Or),
-                (filter.ParameterId, filter.Operation, filter.Value, filter.BooleanOperation));
-            Assert.Null(again.FilteringVM.Filter1.ParameterId);
+            Assert.Equal((filter.AvailableFilters[0], FilterOperation.Contains, "W", BooleanOperation.Or),
+                (filter.SelectedFilter, filter.Operation, filter.Value, filter.BooleanOperation));
+            Assert.Null(again.FilteringVM.Filter1.SelectedFilter);
         }
     }
 }

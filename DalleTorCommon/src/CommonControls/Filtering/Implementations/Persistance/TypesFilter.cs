@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace DalleTor.CommonControls.Filtering.Implementations.Persistance
 {
     /// <summary>
-    /// A saved filter: three filters joined by their boolean operations, e.g. narrowing the member
-    /// types a configuration may choose from, or the elements a marking applies to.
+    /// The saved filter that narrows the member types a configuration may choose from: three
+    /// saved filters, joined by their boolean operations.
     /// </summary>
     public class TypesFilter
     {
