@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace DalleTor.CollectionExtensions
 {
@@ -15,5 +16,11 @@ namespace DalleTor.CollectionExtensions
                 action(item);
             }
         }
+
+        /// <summary>
+        /// The items that match, or null when there is no sequence.
+        /// </summary>
+        public static List<T> FindAllExt<T>(this IEnumerable<T> source, Func<T, bool> match) =>
+            source?.Where(match).ToList();
     }
 }

@@ -1,11 +1,10 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace DalleTor.CollectionExtensions
 {
-    public static class CollectionExtensionMethods
+    public static class DictionaryExtensions
     {
         /// <summary>
         /// True when the dictionary is null, lacks the key or holds null for it.
@@ -21,11 +20,5 @@ namespace DalleTor.CollectionExtensions
         /// </summary>
         public static bool IsNotEmptySequence<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key) where TValue : IEnumerable =>
             dictionary.IsNotEmpty(key) && dictionary[key].Cast<object>().Any();
-
-        /// <summary>
-        /// The items that match, or null when there is no sequence.
-        /// </summary>
-        public static List<T> FindAllExt<T>(this IEnumerable<T> source, Func<T, bool> match) =>
-            source?.Where(match).ToList();
     }
 }
