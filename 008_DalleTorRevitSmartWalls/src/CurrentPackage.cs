@@ -1,5 +1,4 @@
 using System.IO;
-using System.Xml.Serialization;
 using Ac.Products;
 
 namespace DalleTor.Revit.SmartWalls
@@ -14,22 +13,11 @@ namespace DalleTor.Revit.SmartWalls
         /// <summary>
         /// Null when the package file is missing.
         /// </summary>
-        public static Package Package => Load();
+        public static Package Package => Package.Load(PackageFile);
 
         public static InstalledPackage InstalledPackage => Package == null ? null : new InstalledPackage { PackageFile = PackageFile };
 
         public static string PackageFile => Path.Combine(Path.GetDirectoryName(typeof(CurrentPackage).Assembly.Location), PackageFileName);
-
-        private static Package Load()
-        {
-            if (!File.Exists(PackageFile))
-                return null;
-
-            using (var stream = File.OpenRead(PackageFile))
-            {
-                return (Package)new XmlSerializer(typeof(Package)).Deserialize(stream);
-            }
-        }
     }
 
     internal static class CurrentComponentId

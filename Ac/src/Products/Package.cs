@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Xml.Serialization;
 
 namespace Ac.Products
@@ -27,6 +28,20 @@ namespace Ac.Products
 
         [XmlElement("Component")]
         public List<Component> Components { get; set; } = new List<Component>();
+
+        /// <summary>
+        /// The package record of the file; null when the file is missing.
+        /// </summary>
+        public static Package Load(string packageFile)
+        {
+            if (!File.Exists(packageFile))
+                return null;
+
+            using (var stream = File.OpenRead(packageFile))
+            {
+                return (Package)new XmlSerializer(typeof(Package)).Deserialize(stream);
+            }
+        }
     }
 
     public class ProductDefinition

@@ -14,5 +14,13 @@ namespace DalleTor.ElementUtils
         {
             return new FilteredElementCollector(doc).OfClass(type).ToElements().ToList();
         }
+
+        /// <summary>
+        /// The document's element of that id; null when there is none.
+        /// </summary>
+        public static Element GetElement(Document doc, ElementId id)
+        {
+            return doc.GetElement(id);
+        }
     }
 }

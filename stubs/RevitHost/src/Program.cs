@@ -1,4 +1,4 @@
-// Stand-in for Revit as the host program: reads an add-in manifest, loads the add-in, calls OnStartup and prints the ribbon it built; given a command class, runs the command on a stand-in document.
+// Stand-in for Revit as the host program: reads an add-in manifest, loads the add-in, calls OnStartup and prints the ribbon it built; given a command class, or a manifest of a command, runs the command on a stand-in document.
 using System;
 using System.IO;
 using System.Linq;
@@ -19,6 +19,14 @@ namespace RevitHost
                 return 2;
             }
 
+            // A command's manifest puts it under External Tools; Revit runs it when it is clicked.
+            XElement command = XDocument.Load(args[0]).Root.Elements("AddIn").FirstOrDefault(e => (string)e.Attribute("Type") == "Command");
+            if (command != null)
+            {
+                Console.WriteLine("External Tools: " + (string)command.Element("Text"));
+                return RunCommand(LoadAssembly(args[0], command), (string)command.Element("FullClassName"));
+            }
+
             var application = new UIControlledApplication();
             Assembly addIn = StartUp(args[0], application);
             if (addIn == null)
@@ -33,12 +41,19 @@ namespace RevitHost
         public static Assembly StartUp(string manifestPath, UIControlledApplication application)
         {
             XElement addInElement = XDocument.Load(manifestPath).Root.Elements("AddIn").First(e => (string)e.Attribute("Type") == "Application");
-            string assemblyPath = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(manifestPath)), (string)addInElement.Element("Assembly"));
-            Assembly assembly = Assembly.LoadFrom(assemblyPath);
+            Assembly assembly = LoadAssembly(manifestPath, addInElement);
             var startUp = (IExternalApplication)assembly.CreateInstance((string)addInElement.Element("FullClassName"));
             Result result = startUp.OnStartup(application);
             Console.WriteLine("OnStartup: " + result);
             return result == Result.Succeeded ? assembly : null;
+        }
+
+        /// <summary>
+        /// Loads the add-in's assembly, named in the manifest beside it.
+        /// </summary>
+        public static Assembly LoadAssembly(string manifestPath, XElement addInElement)
+        {
+            return Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(manifestPath)), (string)addInElement.Element("Assembly")));
         }
 
         public static void PrintRibbon(UIControlledApplication application)

@@ -1,5 +1,7 @@
-// Stand-in for Revit's API (RevitAPI.dll): the running Revit application.
+// Stand-in for Revit's API (RevitAPI.dll): the running Revit application and its shared-parameter file.
 using System;
+using System.IO;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.ApplicationServices
@@ -12,6 +14,11 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>Revit's shortest allowed curve, in feet.</summary>
         public double ShortCurveTolerance => 1.0 / 256.0;
+
+        public string SharedParametersFilename { get; set; } = "";
+
+        /// <summary>Null when the file is not there.</summary>
+        public DefinitionFile OpenSharedParameterFile() => File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;

@@ -11,6 +11,8 @@ namespace Autodesk.Revit.DB
         OST_Roofs = -2000035,
         OST_Ceilings = -2000038,
         OST_GenericModel = -2000151,
+        OST_Materials = -2000700,
+        OST_StructuralFoundation = -2001300,
         OST_Grids = -2000220,
         OST_Levels = -2000240,
         OST_CLines = -2000530,

@@ -25,6 +25,15 @@ namespace Autodesk.Revit.DB
         ELEM_FAMILY_PARAM,
         ELEM_TYPE_PARAM,
         DATUM_TEXT,
+        PHY_MATERIAL_PARAM_UNIT_WEIGHT,
+        PHY_MATERIAL_PARAM_STRUCTURAL_DENSITY,
+        PHY_MATERIAL_PARAM_CLASS,
+        PROPERTY_SET_NAME,
+        ALL_MODEL_DESCRIPTION,
+        ALL_MODEL_INSTANCE_COMMENTS,
+        ALL_MODEL_MANUFACTURER,
+        ALL_MODEL_MODEL,
+        ALL_MODEL_URL,
     }
 
     public partial class Definition
@@ -86,7 +95,7 @@ namespace Autodesk.Revit.DB
 
         public ICollection<Parameter> Parameters => _parameters.Values;
 
-        public Parameter LookupParameter(string name) => _parameters.TryGetValue(name, out var p) ? p : null;
+        public Parameter LookupParameter(string name) => _parameters.TryGetValue(name, out var p) ? p : BoundParameter(name);
 
         public Parameter get_Parameter(BuiltInParameter parameter) => LookupParameter(parameter.ToString());
 

@@ -92,8 +92,15 @@ namespace Autodesk.Revit.DB
         public Transaction(Document document) : base(document, null) { }
         public Transaction(Document document, string name) : base(document, name) { }
 
-        public TransactionStatus Start() => Begin(null);
-        public TransactionStatus Start(string name) => Begin(name);
+        public TransactionStatus Start() => Start(null);
+
+        /// <summary>Revit refuses a second transaction while one is open.</summary>
+        public TransactionStatus Start(string name)
+        {
+            if (Document.IsModifiable && Status != TransactionStatus.Started)
+                throw new Autodesk.Revit.Exceptions.InvalidOperationException("Starting a new transaction is not permitted while another one is open.");
+            return Begin(name);
+        }
 
         public TransactionStatus Commit()
         {

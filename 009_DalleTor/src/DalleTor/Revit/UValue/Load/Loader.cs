@@ -154,8 +154,8 @@ namespace DalleTor.Revit.UValue.Load
 
                 Progress.SetStatus(Localization.GetString("messageBoxCaptionLoadingData"));
 
+                // Each row below opens its own transaction in the group.
                 docH.StartTransactionGroup(CurrentComponent.Component.DisplayName);
-                docH.StartTransaction(CurrentComponent.Component.DisplayName);
 
                 try
                 {
@@ -478,6 +478,13 @@ namespace DalleTor.Revit.UValue.Load
                                     }
                                 }
 
+                                // A cancel stops the row before its built-in properties; the
+                                // import is then rolled back below.
+                                if (userCancel)
+                                {
+                                    break;
+                                }
+
                                 foreach (KeyValuePair<string, BuiltInParameter> propertysName in propertiesBuiltInParameters)
                                 {
                                     try
@@ -575,6 +582,10 @@ namespace DalleTor.Revit.UValue.Load
                         {
                             break;
                         }
+
+                        // A row that went through commits its transaction; a failed row has
+                        // rolled it back above.
+                        docH.CommitTransaction(false, false);
                     }
 
                     if (Progress.IsShown)
