@@ -16,6 +16,14 @@ namespace DalleTor.ElementUtils
         }
 
         /// <summary>
+        /// The elements of the given ids that are in the document, in the order given.
+        /// </summary>
+        public static List<Element> GetElements(Document doc, IEnumerable<ElementId> ids)
+        {
+            return ids.Select(doc.GetElement).Where(e => e != null).ToList();
+        }
+
+        /// <summary>
         /// The document's element of that id; null when there is none.
         /// </summary>
         public static Element GetElement(Document doc, ElementId id)
