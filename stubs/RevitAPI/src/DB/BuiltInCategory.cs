@@ -12,6 +12,8 @@ namespace Autodesk.Revit.DB
         OST_Roofs = -2000035,
         OST_Ceilings = -2000038,
         OST_GenericModel = -2000151,
+        OST_Materials = -2000700,
+        OST_StructuralFoundation = -2001300,
         OST_GenericAnnotation = -2000150,
         OST_TitleBlocks = -2000280,
         OST_TextNotes = -2000300,
