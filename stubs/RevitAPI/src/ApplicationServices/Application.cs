@@ -1,5 +1,6 @@
 // Stand-in for Revit's API (RevitAPI.dll): the running Revit application and its shared-parameter file.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
@@ -19,6 +20,15 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>Null when the file is not there.</summary>
         public DefinitionFile OpenSharedParameterFile() => File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
+
+        private IDictionary<string, string> _libraryPaths = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Returns a copy, as Revit does; the Load Family dialog opens in the first path.
+        /// </summary>
+        public IDictionary<string, string> GetLibraryPaths() => new Dictionary<string, string>(_libraryPaths);
+
+        public void SetLibraryPaths(IDictionary<string, string> paths) => _libraryPaths = new Dictionary<string, string>(paths);
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
