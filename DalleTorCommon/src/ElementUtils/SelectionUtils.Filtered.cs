@@ -11,7 +11,7 @@ namespace DalleTor.ElementUtils
         /// <summary>
         /// The selected elements that the filter allows.
         /// </summary>
-        public static List<Element> GetElementsFromSelection(UIDocument uiDoc, ISelectionFilter filter)
+        public static List<Element> GetElementsFromSelection(this UIDocument uiDoc, ISelectionFilter filter)
         {
             return GetSelectionElements(uiDoc).Where(filter.AllowElement).ToList();
         }

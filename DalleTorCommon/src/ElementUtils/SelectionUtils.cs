@@ -12,7 +12,7 @@ namespace DalleTor.ElementUtils
     /// </summary>
     public static partial class SelectionUtils
     {
-        public static void ClearSelection(UIDocument uiDoc)
+        public static void ClearSelection(this UIDocument uiDoc)
         {
             uiDoc.Selection.SetElementIds(new List<ElementId>());
         }
@@ -33,7 +33,7 @@ namespace DalleTor.ElementUtils
         /// </summary>
         public static List<Element> GetSelectedOrPickedElements(UIDocument uiDoc, ISelectionFilter filter, string prompt)
         {
-            List<Element> elements = GetSelectionElements(uiDoc).Where(filter.AllowElement).ToList();
+            List<Element> elements = GetElementsFromSelection(uiDoc, filter);
             if (elements.Count > 0)
                 return elements;
 
@@ -64,7 +64,7 @@ namespace DalleTor.ElementUtils
         /// <summary>
         /// The picked element, or null on Esc; selectPicked makes it the selection.
         /// </summary>
-        public static Element PromptUserToSelectInModel(UIDocument uiDoc, ObjectType objectType, ISelectionFilter filter, string prompt, bool selectPicked)
+        public static Element PromptUserToSelectInModel(this UIDocument uiDoc, ObjectType objectType, ISelectionFilter filter, string prompt, bool selectPicked = false)
         {
             bool isEscapePressed;
             Reference reference = PromptUserToSelectInModelReference(uiDoc, objectType, filter, prompt, out isEscapePressed);

@@ -7,7 +7,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
     /// </summary>
     public static class FramingLocalizationUtils
     {
-        public static string GetString(string key)
+        public static string GetString(this string key)
         {
             return Localization.GetString(key);
         }

@@ -59,7 +59,7 @@ namespace Autodesk.Revit.DB
             return element;
         }
 
-        /// <summary>Deletes the element and the elements it hosts.</summary>
+        /// <summary>Deletes the element and the elements it hosts; a part maker, the parts it made.</summary>
         public ICollection<ElementId> Delete(ElementId id)
         {
             EnsureModifiable();
@@ -68,7 +68,7 @@ namespace Autodesk.Revit.DB
                 return deleted;
             deleted.Add(id);
             foreach (var hosted in new List<Element>(_elements.Values))
-                if (hosted is FamilyInstance instance && instance.Host?.Id == id)
+                if (hosted is FamilyInstance instance && instance.Host?.Id == id || hosted is Part part && part.MakerId == id)
                     deleted.AddRange(Delete(hosted.Id));
             return deleted;
         }

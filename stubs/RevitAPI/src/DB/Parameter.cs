@@ -21,6 +21,7 @@ namespace Autodesk.Revit.DB
         WALL_ATTR_WIDTH_PARAM,
         HOST_AREA_COMPUTED,
         HOST_VOLUME_COMPUTED,
+        DPART_LAYER_INDEX,
         SYMBOL_NAME_PARAM,
         ELEM_FAMILY_PARAM,
         ELEM_TYPE_PARAM,

@@ -16,7 +16,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
         /// <summary>
         /// Nonzero means split at a stud number. The setter raises IsSplitWithOffsetFromEndEnabled
-        /// because that flag is derived from this value.
+        /// too, because that flag is derived from this value.
         /// </summary>
         public int SplitAtStudPossition
         {
@@ -24,6 +24,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             set
             {
                 _splitAtStudPossition = value;
+                OnPropertyChanged();
                 OnPropertyChanged("IsSplitWithOffsetFromEndEnabled");
             }
         }

@@ -279,7 +279,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             var profileSingleLayerTab = new GenericMouseMoveChangeImageTabProviderBase
                   ("DivisionProfileSingleLayerTab",
-                  FramingLocalizationUtils.GetString("globalCaptionPartLayout"),
+                  FramingLocalizationUtils.GetString("globalCaptionDivisionProfile"),
                   PartTabImagesBasePath + @"SheathingLayout\", "Sheathing_LayoutTree_Tab1");
 
             profileSingleLayerTab.Data = partConfigurationVm.SheatingLayoutSettings;
@@ -412,7 +412,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var vConnectionCaption = Localization.GetString("globalCaptionVConnectionTree");
 
             var vConnectionNode = new TreeViewNodeProvider(vConnectionCaption,
-                        vInnerCornerOuterTabList, "LOutterCornerInner");
+                        vInnerCornerOuterTabList, "VOutterCornerInner");
 
             vConnectionNode.ImageResourceName = TreeImagesBasePathPartConf + "VConnectionTree.png";
             vConnectionNode.Data = partConfigurationVm.VConnectionSettings;
@@ -515,7 +515,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                 cncNailingTabList, "SheathingCncNailing");
 
             cncNailingNode.ImageResourceName = TreeImagesBasePathPartConf + "SheathingLayoutTree.png";
-            cncNailingNode.Data = partConfigurationVm.SheatingLayoutSettings;
+            cncNailingNode.Data = partConfigurationVm.CncNailingSettings;
             // Decided once from OPEN_ALL_TREE. The visibility handler below never touches this
             // node, so it keeps this state for the life of the window.
             cncNailingNode.IsVisible = GLOBAL_SETTINGS.OPEN_ALL_TREE;
@@ -766,7 +766,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var vConnectionCaption = Localization.GetString("globalCaptionVConnectionTree");
 
             var vConnectionNode = new TreeViewNodeProvider(vConnectionCaption,
-                        vInnerCornerOuterTabList, "LOutterCornerInner");
+                        vInnerCornerOuterTabList, "VOutterCornerInner");
 
             vConnectionNode.ImageResourceName = TreeImagesBasePathSheathingConf + "VConnectionTree.png";
             vConnectionNode.Data = sheathingConfigVm.VConnectionSettings;
@@ -846,7 +846,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                 cncNailingTabList, "SheathingCncNailing");
 
             cncNailingNode.ImageResourceName = TreeImagesBasePathSheathingConf + "SheathingLayoutTree.png";
-            cncNailingNode.Data = sheathingConfigVm.SheatingLayoutSettings;
+            cncNailingNode.Data = sheathingConfigVm.CncNailingSettings;
             // Decided once from OPEN_ALL_TREE. The visibility handler below never touches this
             // node, so it keeps this state for the life of the window.
             cncNailingNode.IsVisible = GLOBAL_SETTINGS.OPEN_ALL_TREE;
@@ -922,8 +922,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
                             MethodInfo methodInfo = simpleTab.GetType().GetMethod("RefreshTabImages");
                             if (methodInfo != null)
                             {
-                                if (methodInfo.GetType() == typeof(PartConfigurationVM) ||
-                                    methodInfo.GetType() == typeof(SheathingConfigurationVM)
+                                if (methodInfo.GetParameters()[0].ParameterType == typeof(PartConfigurationVM) ||
+                                    methodInfo.GetParameters()[0].ParameterType == typeof(SheathingConfigurationVM)
                                     )
                                 {
                                     methodInfo.Invoke(simpleTab, new object[] { EffectiveConfigurationVm });

@@ -14,6 +14,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
+using Localization = Ac.Mui.Localization;
 
 namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 {

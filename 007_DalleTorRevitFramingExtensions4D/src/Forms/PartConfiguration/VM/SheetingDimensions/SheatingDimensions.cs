@@ -47,9 +47,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Sheeting
         private double _length;
 
         /// <summary>
-        /// While flipped, Width and Length swap. Setters always write the unflipped field, so
-        /// setting Width while flipped changes what Length returns. For example, width 1250 and
-        /// length 2500, flipped, read as Width 2500 and Length 1250.
+        /// While flipped, Width and Length swap, for reading and for writing. For example, width
+        /// 1250 and length 2500, flipped, read as Width 2500 and Length 1250.
         /// </summary>
         public double Width
         {
@@ -62,7 +61,17 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Sheeting
 
                 return _width;
             }
-            set => _width = value;
+            set
+            {
+                if (DimensionsFlipped)
+                {
+                    _length = value;
+                }
+                else
+                {
+                    _width = value;
+                }
+            }
         }
         
         /// <summary>
@@ -90,7 +99,17 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Sheeting
 
                 return _length;
             }
-            set => _length = value;
+            set
+            {
+                if (DimensionsFlipped)
+                {
+                    _width = value;
+                }
+                else
+                {
+                    _length = value;
+                }
+            }
         }
 
         public double GetLength(double gapSize = 0)

@@ -123,6 +123,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.SpliSing
                  // The reference is cleared before the key press, so IsFormShowing reports false
                  // even if the simulated input throws.
                  modelessSplitForm = null;
+                 DalleTor.Utilities.AppDomainUtils.ApplicationData.SerializeXml(this, "SplitSingleWindowDataSettings.xml");
 
                  var sim = new InputSimulator();
                  // Sends an Escape key press to whatever has focus once the form closes. Any error

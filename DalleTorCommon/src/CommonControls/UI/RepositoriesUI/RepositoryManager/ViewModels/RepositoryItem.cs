@@ -1,11 +1,9 @@
-using DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.Interfaces;
-
 namespace DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels
 {
     /// <summary>
     /// One entry of a repository manager's list of configurations.
     /// </summary>
-    public class RepositoryItem<T> where T : IRepositoryConfiguration
+    public class RepositoryItem<T>
     {
         /// <summary>
         /// Gets the configuration

@@ -1,0 +1,9 @@
+namespace DalleTor.GeometryAnalyzer.ValueObjects
+{
+    /// <summary>
+    /// The directions of a frame.
+    /// </summary>
+    public class FrameVectorBase
+    {
+    }
+}

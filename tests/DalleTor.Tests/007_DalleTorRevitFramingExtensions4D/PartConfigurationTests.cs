@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using DalleTor.CommonControls.UI.RepositoriesUI.RepositoryManager.ViewModels;
+using DalleTor.ElementUtils.PartUtilities;
+using DalleTor.Revit.FramingExtensions4D;
+using DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate.Parts;
+using DalleTor.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
+using DalleTor.Revit.FramingExtensions4D.Classes.Parts.Split.Modify;
+using DalleTor.Revit.FramingExtensions4D.Config;
+using DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.Model;
+using DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM;
+using DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.PartConfiguration;
+using DalleTor.Revit.FramingExtensions4D.Frame.Layers;
+using DalleTor.Revit.FramingExtensions4D.FramingJoins.JoinTypes;
+using DalleTor.Tests.DecomposeWalls;
+using DalleTor.Tests.Utilities;
+using DalleTor.Utilities.AppDomainUtils;
+using Xunit;
+
+namespace DalleTor.Tests.PartConfiguration
+{
+    [Collection(UserFolderCollection.Name)]
+    public class PartConfigurationTests
+    {
+        [Fact]
+        public void SavedConfigurationsReadBack_AndTheTreeShowsTheNodesAndTabsTheHostAndThePartUse()
+        {
+            ApplicationData.DeleteFile(PartOrSheathingConfigurationVmRepository<SheathingConfigurationVM>.FileName);
+            var repository = PartOrSheathingConfigurationVmRepository<SheathingConfigurationVM>.GetRepository();
+            var osb = new SheathingConfigurationVM { ConfigurationName = "OSB" };
+            osb.SheatingDimensionSettings.Vertical.Width = 4;
+            repository.Configurations.Add(new RepositoryItem<SheathingConfigurationVM>(osb));
+            repository.Save();
+
+            var read = PartOrSheathingConfigurationVmRepository<SheathingConfigurationVM>.GetRepository().Configurations.Select(x => x.Item).ToList();
+
+            Assert.Equal(new[] { "Default", "OSB" }, read.Select(x => x.ConfigurationName));
+            Assert.Equal(osb.GUID, read[1].GUID);
+            Assert.Equal(4, read[1].SheatingDimensionSettings.Vertical.Width);
+
+            GLOBAL_STATE.FRAME_HOST_TYPE = FRAME_HOST_TYPE_ENUM.FLOOR;
+            var floorTree = new PartOrSheathingConfigurationTreeWindowVM<SheathingConfigurationVM>(read[1]);
+            GLOBAL_STATE.FRAME_HOST_TYPE = FRAME_HOST_TYPE_ENUM.WALL;
+            var vm = read[0];
+            var tree = new PartOrSheathingConfigurationTreeWindowVM<SheathingConfigurationVM>(vm);
+
+            Assert.Equal(new[] { "SheatingDimensions", "SheathingLayout", "DivisionProfile", "SheathingMark", "Opening", "FConnection" },
+                floorTree.TreeNodes.Where(x => x.IsVisible).Select(x => x.TAG));
+            Assert.Equal(new[] { "SheatingDimensions", "SheathingLayout", "DivisionProfile", "SheathingMark", "Opening", "LOutterCornerInner", "VOutterCornerInner", "FConnection", "TConnection" },
+                tree.TreeNodes.Where(x => x.IsVisible).Select(x => x.TAG));
+            Assert.Same(vm.CncNailingSettings, tree.TreeNodes.Last().Data);
+
+            // An exterior part whose wall turns an outer L corner at its start and ends free.
+            vm.Visibility = new SheathingConfigurationVM.VisibilitySettings(new ModifyPartSplit.PartMetadata(true, true, new WallJoinInfo(WallJoinType.L), new WallJoinInfo(WallJoinType.F)));
+            Assert.True(tree.TreeNodes.Single(x => x.TAG == "VOutterCornerInner").IsVisible);
+
+            vm.HideUnusedTabs = true;
+
+            Assert.Equal(new[] { "SheatingDimensions", "SheathingLayout", "DivisionProfile", "SheathingMark", "Opening", "LOutterCornerInner", "FConnection" },
+                tree.TreeNodes.Where(x => x.IsVisible).Select(x => x.TAG));
+            Assert.Equal(new[] { false, false, true, false }, tree.TreeNodes.Single(x => x.TAG == "LOutterCornerInner").TabsProvider.Select(x => x.IsVisible));
+            Assert.Equal(new[] { false, true }, tree.TreeNodes.Single(x => x.TAG == "SheathingLayout").TabsProvider.Select(x => x.IsVisible));
+            Assert.Equal(new[] { false, false, false, true }, tree.TreeNodes.Single(x => x.TAG == "FConnection").TabsProvider.Select(x => x.IsVisible));
+
+            vm.HideUnusedTabs = false;
+
+            Assert.True(tree.TreeNodes.Single(x => x.TAG == "TConnection").IsVisible);
+        }
+
+        [Fact]
+        public void ModifyPartSplit_CancelChangesNothing_AndTheResetPartIsSplitIntoTheConfiguredSheets()
+        {
+            var model = new LayeredWallsModel();
+            var type = model.AddType("Layered", (0.05, MaterialFunctionAssignment.Finish1), (0.5, MaterialFunctionAssignment.Structure), (0.05, MaterialFunctionAssignment.Substrate));
+            Wall wall;
+            using (var tr = new Transaction(model.Doc, "wall"))
+            {
+                tr.Start();
+                wall = Wall.Create(model.Doc, Line.CreateBound(new XYZ(0, 0, 3), new XYZ(10, 0, 3)), type.Id, model.Level.Id, 8, 0, false, true);
+                PartUtils.CreateParts(model.Doc, [wall.Id]);
+                tr.Commit();
+            }
+
+            var uiDoc = model.UiApp.ActiveUIDocument;
+            var outer = wall.GetAllParts().First();
+
+            Assert.Equal(Result.Cancelled, new ModifyPartSplit(uiDoc).PromptToModifyPartSplit());
+            Assert.Equal(3, wall.GetAllParts().Count);
+
+            var config = new SheathingConfigurationVM { ConfigurationName = "OSB" };
+            config.SheatingDimensionSettings.Vertical.Width = 4;
+            config.SheatingDimensionSettings.Vertical.Length = 5;
+            uiDoc.Selection.Picks.Enqueue(new Reference(outer));
+            var splitter = new ModifyPartSplit(uiDoc);
+            var picked = splitter.GetPartToModify();
+            splitter.InitData([picked], wall.GetAllParts(), new FramingHost(wall));
+            splitter.SheathingConfigRepository = new DummyPartOrSheathingRepository(new PartOrSheathingConfiguration(config, null, FrameLayerType.ExternalSheathing));
+
+            Assert.Same(outer, picked);
+            Assert.Single(splitter.ExternalSheathingLayersAndParts);
+            Assert.Equal(Result.Succeeded, splitter.ResetAndSplitSelectedPart(picked, model.Doc));
+            Assert.Equal(new[] { (0.0, 4.0, 3.0, 8.0), (0, 4, 8, 11), (4, 8, 3, 8), (4, 8, 8, 11), (8, 10, 3, 8), (8, 10, 8, 11) }, Sheets(wall));
+
+            config.SheatingLayoutSettings.OuterSheathing.HorizontalSheatingPlacementDirection = HorizontalSheathingDirection.FromEnd;
+            splitter.InitData([picked], wall.GetAllParts(), new FramingHost(wall));
+            splitter.ResetAndSplitSelectedPart(wall.GetAllParts().Last(), model.Doc);
+
+            Assert.Equal(new[] { (0.0, 2.0, 3.0, 8.0), (0, 2, 8, 11), (2, 6, 3, 8), (2, 6, 8, 11), (6, 10, 3, 8), (6, 10, 8, 11) }, Sheets(wall));
+            var kept = new PartSplitInfoProvider().Provide(outer);
+            Assert.Equal(config.GUID, kept.AppliedSplitConfiguration.GUID);
+            Assert.Equal(HorizontalSheathingDirection.FromEnd, kept.Configuration.GetLayoutSettings().HorizontalSheatingPlacementDirection);
+        }
+
+        /// <summary>
+        /// The undivided parts of the wall's exterior layer: along the wall from, to; bottom, top.
+        /// </summary>
+        private static List<(double, double, double, double)> Sheets(Wall wall)
+        {
+            return PartUtils.GetAssociatedParts(wall.Document, wall.Id, false, true).Select(wall.Document.GetElement).Cast<Part>()
+                .Where(p => p.get_Parameter(BuiltInParameter.DPART_LAYER_INDEX).AsInteger() == 0)
+                .Select(p => p.get_BoundingBox(null)).Select(b => (b.Min.X, b.Max.X, b.Min.Z, b.Max.Z))
+                .OrderBy(x => x.Item1).ThenBy(x => x.Item3).ToList();
+        }
+    }
+}
