@@ -27,8 +27,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.BeamsFromModelL
         public void AddStudsAndNoggings(IEnumerable<ModelLine> modelLines)
         {
             // Each model line is projected onto the frame datum plane so distances are measured in
-            // the frame's plane; non-straight curves give null here.
+            // the frame's plane; non-straight curves give null here and are left out.
             var lines = modelLines.Select(x => _frameManager.DatumPlane.LineProjectationOnPlane(x.GeometryCurve as Line))
+                .Where(x => x != null)
                 .Select(x => new StartEndSegmentAndLine(new LineBeamAndSegmentUID(x, null, null, StudType.INVALID), null, null)).ToList();
 
             List<StartEndSegmentAndLine> studs = GetStuds(lines);
