@@ -8,9 +8,9 @@ namespace DalleTor.CollectionExtensions
         /// <summary>
         /// Runs the action on each item, in order.
         /// </summary>
-        public static void ForEachExt<T>(this IEnumerable<T> items, Action<T> action)
+        public static void ForEachExt<T>(this IEnumerable<T> source, Action<T> action)
         {
-            foreach (T item in items)
+            foreach (T item in source)
             {
                 action(item);
             }
