@@ -1,4 +1,3 @@
-using Ac.Utils;
 
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses;
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig;

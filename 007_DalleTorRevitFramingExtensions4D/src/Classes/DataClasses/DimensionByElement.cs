@@ -1,6 +1,5 @@
 namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses
 {
-    using DalleTor.Revit.FramingExtensions4D.Classes.Domain;
 
     /// <summary>
     /// Where a member's dimensions come from: the element itself, the user, or the core layer.
