@@ -1,6 +1,8 @@
-// Stand-in for Revit's API (RevitAPI.dll): the running Revit application.
+// Stand-in for Revit's API (RevitAPI.dll): the running Revit application and its shared-parameter file.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.ApplicationServices
@@ -22,6 +24,11 @@ namespace Autodesk.Revit.ApplicationServices
         public IDictionary<string, string> GetLibraryPaths() => new Dictionary<string, string>(_libraryPaths);
 
         public void SetLibraryPaths(IDictionary<string, string> paths) => _libraryPaths = new Dictionary<string, string>(paths);
+
+        public string SharedParametersFilename { get; set; } = "";
+
+        /// <summary>Null when the file is not there.</summary>
+        public DefinitionFile OpenSharedParameterFile() => File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
