@@ -13,7 +13,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
         {
             if (GLOBAL_STATE.IsNew2020LibrarySystemImages())
             {
-               return $"pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\LoadFamilies\\{GLOBAL_STATE.GetToolFrameHostString()}+\\{GLOBAL_PARAMETERS.CONF_PREFIX}.png";
+               return $"pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\LoadFamilies\\{GLOBAL_STATE.GetToolFrameHostString()}\\{GLOBAL_PARAMETERS.CONF_PREFIX}.png";
             }
             return null;
         }

@@ -16,7 +16,7 @@ using DalleTor.Wpf.Extensions.Base;
 using DalleTor.CommonControls.UI.HtmlRichTextBoxWindow;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using DalleTor.Utilities;
+using AppDomainUtils = DalleTor.Utilities.AppDomainUtils;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
 {

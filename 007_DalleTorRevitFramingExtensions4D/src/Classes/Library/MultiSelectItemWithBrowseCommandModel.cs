@@ -1,7 +1,6 @@
 using DalleTor.Wpf.Extensions.Base;
 using System.IO;
 using System.Windows.Forms;
-using DalleTor.Wpf.Extensions.UI.WpfHeaderedUserControl;
 using System.Xml.Serialization;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Library

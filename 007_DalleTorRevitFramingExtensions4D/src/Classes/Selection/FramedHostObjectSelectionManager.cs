@@ -1,7 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
+using DalleTor.Common.Persistance.ExtendedData;
 using DalleTor.ElementUtils;
 using DalleTor.ElementUtils.SelectionFilter;
+using DalleTor.Revit.FramingExtensions4D.Classes.Assembly;
+using DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate.GenericModelStackAssembly;
+using DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate.MultiHostAssembly.Persistance;
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses;
 using DalleTor.Revit.FramingExtensions4D.Classes.Selection.FrameHost;
 using Autodesk.Revit.DB;
@@ -81,6 +85,23 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Selection
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// The assemblies of the given hosts, or of the selection when none are given, once each,
+        /// with the configuration name kept on each assembly.
+        /// </summary>
+        public static List<MultiHostAssemblyInstanceInfo> GetAssembliesFromHosts(Document doc, UIDocument uiDoc,
+            FrameAssemblyType frameAssemblyType, List<Element> hosts, GenericStackAssembly genericStackAssembly)
+        {
+            var infoProvider = new InfoFromExtendedDataSchemaProvider<MultiHostAssemblyInstanceInfo>(new MultiHostAssemblyInstanceInfoSchemaProvider());
+
+            return (hosts ?? SelectionUtils.GetSelectionElements(uiDoc))
+                .Select(genericStackAssembly.GetAssembly)
+                .Where(x => x != null)
+                .GroupBy(x => x.Id)
+                .Select(x => new MultiHostAssemblyInstanceInfo(x.First(), infoProvider.Provide(x.First())?.ConfigurationName))
+                .ToList();
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Resources;
 using Ac.Mui;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
@@ -18,6 +20,15 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
         public static string GetString(string key, string defaultValue)
         {
             return Localization.GetString(key, defaultValue);
+        }
+
+        /// <summary>
+        /// The key looked up in the given table for the current language; a missing key gives
+        /// itself.
+        /// </summary>
+        public static string GetString(string key, ResourceManager resource)
+        {
+            return resource.GetString(key, new CultureInfo(Localization.Language)) ?? key;
         }
     }
 }

@@ -26,7 +26,7 @@ namespace DalleTor.Common.UI
         /// With restorePosition false only the size is restored, and the window keeps its startup
         /// location.
         /// </summary>
-        public static void BindWindowSettingsToFile(Window window, string fileName, bool restorePosition)
+        public static void BindWindowSettingsToFile(Window window, string fileName, bool restorePosition = false)
         {
             string path = Path.Combine(GetWindowSettingsFolder(), fileName);
 

@@ -7,8 +7,6 @@ using DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update;
 using DalleTor.Revit.FramingExtensions4D.Classes.Selection;
 using DalleTor.Revit.FramingExtensions4D.Classes.Utils;
 using DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport;
-using DalleTor.Revit.FramingExtensions4D.Forms.MultipleAssembliesUpdate;
-using DalleTor.Revit.FramingExtensions4D.Forms.MultipleAssembliesUpdate.Models;
 using Autodesk.Revit.UI;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
@@ -32,7 +30,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
         private readonly ISmartDimensionsAvailableParameterFilters _documentParametersProvider;
 
         public AssemblyUpdater(UIApplication uiApp, FrameAssemblyType frameAssemblyType,
-            ISmartTags taggingManager) : this(uiApp, frameAssemblyType)
+            DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update.ISmartTags taggingManager) : this(uiApp, frameAssemblyType)
         {
             _taggingManager = taggingManager;
         }

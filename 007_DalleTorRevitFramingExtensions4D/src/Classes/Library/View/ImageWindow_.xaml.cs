@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using DalleTor.Wpf.Hack;
-using Switch = DalleTor.Revit.FramingDimensioning.Export.Switch;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Library.View
 {

@@ -1,5 +1,4 @@
 using System.Windows;
-using DalleTor.Wpf.Extensions.UI.WpfHeaderedUserControl;
 using DalleTor.Wpf.Hack;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Library.View;

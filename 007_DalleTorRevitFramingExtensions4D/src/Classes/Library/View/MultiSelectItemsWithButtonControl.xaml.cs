@@ -1,4 +1,3 @@
-using DalleTor.CommonControls.KeyboardExtensions;
 using DalleTor.Wpf.Extensions;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using DalleTor.CommonControls.KeyboardExtensions;
 using DalleTor.Wpf.Extensions;
-using DalleTor.Wpf.Extensions.Editors;
-using DalleTor.Wpf.Extensions.ItemsControlDataTemplateSelection;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Library.View
 {

@@ -2,8 +2,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.TemplateProject.Co
 {
     using System.Collections.Generic;
 
-    using DalleTor.Revit.Extentions.CollectionExtensions.ElementType;
-
     using Autodesk.Revit.DB;
 
     public interface ICopyOptions

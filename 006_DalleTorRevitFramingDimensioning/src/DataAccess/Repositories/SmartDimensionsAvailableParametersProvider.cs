@@ -1,0 +1,30 @@
+using Autodesk.Revit.DB;
+
+namespace DalleTor.Revit.FramingDimensioning.DataAccess.Repositories
+{
+    /// <summary>
+    /// The parameters of a document that smart dimension rules may filter by.
+    /// </summary>
+    public interface ISmartDimensionsAvailableParameterFilters
+    {
+        Document Document { get; }
+    }
+
+    public class SmartDimensionsAvailableParametersProvider : ISmartDimensionsAvailableParameterFilters
+    {
+        private SmartDimensionsAvailableParametersProvider(Document document)
+        {
+            Document = document;
+        }
+
+        public Document Document { get; }
+
+        /// <summary>
+        /// Made once per batch of assemblies, for the document being updated.
+        /// </summary>
+        public static ISmartDimensionsAvailableParameterFilters Create(Document document)
+        {
+            return new SmartDimensionsAvailableParametersProvider(document);
+        }
+    }
+}
