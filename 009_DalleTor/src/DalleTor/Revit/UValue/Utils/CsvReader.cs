@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using CsvHelper;
+using CsvHelper.Configuration;
 
 namespace DalleTor.Revit.UValue.Utils
 {
@@ -18,14 +19,20 @@ namespace DalleTor.Revit.UValue.Utils
             var rows = new List<Dictionary<string, object>>();
             try
             {
-                using (var reader = CsvHelper.CsvReader.FromFile(path, new CsvReaderOptions { Separator = '\t' }))
+                var configuration = new CsvConfiguration(CultureInfo.InvariantCulture) { Delimiter = "\t" };
+                using (var file = new StreamReader(path))
+                using (var reader = new CsvHelper.CsvReader(file, configuration))
                 {
+                    reader.Read();
+                    reader.ReadHeader();
+                    string[] headers = reader.HeaderRecord;
                     while (reader.Read())
                     {
                         var row = new Dictionary<string, object>();
-                        for (int i = 0; i < reader.Headers.Count; i++)
+                        for (int i = 0; i < headers.Length && i < reader.Parser.Count; i++)
                         {
-                            row[reader.Headers[i]] = reader.IsEmpty(i) ? null : ToValue(reader.GetString(i));
+                            string cell = reader.GetField(i);
+                            row[headers[i]] = string.IsNullOrEmpty(cell) ? null : ToValue(cell);
                         }
 
                         if (requiredColumns.All(column => row.TryGetValue(column, out object value) && value != null))
@@ -39,7 +46,7 @@ namespace DalleTor.Revit.UValue.Utils
             {
                 return null;
             }
-            catch (CsvFormatException)
+            catch (CsvHelperException)
             {
                 return null;
             }
