@@ -16,6 +16,11 @@ namespace Autodesk.Revit.ApplicationServices
         /// <summary>Revit's shortest allowed curve, in feet.</summary>
         public double ShortCurveTolerance => 1.0 / 256.0;
 
+        public string SharedParametersFilename { get; set; } = "";
+
+        /// <summary>Null when the file is not there.</summary>
+        public DefinitionFile OpenSharedParameterFile() => File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
+
         private IDictionary<string, string> _libraryPaths = new Dictionary<string, string>();
 
         /// <summary>
@@ -24,11 +29,6 @@ namespace Autodesk.Revit.ApplicationServices
         public IDictionary<string, string> GetLibraryPaths() => new Dictionary<string, string>(_libraryPaths);
 
         public void SetLibraryPaths(IDictionary<string, string> paths) => _libraryPaths = new Dictionary<string, string>(paths);
-
-        public string SharedParametersFilename { get; set; } = "";
-
-        /// <summary>Null when the file is not there.</summary>
-        public DefinitionFile OpenSharedParameterFile() => File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
