@@ -25,12 +25,12 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
     {
         readonly UIApplication _uiApp;
         FrameAssemblyType _frameAssemblyType;
-        readonly DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update.ISmartTags _taggingManager;
+        readonly ISmartTags _taggingManager;
         Transaction _tr;
         private readonly ISmartDimensionsAvailableParameterFilters _documentParametersProvider;
 
         public AssemblyUpdater(UIApplication uiApp, FrameAssemblyType frameAssemblyType,
-            DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update.ISmartTags taggingManager) : this(uiApp, frameAssemblyType)
+            ISmartTags taggingManager) : this(uiApp, frameAssemblyType)
         {
             _taggingManager = taggingManager;
         }

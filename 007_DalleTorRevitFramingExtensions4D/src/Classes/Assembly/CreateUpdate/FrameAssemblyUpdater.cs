@@ -4,7 +4,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using DalleTor.Revit.FramingDimensioning.DataAccess.Repositories;
 using DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate.MultiHostAssembly.Persistance;
-using DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update;
 using DalleTor.Revit.FramingExtensions4D.Classes.Utils;
 using DalleTor.Revit.FramingExtensions4D.Classes.WorkShop;
 using DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport;
