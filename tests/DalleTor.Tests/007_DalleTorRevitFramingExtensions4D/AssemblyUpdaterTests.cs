@@ -42,7 +42,7 @@ namespace DalleTor.Tests.Framing4D
                 new FrameAssemblyConfiguration
                 {
                     Name = "Walls", TitleBlockName = "A1", TemplateSheetName = "Template", CopyAnnotationViewsFromTemplate = true,
-                    Views = { ViewItem(RevitAssemblyViewType.TreeDOrtho, "3D"), ViewItem(RevitAssemblyViewType.Invalid, "none"), ViewItem(RevitAssemblyViewType.ElevationFront, "Front") },
+                    Views = { ViewItem(RevitAssemblyViewType.TreeDOrtho, "3D"), ViewItem(RevitAssemblyViewType.Invalid, "none"), ViewItem(RevitAssemblyViewType.ElevationFront, "Front"), ViewItem(RevitAssemblyViewType.SchedulePartList, "Parts") },
                 },
                 new FrameAssemblyConfiguration { Name = "Empty", TitleBlockName = "A1" },
             }, FrameAssemblyConfigurationSystem.ConfigurationsFileName);
@@ -80,8 +80,9 @@ namespace DalleTor.Tests.Framing4D
             {
                 List<View> views = ViewsOf(assembly);
                 ViewSheet sheet = views.OfType<ViewSheet>().Single();
-                Assert.Equal(new[] { assembly.Name + " - 3D", assembly.Name + " - Front" }, views.Where(v => v != sheet).Select(v => v.Name));
-                Assert.Equal(views.Where(v => v != sheet).Select(v => v.Id), sheet.GetAllPlacedViews());
+                Assert.Equal(new[] { assembly.Name + " - 3D", assembly.Name + " - Front", assembly.Name + " - Parts" }, views.Where(v => v != sheet).Select(v => v.Name));
+                Assert.Equal(views.Where(v => v != sheet && !(v is ViewSchedule)).Select(v => v.Id), sheet.GetAllPlacedViews());
+                Assert.Equal(views.OfType<ViewSchedule>().Select(v => v.Id), new FilteredElementCollector(_doc, sheet.Id).OfType<ScheduleSheetInstance>().Select(x => x.ScheduleId));
                 Assert.Equal(new[] { "A1", "note" }, new FilteredElementCollector(_doc, sheet.Id).OfClass(typeof(FamilyInstance)).Select(x => x.Name));
             }
 

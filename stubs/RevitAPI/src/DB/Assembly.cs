@@ -61,6 +61,12 @@ namespace Autodesk.Revit.DB
         public static ViewSection CreateDetailSection(Document document, ElementId assemblyInstanceId, AssemblyDetailViewOrientation direction) =>
             CreateView(document, assemblyInstanceId, new ViewSection { Orientation = direction });
 
+        public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId) =>
+            CreateView(document, assemblyInstanceId, new ViewSchedule());
+
+        public static ViewSchedule CreateMaterialTakeoff(Document document, ElementId assemblyInstanceId) =>
+            CreateView(document, assemblyInstanceId, new ViewSchedule());
+
         public static ViewSheet CreateSheet(Document document, ElementId assemblyInstanceId, ElementId titleBlockId)
         {
             ViewSheet sheet = ViewSheet.Create(document, titleBlockId);
@@ -105,10 +111,10 @@ namespace Autodesk.Revit.DB
         public ElementId ViewId { get; private set; }
         public XYZ BoxCenter { get; private set; }
 
-        /// <summary>A view goes on one sheet only; a sheet is not placed on a sheet.</summary>
+        /// <summary>A view goes on one sheet only; a sheet or a schedule is not placed as a viewport.</summary>
         public static bool CanAddViewToSheet(Document document, ElementId viewSheetId, ElementId viewId) =>
             document.GetElement(viewSheetId) is ViewSheet
-            && document.GetElement(viewId) is View view && !(view is ViewSheet)
+            && document.GetElement(viewId) is View view && !(view is ViewSheet) && !(view is ViewSchedule)
             && !new FilteredElementCollector(document).OfClass(typeof(Viewport)).Cast<Viewport>().Any(v => v.ViewId == viewId);
 
         public static Viewport Create(Document document, ElementId viewSheetId, ElementId viewId, XYZ point)
@@ -116,6 +122,20 @@ namespace Autodesk.Revit.DB
             if (!CanAddViewToSheet(document, viewSheetId, viewId))
                 throw new Autodesk.Revit.Exceptions.ArgumentException("The view cannot be added to the sheet.");
             return document.CreateElement(new Viewport { SheetId = viewSheetId, ViewId = viewId, BoxCenter = point, OwnerViewId = viewSheetId });
+        }
+    }
+
+    /// <summary>A schedule placed on a sheet; one schedule may go on many sheets.</summary>
+    public partial class ScheduleSheetInstance : Element
+    {
+        public ElementId ScheduleId { get; private set; }
+        public XYZ Point { get; private set; }
+
+        public static ScheduleSheetInstance Create(Document document, ElementId viewSheetId, ElementId scheduleId, XYZ origin)
+        {
+            if (!(document.GetElement(viewSheetId) is ViewSheet) || !(document.GetElement(scheduleId) is ViewSchedule))
+                throw new Autodesk.Revit.Exceptions.ArgumentException("The schedule cannot be placed on the sheet.");
+            return document.CreateElement(new ScheduleSheetInstance { ScheduleId = scheduleId, Point = origin, OwnerViewId = viewSheetId });
         }
     }
 }

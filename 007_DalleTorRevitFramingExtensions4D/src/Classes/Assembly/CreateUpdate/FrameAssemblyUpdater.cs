@@ -12,9 +12,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
 {
     /// <summary>
     /// Brings one assembly's drawing sheet up to its configuration, in the caller's transaction:
-    /// makes the configured views the assembly lacks, names them, places them on the assembly's
-    /// sheet (made when there is none) and copies the template sheet's annotations. What it cannot
-    /// do goes to the assembly error log.
+    /// makes the configured views and schedules the assembly lacks, names them, places them on the
+    /// assembly's sheet (made when there is none) and copies the template sheet's annotations.
+    /// What it cannot do goes to the assembly error log; the views of other kinds (legends,
+    /// single-category schedules, the back and up sections) are not made.
     /// </summary>
     public class FrameAssemblyUpdater
     {
@@ -88,10 +89,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
                     item.SetViewName(view, item.ViewName, viewNamePrefix, true);
                 }
 
-                if (Viewport.CanAddViewToSheet(_doc, sheet.Id, view.Id))
-                {
-                    Viewport.Create(_doc, sheet.Id, view.Id, new XYZ(sheet.GetAllViewports().Count * ViewportSpacing, 0, 0));
-                }
+                PlaceOnSheet(sheet, view);
             }
 
             new AnnotationCopyBetweenViews().Process(_configurationSystem.GetTemplateSheet(configuration), sheet,
@@ -122,11 +120,38 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
             return AssemblyViewUtils.CreateSheet(_doc, assembly.Id, titleBlock?.Id ?? ElementId.InvalidElementId);
         }
 
+        /// <summary>
+        /// Places the view on the sheet, beside the views already there, unless it is placed
+        /// already.
+        /// </summary>
+        private void PlaceOnSheet(ViewSheet sheet, View view)
+        {
+            List<ScheduleSheetInstance> schedules = new FilteredElementCollector(_doc, sheet.Id).OfClass(typeof(ScheduleSheetInstance))
+                .Cast<ScheduleSheetInstance>().ToList();
+            var point = new XYZ((sheet.GetAllViewports().Count + schedules.Count) * ViewportSpacing, 0, 0);
+            if (view is ViewSchedule)
+            {
+                if (schedules.All(x => x.ScheduleId != view.Id))
+                {
+                    ScheduleSheetInstance.Create(_doc, sheet.Id, view.Id, point);
+                }
+            }
+            else if (Viewport.CanAddViewToSheet(_doc, sheet.Id, view.Id))
+            {
+                Viewport.Create(_doc, sheet.Id, view.Id, point);
+            }
+        }
+
         private View CreateView(AssemblyInstance assembly, RevitAssemblyViewType viewType)
         {
-            if (viewType == RevitAssemblyViewType.TreeDOrtho)
+            switch (viewType)
             {
-                return AssemblyViewUtils.Create3DOrthographic(_doc, assembly.Id);
+                case RevitAssemblyViewType.TreeDOrtho:
+                    return AssemblyViewUtils.Create3DOrthographic(_doc, assembly.Id);
+                case RevitAssemblyViewType.SchedulePartList:
+                    return AssemblyViewUtils.CreatePartList(_doc, assembly.Id);
+                case RevitAssemblyViewType.ScheduleMaterialakeoff:
+                    return AssemblyViewUtils.CreateMaterialTakeoff(_doc, assembly.Id);
             }
 
             return DetailViewOrientations.TryGetValue(viewType, out AssemblyDetailViewOrientation orientation)
