@@ -67,6 +67,38 @@ namespace DalleTor.Tests.PartConfiguration
             vm.HideUnusedTabs = false;
 
             Assert.True(tree.TreeNodes.Single(x => x.TAG == "TConnection").IsVisible);
+
+            var part = new PartConfigurationVM();
+            var partTree = new PartOrSheathingConfigurationTreeWindowVM<PartConfigurationVM>(part);
+            part.Visibility = new PartConfigurationVM.VisibilitySettings(new ModifyPartSplit.PartMetadata(false, true, new WallJoinInfo(WallJoinType.LI), new WallJoinInfo(WallJoinType.T)));
+            part.HideUnusedTabs = true;
+
+            Assert.Equal(new[] { "SheatingDimensions", "SheathingLayout", "DivisionProfile", "SheathingMark", "Opening", "LOutterCornerInner", "TConnection" },
+                partTree.TreeNodes.Where(x => x.IsVisible).Select(x => x.TAG));
+            Assert.Equal(new[] { true, false }, partTree.TreeNodes.Single(x => x.TAG == "LOutterCornerInner").TabsProvider.Select(x => x.IsVisible));
+            Assert.NotEqual(partTree.TreeNodes[1].TabsProvider[0].DisplayName, partTree.TreeNodes[2].TabsProvider[0].DisplayName);
+        }
+
+        [Fact]
+        public void WallJoins_AreReadFromTheWallsMeetingEachEnd()
+        {
+            var model = new LayeredWallsModel();
+            var type = model.AddType("Core", (0.5, MaterialFunctionAssignment.Structure));
+            Wall Add(double x0, double y0, double x1, double y1) =>
+                Wall.Create(model.Doc, Line.CreateBound(new XYZ(x0, y0, 3), new XYZ(x1, y1, 3)), type.Id, model.Level.Id, 8, 0, false, true);
+            Wall wall, butting;
+            using (var tr = new Transaction(model.Doc, "walls"))
+            {
+                tr.Start();
+                wall = Add(0, 0, 10, 0);
+                Add(10, 0, 10, -6);
+                Add(0, 0, 0, 6);
+                butting = Add(3, -5, 3, 0);
+                tr.Commit();
+            }
+
+            Assert.Equal(new[] { WallJoinType.LI, WallJoinType.L, WallJoinType.F, WallJoinType.FTI },
+                new[] { WallJoinInfo.Create(wall, 0), WallJoinInfo.Create(wall, 1), WallJoinInfo.Create(butting, 0), WallJoinInfo.Create(butting, 1) }.Select(x => x._wall0JoinType).ToArray());
         }
 
         [Fact]

@@ -2,10 +2,7 @@ using Autodesk.Revit.DB;
 using DalleTor.CollectionExtensions;
 using Ac = DalleTor.Revit.Extensions;
 using DalleTor.Revit.Extensions;
-using Acb = DalleTor.BimCore;
 using Acrf = DalleTor.Revit.FramingDimensioning;
-using Ace = DalleTor.CompoundStructureExtensions;
-using DalleTor.WorkshopDrawings.Model;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Split
 {
