@@ -22,5 +22,13 @@ namespace DalleTor.ElementUtils
         {
             return ids.Select(doc.GetElement).Where(e => e != null).ToList();
         }
+
+        /// <summary>
+        /// The document's element of that id; null when there is none.
+        /// </summary>
+        public static Element GetElement(Document doc, ElementId id)
+        {
+            return doc.GetElement(id);
+        }
     }
 }

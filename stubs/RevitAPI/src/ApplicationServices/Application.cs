@@ -1,6 +1,8 @@
-// Stand-in for Revit's API (RevitAPI.dll): the running Revit application.
+// Stand-in for Revit's API (RevitAPI.dll): the running Revit application and its shared-parameter file.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.ApplicationServices
@@ -13,6 +15,11 @@ namespace Autodesk.Revit.ApplicationServices
 
         /// <summary>Revit's shortest allowed curve, in feet.</summary>
         public double ShortCurveTolerance => 1.0 / 256.0;
+
+        public string SharedParametersFilename { get; set; } = "";
+
+        /// <summary>Null when the file is not there.</summary>
+        public DefinitionFile OpenSharedParameterFile() => File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
 
         private IDictionary<string, string> _libraryPaths = new Dictionary<string, string>();
 

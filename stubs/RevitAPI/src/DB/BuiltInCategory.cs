@@ -12,6 +12,8 @@ namespace Autodesk.Revit.DB
         OST_Roofs = -2000035,
         OST_Ceilings = -2000038,
         OST_GenericModel = -2000151,
+        OST_Materials = -2000700,
+        OST_StructuralFoundation = -2001300,
         OST_GenericAnnotation = -2000150,
         OST_TitleBlocks = -2000280,
         OST_TextNotes = -2000300,
@@ -20,5 +22,9 @@ namespace Autodesk.Revit.DB
         OST_Levels = -2000240,
         OST_CLines = -2000530,
         OST_MEPSpaces = -2003600,
+        OST_FabricationDuctwork = -2008193,
+        OST_FabricationHangers = -2008203,
+        OST_FabricationPipework = -2008208,
+        OST_FabricationContainment = -2008209,
     }
 }
