@@ -18,5 +18,10 @@ namespace DalleTor.Revit.FramingExtensions4D.FrameHost.HostObjAttributes
         public string Name { get; set; }
 
         public string UniqueId { get; set; }
+
+        /// <summary>
+        /// The type's unique id, as selections of host types name it.
+        /// </summary>
+        public string Guid => UniqueId;
     }
 }
