@@ -6,7 +6,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.L
     using DalleTor.Repository.Configuration;
     using DalleTor.Revit.Extentions.Common;
     using DalleTor.Revit.Extentions.Common.Serializations.RuleParameters;
-    using DalleTor.Revit.Extentions.ElementUtils;
     using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.Config;
 
     using Autodesk.Revit.DB;
