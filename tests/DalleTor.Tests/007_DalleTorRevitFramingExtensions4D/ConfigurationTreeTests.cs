@@ -35,8 +35,6 @@ namespace DalleTor.Tests.Framing
             wall.SetTabNames(tabs, StructuralMaterialType.Wood);
             Assert.Equal("Nogging Stud II", nogging.DisplayName);
             Assert.Equal("Custom", additional.DisplayName);
-            wall.SetTabNames(tabs, StructuralMaterialType.Steel);
-            Assert.Equal("Bridging II", nogging.DisplayName);
         }
     }
 }

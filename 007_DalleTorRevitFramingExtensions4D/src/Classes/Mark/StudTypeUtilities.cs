@@ -8,15 +8,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Mark
     public static class StudTypeUtilities
     {
         /// <summary>
-        /// The caption of the stud type in the current language; steel noggings are bridging.
+        /// The caption of the stud type in the current language.
         /// </summary>
         public static string GetEnumName(StudType studType, ConfigurationType configurationType, StructuralMaterialType materialType, string tabTag)
         {
-            if (materialType == StructuralMaterialType.Steel && (studType == StudType.NoggingStud || studType == StudType.NoggingStud2))
-            {
-                return FramingLocalizationUtils.GetString("globalCaptionBridging", "Bridging");
-            }
-
             return FramingLocalizationUtils.GetString("enumStudType" + studType, Regex.Replace(studType.ToString(), "(?<=[a-z])(?=[A-Z])", " "));
         }
     }
