@@ -72,7 +72,7 @@ namespace DalleTor.Tests.Framing
             Assert.False(a1.IsValidObject || a2.IsValidObject);
             Assert.Empty(TotalFrame.GetFrames(wallA).Single().ExternalAdditionalFrameElements.CopiedFrameElements.ElementUIDs);
 
-            model.UiDoc.Selection.SetElementIds(new List<ElementId> { b1.Id });
+            model.UiDoc.Selection.Picks.Enqueue(new List<Reference> { new Reference(b1) });
             Assert.Equal(Result.Succeeded, model.Run(() => DeleteCopiedElementService.PromptToRestoreSelectedDeletedStuds(model.UiDoc)));
             Assert.False(b1.IsValidObject);
             Assert.True(b2.IsValidObject);
@@ -96,6 +96,10 @@ namespace DalleTor.Tests.Framing
                 Line.CreateBound(new XYZ(14, 0, 4), new XYZ(15, 0, 4)),
             }.Select(x => (Curve)x).Concat(new[] { Arc.Create(new XYZ(1, 0, 1), new XYZ(3, 0, 1), new XYZ(2, 0, 2)) })
                 .Select(x => model.Doc.AddElement(new ModelLine { GeometryCurve = x })).ToList();
+            model.UiDoc.Selection.SetElementIds(lines.Select(x => x.Id).ToList());
+            Assert.Equal(Result.Failed, model.Run(() => new FrameByLinesService().FrameByLines(model.UiDoc)));
+            Assert.Null(TotalFrame.GetFrames(wall).Single().AdditionalElementsManager);
+
             model.UiDoc.Selection.SetElementIds(lines.Select(x => x.Id).ToList());
             model.UiDoc.Selection.Picks.Enqueue(new Reference(wall));
 
