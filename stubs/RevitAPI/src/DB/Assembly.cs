@@ -30,7 +30,6 @@ namespace Autodesk.Revit.DB
 
     public partial class ViewSection : View
     {
-        public AssemblyDetailViewOrientation Orientation { get; internal set; }
     }
 
     public partial class ViewSchedule : View
@@ -59,7 +58,7 @@ namespace Autodesk.Revit.DB
             CreateView(document, assemblyInstanceId, new View3D());
 
         public static ViewSection CreateDetailSection(Document document, ElementId assemblyInstanceId, AssemblyDetailViewOrientation direction) =>
-            CreateView(document, assemblyInstanceId, new ViewSection { Orientation = direction });
+            CreateView(document, assemblyInstanceId, new ViewSection());
 
         public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId) =>
             CreateView(document, assemblyInstanceId, new ViewSchedule());
@@ -85,8 +84,6 @@ namespace Autodesk.Revit.DB
 
     public partial class ViewSheet : View
     {
-        public string SheetNumber { get; set; } = "";
-
         /// <summary>A new sheet, with an instance of the title block type when one is given.</summary>
         public static ViewSheet Create(Document document, ElementId titleBlockTypeId)
         {
@@ -109,7 +106,6 @@ namespace Autodesk.Revit.DB
     {
         public ElementId SheetId { get; private set; }
         public ElementId ViewId { get; private set; }
-        public XYZ BoxCenter { get; private set; }
 
         /// <summary>A view goes on one sheet only; a sheet or a schedule is not placed as a viewport.</summary>
         public static bool CanAddViewToSheet(Document document, ElementId viewSheetId, ElementId viewId) =>
@@ -121,7 +117,7 @@ namespace Autodesk.Revit.DB
         {
             if (!CanAddViewToSheet(document, viewSheetId, viewId))
                 throw new Autodesk.Revit.Exceptions.ArgumentException("The view cannot be added to the sheet.");
-            return document.CreateElement(new Viewport { SheetId = viewSheetId, ViewId = viewId, BoxCenter = point, OwnerViewId = viewSheetId });
+            return document.CreateElement(new Viewport { SheetId = viewSheetId, ViewId = viewId, OwnerViewId = viewSheetId });
         }
     }
 
@@ -129,13 +125,12 @@ namespace Autodesk.Revit.DB
     public partial class ScheduleSheetInstance : Element
     {
         public ElementId ScheduleId { get; private set; }
-        public XYZ Point { get; private set; }
 
         public static ScheduleSheetInstance Create(Document document, ElementId viewSheetId, ElementId scheduleId, XYZ origin)
         {
             if (!(document.GetElement(viewSheetId) is ViewSheet) || !(document.GetElement(scheduleId) is ViewSchedule))
                 throw new Autodesk.Revit.Exceptions.ArgumentException("The schedule cannot be placed on the sheet.");
-            return document.CreateElement(new ScheduleSheetInstance { ScheduleId = scheduleId, Point = origin, OwnerViewId = viewSheetId });
+            return document.CreateElement(new ScheduleSheetInstance { ScheduleId = scheduleId, OwnerViewId = viewSheetId });
         }
     }
 }
