@@ -7,8 +7,6 @@ using DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update;
 using DalleTor.Revit.FramingExtensions4D.Classes.Selection;
 using DalleTor.Revit.FramingExtensions4D.Classes.Utils;
 using DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport;
-using DalleTor.Revit.FramingExtensions4D.Forms.MultipleAssembliesUpdate;
-using DalleTor.Revit.FramingExtensions4D.Forms.MultipleAssembliesUpdate.Models;
 using Autodesk.Revit.UI;
 
 namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
@@ -27,7 +25,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
     {
         readonly UIApplication _uiApp;
         FrameAssemblyType _frameAssemblyType;
-        readonly DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update.ISmartTags _taggingManager;
+        readonly ISmartTags _taggingManager;
         Transaction _tr;
         private readonly ISmartDimensionsAvailableParameterFilters _documentParametersProvider;
 
