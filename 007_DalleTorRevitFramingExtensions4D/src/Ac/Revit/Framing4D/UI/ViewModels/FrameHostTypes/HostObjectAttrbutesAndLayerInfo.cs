@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using DalleTor.CompoundStructureExtensions.Classes;
 using DalleTor.Revit.UnitUtilities;
 
 namespace Ac.Revit.Framing4D.UI.ViewModels.FrameHostTypes
@@ -27,19 +28,13 @@ namespace Ac.Revit.Framing4D.UI.ViewModels.FrameHostTypes
         /// <summary>
         /// One layer of the host type and the wall type linked to it.
         /// </summary>
-        public class LayerInfo
+        public class LayerInfo : CompoundStructureLayerInfo
         {
-            public LayerInfo(Document doc, CompoundStructure structure, int index)
+            public LayerInfo(Document doc, CompoundStructure structure, int index) : base(structure, index)
             {
-                Index = index;
-                Function = structure.GetLayerFunction(index);
-                Width = structure.GetLayerWidth(index);
                 Description = (index + 1) + " (" + Function + ", " + MyUnit.ConvertLengthFromApiToVisibleStringValue(Width, doc) + ")";
             }
 
-            public int Index { get; }
-            public MaterialFunctionAssignment Function { get; }
-            public double Width { get; }
             public string Description { get; }
             public WallType LinkedWallType { get; set; }
         }
