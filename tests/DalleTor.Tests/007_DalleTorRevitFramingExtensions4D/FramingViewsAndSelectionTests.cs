@@ -6,10 +6,16 @@ using DalleTor.Revit.FramingExtensions4D.Classes.WorkShop;
 using DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport;
 using DalleTor.Revit.FramingExtensions4D.Forms.MarkupExtensions;
 using DalleTor.Common.Model;
+using DalleTor.Tests.Utilities;
 using Xunit;
 
 namespace DalleTor.Tests.Framing
 {
+    /// <summary>
+    /// In the user-folder collection, as these read the framing tool's state and report, which
+    /// other tests change.
+    /// </summary>
+    [Collection(UserFolderCollection.Name)]
     public class FramingViewsAndSelectionTests
     {
         [Fact]
