@@ -15,7 +15,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
     /// makes the configured views and schedules the assembly lacks, names them, places them on the
     /// assembly's sheet (made when there is none) and copies the template sheet's annotations.
     /// What it cannot do goes to the assembly error log; the views of other kinds (legends,
-    /// single-category schedules, the back and up sections) are not made.
+    /// single-category schedules, the back and up sections) are not made, and no smart dimensions
+    /// or tags are placed.
     /// </summary>
     public class FrameAssemblyUpdater
     {
@@ -38,8 +39,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
         private readonly MultiHostAssemblyInstanceInfo _assemblyInfo;
         private readonly Document _doc;
         private readonly FrameAssemblyConfigurationSystem _configurationSystem;
-        private readonly ISmartDimensionsAvailableParameterFilters _documentParametersProvider;
-        private readonly ISmartTags _taggingManager;
 
         public FrameAssemblyUpdater(MultiHostAssemblyInstanceInfo assemblyInfo, UIApplication uiApp,
             FrameAssemblyConfigurationSystem configurationSystem,
@@ -48,8 +47,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
             _assemblyInfo = assemblyInfo;
             _doc = uiApp.ActiveUIDocument.Document;
             _configurationSystem = configurationSystem;
-            _documentParametersProvider = documentParametersProvider;
-            _taggingManager = taggingManager;
         }
 
         public void Update()

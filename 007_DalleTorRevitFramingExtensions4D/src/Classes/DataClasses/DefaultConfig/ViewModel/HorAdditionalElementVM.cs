@@ -17,15 +17,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
             ConfigurationType configurationType, TotalFrame frame)
         {
             Settings = settings;
-            EnableFormulasForWoodElements = enableFormulasForWoodElements;
-            ConfigurationType = configurationType;
         }
 
         public AdditionalElementCreateData Settings { get; }
-
-        public bool EnableFormulasForWoodElements { get; }
-
-        public ConfigurationType ConfigurationType { get; }
 
         public double Offset
         {

@@ -21,29 +21,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
             int? index, HorAdditionalElementVM additionalElementVm, string displayName)
             : base(elementBelongsPredicate)
         {
-            OwnerNogging = ownerNogging;
-            OwnerElement = ownerElement;
             Block = block;
-            ExtendEnds = extendEnds;
             StudsType = studType;
-            ConfigurationType = configurationType;
-            TypeOfNogging = typeOfNogging;
             Index = index;
             AdditionalElementVm = additionalElementVm;
             DisplayName = displayName;
         }
 
-        public NoggingInfoVM OwnerNogging { get; }
-
-        public FamilyInstance OwnerElement { get; }
-
         public NoggingBlock Block { get; }
-
-        public bool ExtendEnds { get; set; }
-
-        public ConfigurationType ConfigurationType { get; }
-
-        public TypeOfNogging TypeOfNogging { get; }
 
         public int? Index { get; }
 
