@@ -59,7 +59,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update
 
             foreach (AdditionalElementCreateData horizontal in frame.AdditionalElementsManager.Horizontal)
             {
-                FamilyInstance member = PlaceMember(GetHorizontalLine(horizontal), horizontal.NoggingSettings?.Block, horizontal.ElementUID);
+                FamilyInstance member = PlaceMember(GetHorizontalLine(horizontal, frame), horizontal.NoggingSettings?.Block, horizontal.ElementUID);
                 horizontal.ElementUID = member?.UniqueId;
                 failed |= member == null;
                 placed.Add(member);
@@ -126,11 +126,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update
         /// The line between the start and end stud at the member's height above the start stud's
         /// foot.
         /// </summary>
-        private Line GetHorizontalLine(AdditionalElementCreateData horizontal)
+        private static Line GetHorizontalLine(AdditionalElementCreateData horizontal, TotalFrame frame)
         {
-            XYZ bottomToTop = _frame.CommonWallFrameInfo.FrameV.BottomToTop;
+            XYZ bottomToTop = frame.CommonWallFrameInfo.FrameV.BottomToTop;
             XYZ start = DataClasses.AdditionalElement.Horizontal.AdditionalHorizontalLongNoggingsCreator.GetMeasureBasePoint(
-                out XYZ direction, horizontal, bottomToTop, _frame);
+                out XYZ direction, horizontal, bottomToTop, frame);
             Line endLine = horizontal.EndSegment?.SegmentLine;
             if (start == null || endLine == null)
             {

@@ -20,14 +20,12 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Sheathing
     /// </summary>
     public class PartSplitter
     {
-        protected readonly Document _doc;
         protected WallJoinInfo _startJoinInfo;
         protected WallJoinInfo _endJoinInfo;
         private FramingHost _framingHost;
 
         public PartSplitter(Document doc)
         {
-            _doc = doc;
         }
 
         public List<LayerAndParts> ExternalSheathingLayersAndParts { get; private set; } = new List<LayerAndParts>();
