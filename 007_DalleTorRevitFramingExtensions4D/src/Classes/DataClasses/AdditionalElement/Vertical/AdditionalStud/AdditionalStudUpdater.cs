@@ -12,11 +12,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.AdditionalEleme
     /// </summary>
     public class AdditionalStudUpdater
     {
-        private readonly Document _doc;
-
         public AdditionalStudUpdater(Document doc)
         {
-            _doc = doc;
         }
 
         /// <summary>
