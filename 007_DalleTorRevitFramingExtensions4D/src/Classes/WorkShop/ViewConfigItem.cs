@@ -23,7 +23,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop
 
                     if(tryToSetOtherNameIfFailedToSetPassedOne)
                     {
-
                         // Tries the name, then name1 to name4, each with the prefix; stops at the
                         // first call that doesn't throw.
                         for(int i = 1; i <= 5; i++)
