@@ -12,8 +12,6 @@ namespace GongSolutions.Wpf.DragDrop
     {
         object Data { get; }
 
-        object TargetItem { get; }
-
         IEnumerable TargetCollection { get; }
 
         int InsertIndex { get; }

@@ -1,6 +1,5 @@
 // Stand-in for InputSimulator (WindowsInput): only the members this product calls. There is no
-// Windows input queue here, so the keys pressed are kept, in order, for whoever looks.
-using System.Collections.Generic;
+// Windows input queue here, so a key press reaches no window.
 using WindowsInput.Native;
 
 namespace WindowsInput
@@ -15,15 +14,6 @@ namespace WindowsInput
 
     public class KeyboardSimulator
     {
-        /// <summary>
-        /// Every key pressed in this process, in order.
-        /// </summary>
-        public static List<VirtualKeyCode> PressedKeys { get; } = new List<VirtualKeyCode>();
-
-        public KeyboardSimulator KeyPress(VirtualKeyCode keyCode)
-        {
-            PressedKeys.Add(keyCode);
-            return this;
-        }
+        public KeyboardSimulator KeyPress(VirtualKeyCode keyCode) => this;
     }
 }

@@ -81,7 +81,7 @@ namespace DalleTor.Tests.Framing4D
                 List<View> views = ViewsOf(assembly);
                 ViewSheet sheet = views.OfType<ViewSheet>().Single();
                 Assert.Equal(new[] { assembly.Name + " - 3D", assembly.Name + " - Front", assembly.Name + " - Parts" }, views.Where(v => v != sheet).Select(v => v.Name));
-                Assert.Equal(views.Where(v => v != sheet && !(v is ViewSchedule)).Select(v => v.Id), sheet.GetAllPlacedViews());
+                Assert.Equal(views.Where(v => v != sheet && !(v is ViewSchedule)).Select(v => v.Id), sheet.GetAllViewports().Select(id => ((Viewport)_doc.GetElement(id)).ViewId));
                 Assert.Equal(views.OfType<ViewSchedule>().Select(v => v.Id), new FilteredElementCollector(_doc, sheet.Id).OfType<ScheduleSheetInstance>().Select(x => x.ScheduleId));
                 Assert.Equal(new[] { "A1", "note" }, new FilteredElementCollector(_doc, sheet.Id).OfClass(typeof(FamilyInstance)).Select(x => x.Name));
             }

@@ -8,8 +8,6 @@ namespace Autodesk.Revit.ApplicationServices
     {
         public Document OpenDocumentFile(string fileName)
         {
-            if (!File.Exists(fileName))
-                throw new Autodesk.Revit.Exceptions.FileNotFoundException("The file does not exist: " + fileName);
             return new Document { PathName = fileName, Title = Path.GetFileNameWithoutExtension(fileName), Application = this };
         }
     }
@@ -20,13 +18,5 @@ namespace Autodesk.Revit.DB
     public partial class Document
     {
         public bool Close(bool saveModified) => true;
-    }
-}
-
-namespace Autodesk.Revit.Exceptions
-{
-    public class FileNotFoundException : ApplicationException
-    {
-        public FileNotFoundException(string message) : base(message) { }
     }
 }

@@ -5,20 +5,15 @@ namespace Autodesk.Revit.DB
 {
     public partial class Arc : Curve
     {
-        private Arc(XYZ center, double radius, double angle, XYZ[] endPoints)
+        private Arc(XYZ[] endPoints, double length)
         {
-            Center = center;
-            Radius = radius;
             EndPoints = endPoints;
-            _angle = angle;
+            _length = length;
         }
 
-        private readonly double _angle;
+        private readonly double _length;
 
-        public XYZ Center { get; }
-        public double Radius { get; }
-
-        public override double Length => Radius * _angle;
+        public override double Length => _length;
 
         /// <summary>The arc from end0 to end1 that passes through pointOnArc.</summary>
         public static Arc Create(XYZ end0, XYZ end1, XYZ pointOnArc)
@@ -34,7 +29,7 @@ namespace Autodesk.Revit.DB
             double angle = Math.Atan2(u.CrossProduct(v).DotProduct(n), u.DotProduct(v));
             if (angle < 0)
                 angle += 2 * Math.PI;
-            return new Arc(center, radius, angle, new[] { end0, end1 });
+            return new Arc(new[] { end0, end1 }, radius * angle);
         }
     }
 }

@@ -19,8 +19,6 @@ namespace Autodesk.Revit.DB
 
     public enum LeaderEndCondition
     {
-        Attached = 0,
-        Free = 1,
     }
 
     public partial class View
@@ -93,13 +91,8 @@ namespace Autodesk.Revit.DB
             return sheet;
         }
 
-        public ISet<ElementId> GetAllPlacedViews() =>
-            new HashSet<ElementId>(Viewports().Select(v => v.ViewId));
-
-        public ICollection<ElementId> GetAllViewports() => Viewports().Select(v => v.Id).ToList();
-
-        private IEnumerable<Viewport> Viewports() =>
-            new FilteredElementCollector(Document).OfClass(typeof(Viewport)).Cast<Viewport>().Where(v => v.SheetId == Id);
+        public ICollection<ElementId> GetAllViewports() =>
+            new FilteredElementCollector(Document).OfClass(typeof(Viewport)).Cast<Viewport>().Where(v => v.SheetId == Id).Select(v => v.Id).ToList();
     }
 
     public partial class Viewport : Element

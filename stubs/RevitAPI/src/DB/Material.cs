@@ -40,11 +40,9 @@ namespace Autodesk.Revit.DB
         public StructuralAsset(string name, StructuralAssetClass assetClass)
         {
             Name = name;
-            StructuralAssetClass = assetClass;
         }
 
-        public string Name { get; set; }
-        public StructuralAssetClass StructuralAssetClass { get; }
+        public string Name { get; }
     }
 
     public partial class PropertySetElement : Element

@@ -6,11 +6,7 @@ namespace Autodesk.Revit.DB
         public Curve GeometryCurve { get; set; }
     }
 
-    public partial class ModelCurve : CurveElement
-    {
-    }
-
-    public partial class ModelLine : ModelCurve
+    public partial class ModelLine : CurveElement
     {
     }
 }

@@ -9,7 +9,6 @@ namespace Autodesk.Revit.DB
 {
     public enum ParameterType
     {
-        Invalid = 0,
         Text = 1,
         Number = 3,
     }
@@ -34,8 +33,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Category> _categories = new List<Category>();
 
-        public int Size => _categories.Count;
-
         public bool Insert(Category category)
         {
             if (Contains(category))
@@ -52,7 +49,7 @@ namespace Autodesk.Revit.DB
     {
         protected ElementBinding(CategorySet categories) { Categories = categories; }
 
-        public CategorySet Categories { get; set; }
+        public CategorySet Categories { get; }
     }
 
     /// <summary>Binds the parameter to the types of the categories.</summary>
@@ -74,8 +71,6 @@ namespace Autodesk.Revit.DB
         public int Size => _bindings.Count;
 
         public bool Contains(Definition definition) => _bindings.ContainsKey(definition.Name);
-
-        public ElementBinding get_Item(Definition definition) => _bindings.TryGetValue(definition.Name, out var binding) ? binding.Value : null;
 
         /// <summary>False when a parameter of that name is bound already.</summary>
         public bool Insert(Definition definition, ElementBinding binding, BuiltInParameterGroup parameterGroup)
@@ -109,8 +104,8 @@ namespace Autodesk.Revit.DB
             Visible = visible;
         }
 
-        public Guid GUID { get; }
-        public bool Visible { get; }
+        internal Guid GUID { get; }
+        internal bool Visible { get; }
     }
 
     public partial class ExternalDefinitionCreationOptions
@@ -134,7 +129,7 @@ namespace Autodesk.Revit.DB
     {
         internal DefinitionFile(string filename)
         {
-            Filename = filename;
+            _filename = filename;
             Groups = new DefinitionGroups(this);
             var groups = new Dictionary<string, DefinitionGroup>();
             foreach (string[] fields in File.ReadAllLines(filename).Select(l => l.Split('\t')))
@@ -146,7 +141,8 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        public string Filename { get; }
+        private readonly string _filename;
+
         public DefinitionGroups Groups { get; }
 
         internal void Save()
@@ -157,7 +153,7 @@ namespace Autodesk.Revit.DB
             lines.Add("*PARAM\tGUID\tNAME\tDATATYPE\tDATACATEGORY\tGROUP\tVISIBLE\tDESCRIPTION\tUSERMODIFIABLE");
             lines.AddRange(groups.SelectMany((g, i) => g.Definitions.Select(d =>
                 "PARAM\t" + d.GUID + "\t" + d.Name + "\t" + d.ParameterType.ToString().ToUpperInvariant() + "\t\t" + (i + 1) + "\t" + (d.Visible ? 1 : 0) + "\t\t1")));
-            File.WriteAllLines(Filename, lines);
+            File.WriteAllLines(_filename, lines);
         }
     }
 
