@@ -45,12 +45,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
     }
 
     /// <summary>
-    /// How the CNC nails a part: where its nailing line lies and the spacing of the nails, in feet.
+    /// The CNC nailing settings of a part or sheathing configuration.
     /// </summary>
     public class CncNailingSettings
     {
-        public Classes.Parts.PartAnalysis.CncNailing.NailingLinePosition NailingLinePosition { get; set; }
-
-        public double NailingSpacing { get; set; }
     }
 }

@@ -25,15 +25,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
     public class SheatingMarkSettings
     {
-        public string Prefix { get; set; } = "";
     }
 
     /// <summary>
-    /// The distance sheets keep from the edges of openings, in feet.
+    /// The distance sheets keep from the edges of openings.
     /// </summary>
     public class AdditionalOpeningOffsets
     {
-        public double Offset { get; set; }
     }
 
     /// <summary>

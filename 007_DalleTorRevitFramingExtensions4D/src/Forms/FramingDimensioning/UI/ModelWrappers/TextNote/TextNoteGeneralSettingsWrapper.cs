@@ -1,4 +1,4 @@
-using DalleTor.Common.Model;
+using DalleTor.Wpf.Extensions.Model;
 using DalleTor.WorkshopDrawings.TextNote;
 
 namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ModelWrappers.TextNote
@@ -6,7 +6,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ModelW
     /// <summary>
     /// A text note's settings being edited; the view shows all of them only when asked to.
     /// </summary>
-    public class TextNoteGeneralSettingsWrapper : TrackedModelWrapper<TextNoteGeneralSettings>
+    public class TextNoteGeneralSettingsWrapper : SimpleModelWrapper<TextNoteGeneralSettings>
     {
         public TextNoteGeneralSettingsWrapper(TextNoteGeneralSettings model, bool displayFullTextNoteSetting) : base(model)
         {
@@ -14,11 +14,5 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ModelW
         }
 
         public bool DisplayFullTextNoteSetting { get; }
-
-        public DisplayModel Parameter
-        {
-            get => GetValue<DisplayModel>();
-            set => SetValue(value);
-        }
     }
 }
