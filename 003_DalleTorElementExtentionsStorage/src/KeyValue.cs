@@ -1,11 +1,9 @@
 namespace DalleTor.ElementExtentions.StorageClasses
 {
     /// <summary>
-    /// One entry stored on an element: its key and its value.
+    /// One entry stored on an element.
     /// </summary>
     public class KeyValue
     {
-        public string Key;
-        public string Value;
     }
 }

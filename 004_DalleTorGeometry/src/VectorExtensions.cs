@@ -7,8 +7,6 @@ namespace DalleTor.Geometry
     /// </summary>
     public static class VectorExtensions
     {
-        private const double Tolerance = 1e-9;
-
         /// <summary>
         /// The vector's part that lies in the plane with the given normal.
         /// </summary>
@@ -29,7 +27,7 @@ namespace DalleTor.Geometry
                 return false;
             }
 
-            return vector.Normalize().CrossProduct(other.Normalize()).GetLength() < Tolerance;
+            return VectorUtils.IsVectorsEqualAnySide(vector, other);
         }
 
         /// <summary>

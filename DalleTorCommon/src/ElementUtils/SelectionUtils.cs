@@ -19,7 +19,7 @@ namespace DalleTor.ElementUtils
 
         public static List<Element> GetSelectionElements(UIDocument uiDoc)
         {
-            return uiDoc.Selection.GetElementIds().Select(id => uiDoc.Document.GetElement(id)).Where(e => e != null).ToList();
+            return CollectorUtils.GetElements(uiDoc.Document, uiDoc.Selection.GetElementIds());
         }
 
         public static List<Element> GetElementsFromSelection(UIDocument uiDoc)

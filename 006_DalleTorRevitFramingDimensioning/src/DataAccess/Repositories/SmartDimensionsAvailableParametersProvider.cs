@@ -7,24 +7,20 @@ namespace DalleTor.Revit.FramingDimensioning.DataAccess.Repositories
     /// </summary>
     public interface ISmartDimensionsAvailableParameterFilters
     {
-        Document Document { get; }
     }
 
     public class SmartDimensionsAvailableParametersProvider : ISmartDimensionsAvailableParameterFilters
     {
-        private SmartDimensionsAvailableParametersProvider(Document document)
+        private SmartDimensionsAvailableParametersProvider()
         {
-            Document = document;
         }
-
-        public Document Document { get; }
 
         /// <summary>
         /// Made once per batch of assemblies, for the document being updated.
         /// </summary>
         public static ISmartDimensionsAvailableParameterFilters Create(Document document)
         {
-            return new SmartDimensionsAvailableParametersProvider(document);
+            return new SmartDimensionsAvailableParametersProvider();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
-using System.ComponentModel;
-using Ac.Mui;
+using DalleTor.SplitExtentions.HelperClasses;
 
 namespace DalleTor.Revit.Extentions.Common.Controls.Modify2MenuCommands.OrientationForm
 {
@@ -9,19 +8,11 @@ namespace DalleTor.Revit.Extentions.Common.Controls.Modify2MenuCommands.Orientat
     /// the default when the key is missing.
     /// </summary>
     [AttributeUsage(AttributeTargets.All)]
-    public class LocalizedAttribute : DescriptionAttribute
+    public class LocalizedAttribute : LocalizedAttributeSplitExtensions
     {
-        private readonly string _defaultValue;
-
-        public LocalizedAttribute(string displayNameKey, string defaultValue) : base(displayNameKey)
+        public LocalizedAttribute(string displayNameKey, string defaultValue) : base(displayNameKey, defaultValue)
         {
-            _defaultValue = defaultValue;
         }
-
-        /// <summary>
-        /// DescriptionValue holds the key passed to the base constructor.
-        /// </summary>
-        public override string Description => Localization.GetString(DescriptionValue, _defaultValue);
     }
 
     /// <summary>
@@ -29,15 +20,10 @@ namespace DalleTor.Revit.Extentions.Common.Controls.Modify2MenuCommands.Orientat
     /// the caption never finds it.
     /// </summary>
     [AttributeUsage(AttributeTargets.All)]
-    public class LocalizedAttributeSecondary : DescriptionAttribute
+    public class LocalizedAttributeSecondary : LocalizedAttributeSplitExtensions
     {
-        private readonly string _defaultValue;
-
-        public LocalizedAttributeSecondary(string displayNameKey, string defaultValue) : base(displayNameKey)
+        public LocalizedAttributeSecondary(string displayNameKey, string defaultValue) : base(displayNameKey, defaultValue)
         {
-            _defaultValue = defaultValue;
         }
-
-        public override string Description => Localization.GetString(DescriptionValue, _defaultValue);
     }
 }
