@@ -11,10 +11,6 @@ namespace DalleTor.Revit.FramingDimensioning.DataAccess.Repositories
 
     public class SmartDimensionsAvailableParametersProvider : ISmartDimensionsAvailableParameterFilters
     {
-        private SmartDimensionsAvailableParametersProvider()
-        {
-        }
-
         /// <summary>
         /// Made once per batch of assemblies, for the document being updated.
         /// </summary>
