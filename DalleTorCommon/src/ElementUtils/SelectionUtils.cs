@@ -19,12 +19,20 @@ namespace DalleTor.ElementUtils
 
         public static List<Element> GetSelectionElements(UIDocument uiDoc)
         {
-            return uiDoc.Selection.GetElementIds().Select(id => uiDoc.Document.GetElement(id)).Where(e => e != null).ToList();
+            return CollectorUtils.GetElements(uiDoc.Document, uiDoc.Selection.GetElementIds());
         }
 
         public static List<Element> GetElementsFromSelection(UIDocument uiDoc)
         {
             return GetSelectionElements(uiDoc);
+        }
+
+        /// <summary>
+        /// The selected elements that the filter allows.
+        /// </summary>
+        public static List<Element> GetElementsFromSelection(this UIDocument uiDoc, ISelectionFilter filter)
+        {
+            return GetSelectionElements(uiDoc).Where(filter.AllowElement).ToList();
         }
 
         /// <summary>
@@ -123,6 +131,31 @@ namespace DalleTor.ElementUtils
                 isEscapePressed = true;
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Elements the user picks in one go; none when the pick is cancelled.
+        /// </summary>
+        public static List<Element> PromptUserToSelectInModelMulti(UIDocument uiDoc, ObjectType objectType, ISelectionFilter filter, string prompt)
+        {
+            try
+            {
+                return uiDoc.Selection.PickObjects(objectType, filter, prompt).Select(r => uiDoc.Document.GetElement(r)).ToList();
+            }
+            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
+            {
+                return new List<Element>();
+            }
+        }
+
+        /// <summary>
+        /// Makes the elements the selection, or adds them to it.
+        /// </summary>
+        public static void SelectElements(UIDocument uiDoc, IEnumerable<Element> elements, bool addToSelection)
+        {
+            var ids = addToSelection ? uiDoc.Selection.GetElementIds().ToList() : new List<ElementId>();
+            ids.AddRange(elements.Select(e => e.Id).Where(id => !ids.Contains(id)));
+            uiDoc.Selection.SetElementIds(ids);
         }
     }
 }

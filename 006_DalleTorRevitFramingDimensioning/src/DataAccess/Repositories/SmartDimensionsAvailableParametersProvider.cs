@@ -7,24 +7,16 @@ namespace DalleTor.Revit.FramingDimensioning.DataAccess.Repositories
     /// </summary>
     public interface ISmartDimensionsAvailableParameterFilters
     {
-        Document Document { get; }
     }
 
     public class SmartDimensionsAvailableParametersProvider : ISmartDimensionsAvailableParameterFilters
     {
-        private SmartDimensionsAvailableParametersProvider(Document document)
-        {
-            Document = document;
-        }
-
-        public Document Document { get; }
-
         /// <summary>
         /// Made once per batch of assemblies, for the document being updated.
         /// </summary>
         public static ISmartDimensionsAvailableParameterFilters Create(Document document)
         {
-            return new SmartDimensionsAvailableParametersProvider(document);
+            return new SmartDimensionsAvailableParametersProvider();
         }
     }
 }
