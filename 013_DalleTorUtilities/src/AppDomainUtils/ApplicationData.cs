@@ -273,7 +273,17 @@ namespace DalleTor.Utilities.AppDomainUtils
             //Because we don't know if xml file contains folders
             if (!Directory.Exists(isolatedFolder))
             {
-                Directory.CreateDirectory(isolatedFolder);
+                string[] paths = FileName.Split(new char[] { '\\' });
+                string isolatedFolderDynamic = Folder;
+                Directory.CreateDirectory(isolatedFolderDynamic);
+                for (int i = 0; i < paths.Length - 1; i++)
+                {
+                    isolatedFolderDynamic = isolatedFolderDynamic + "\\" + paths[i];
+                    if (!Directory.Exists(isolatedFolderDynamic))
+                    {
+                        Directory.CreateDirectory(isolatedFolderDynamic);
+                    }
+                }
             }
 
             string t = isolatedFolder + "\\" + FileName;

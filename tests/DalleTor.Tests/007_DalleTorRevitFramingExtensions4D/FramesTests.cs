@@ -7,12 +7,16 @@ using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses;
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.BeamsFromModelLines;
 using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.ViewModel.Noggings;
 using DalleTor.Revit.FramingExtensions4D.Classes.Framing.Studs.Services;
+using DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport;
+using DalleTor.Revit.FramingExtensions4D.Forms.FramingMissingTypes;
+using DalleTor.Tests.Utilities;
 using Xunit;
 
 namespace DalleTor.Tests.Framing
 {
     /// <summary>
-    /// A wall from (0,0,0) to (12,0,0), 8 high, framed on its layer 0, and a member type.
+    /// A wall from (0,0,0) to (12,0,0), 8 high, framed on its layer 0, and a member type loaded
+    /// after a title block.
     /// </summary>
     public class FramedWallModel
     {
@@ -23,7 +27,9 @@ namespace DalleTor.Tests.Framing
         public FramedWallModel()
         {
             UiDoc = new UIDocument(Doc);
-            Stud = Doc.AddElement(new FamilySymbol { Name = "2x4", Family = Doc.AddElement(new Family { Name = "Stud" }) });
+            Doc.AddElement(new FamilySymbol { Name = "A1", Category = new Category(BuiltInCategory.OST_TitleBlocks, "Title Blocks") });
+            Stud = Doc.AddElement(new FamilySymbol { Name = "2x4", Family = Doc.AddElement(new Family { Name = "Stud" }),
+                Category = new Category(BuiltInCategory.OST_StructuralFraming, "Structural Framing") });
         }
 
         public Wall AddFramedWall(double y, params FamilyInstance[] copied)
@@ -57,6 +63,7 @@ namespace DalleTor.Tests.Framing
             members.Select(x => (Line)((LocationCurve)x.Location).Curve).OrderBy(x => x.GetEndPoint(0).X).ThenBy(x => x.Direction.Z).ToList();
     }
 
+    [Collection(UserFolderCollection.Name)]
     public class FramesTests
     {
         [Fact]
@@ -112,6 +119,24 @@ namespace DalleTor.Tests.Framing
             Assert.Equal(3, members.Count);
             Assert.True(members[0].GetEndPoint(0).IsAlmostEqualTo(new XYZ(4, 0, 4)) && members[0].GetEndPoint(1).IsAlmostEqualTo(new XYZ(8, 0, 4)));
             Assert.True(members[1].GetEndPoint(0).IsAlmostEqualTo(new XYZ(4, 0, 1)) && members[2].GetEndPoint(1).IsAlmostEqualTo(new XYZ(8, 0, 8)));
+            Assert.All(frame.PlacedMemberUIDs, x => Assert.Same(model.Stud, ((FamilyInstance)model.Doc.GetElement(x)).Symbol));
+        }
+
+        [Fact]
+        public void FrameByLines_WithNoFramingTypeLoaded_PlacesNoMemberAndLogsTheMissingType()
+        {
+            var model = new FramedWallModel();
+            Wall wall = model.Run(() => model.AddFramedWall(0));
+            model.Run(() => model.Doc.Delete(model.Stud.Id));
+            model.UiDoc.Selection.SetElementIds(new List<ElementId> { model.Doc.AddElement(new ModelLine { GeometryCurve = Line.CreateBound(new XYZ(4, 0, 1), new XYZ(4, 0, 7)) }).Id });
+            model.UiDoc.Selection.Picks.Enqueue(new Reference(wall));
+            FramingMissingTypesErrorLoger.LogItems.Clear();
+
+            model.Run(() => new FrameByLinesService().FrameByLines(model.UiDoc));
+
+            Assert.Empty(TotalFrame.GetFrames(wall).Single().PlacedMemberUIDs);
+            Assert.NotEmpty(FramingMissingTypesErrorLoger.LogItems);
+            Assert.All(FramingMissingTypesErrorLoger.LogItems, x => Assert.Equal(ReportItemType.FramingTypeNotFoundInCurrentProject, x.ItemType));
         }
     }
 }

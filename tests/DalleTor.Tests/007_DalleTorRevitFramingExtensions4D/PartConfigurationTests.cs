@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -105,15 +106,7 @@ namespace DalleTor.Tests.PartConfiguration
         public void ModifyPartSplit_CancelChangesNothing_AndTheResetPartIsSplitIntoTheConfiguredSheets()
         {
             var model = new LayeredWallsModel();
-            var type = model.AddType("Layered", (0.05, MaterialFunctionAssignment.Finish1), (0.5, MaterialFunctionAssignment.Structure), (0.05, MaterialFunctionAssignment.Substrate));
-            Wall wall;
-            using (var tr = new Transaction(model.Doc, "wall"))
-            {
-                tr.Start();
-                wall = Wall.Create(model.Doc, Line.CreateBound(new XYZ(0, 0, 3), new XYZ(10, 0, 3)), type.Id, model.Level.Id, 8, 0, false, true);
-                PartUtils.CreateParts(model.Doc, [wall.Id]);
-                tr.Commit();
-            }
+            Wall wall = AddWallWithParts(model, 10, 8);
 
             var uiDoc = model.UiApp.ActiveUIDocument;
             var outer = wall.GetAllParts().First();
@@ -143,6 +136,40 @@ namespace DalleTor.Tests.PartConfiguration
             var kept = new PartSplitInfoProvider().Provide(outer);
             Assert.Equal(config.GUID, kept.AppliedSplitConfiguration.GUID);
             Assert.Equal(HorizontalSheathingDirection.FromEnd, kept.Configuration.GetLayoutSettings().HorizontalSheatingPlacementDirection);
+        }
+
+        [Fact]
+        public void ASplitFromBothEnds_CutsTheRestWiderThanASheetInItsMiddle()
+        {
+            var model = new LayeredWallsModel();
+            Wall wall = AddWallWithParts(model, 7, 4);
+            var config = new SheathingConfigurationVM();
+            config.SheatingDimensionSettings.Vertical.Width = 1.2;
+            config.SheatingDimensionSettings.Vertical.Length = 5;
+            config.SheatingLayoutSettings.OuterSheathing.HorizontalSheatingPlacementDirection = HorizontalSheathingDirection.Both;
+            var splitter = new ModifyPartSplit(model.UiApp.ActiveUIDocument);
+            splitter.InitData(wall.GetAllParts(), wall.GetAllParts(), new FramingHost(wall));
+            splitter.SheathingConfigRepository = new DummyPartOrSheathingRepository(new PartOrSheathingConfiguration(config, null, FrameLayerType.ExternalSheathing));
+
+            Assert.Equal(Result.Succeeded, splitter.ResetAndSplitSelectedPart(wall.GetAllParts().First(), model.Doc));
+            Assert.Equal(new[] { (0.0, 1.2), (1.2, 2.4), (2.4, 3.5), (3.5, 4.6), (4.6, 5.8), (5.8, 7.0) },
+                Sheets(wall).Select(x => (Math.Round(x.Item1, 6), Math.Round(x.Item2, 6))));
+        }
+
+        /// <summary>
+        /// A layered wall from (0,0) of the length and height, divided into parts.
+        /// </summary>
+        private static Wall AddWallWithParts(LayeredWallsModel model, double length, double height)
+        {
+            var type = model.AddType("Layered", (0.05, MaterialFunctionAssignment.Finish1), (0.5, MaterialFunctionAssignment.Structure), (0.05, MaterialFunctionAssignment.Substrate));
+            using (var tr = new Transaction(model.Doc, "wall"))
+            {
+                tr.Start();
+                Wall wall = Wall.Create(model.Doc, Line.CreateBound(new XYZ(0, 0, 3), new XYZ(length, 0, 3)), type.Id, model.Level.Id, height, 0, false, true);
+                PartUtils.CreateParts(model.Doc, [wall.Id]);
+                tr.Commit();
+                return wall;
+            }
         }
 
         /// <summary>

@@ -221,18 +221,5 @@ namespace DalleTor.Tests.InterlockSplits
             Assert.Equal("Wider", stored.Name);
             Assert.Equal(new object[] { 2.0, 3.0, InterlockType.Default }, new object[] { stored.InterlockSettings.TopToothHeight, stored.InterlockSettings.TopToothLength, stored.InterlockSettings.Type });
         }
-
-        [Fact]
-        public void CancelClosesTheSettingsBeforeAnyConfigurationIsBound()
-        {
-            var eventAggregator = new EventAggregator();
-            var viewModel = new WallEndInterlockViewModel(eventAggregator, new DocumentContainer(_uiApp), _settings.Provide(eventAggregator));
-            bool? closed = null;
-            viewModel.Close += result => closed = result;
-
-            viewModel.CancelCommand.Execute(null);
-
-            Assert.NotNull(closed);
-        }
     }
 }

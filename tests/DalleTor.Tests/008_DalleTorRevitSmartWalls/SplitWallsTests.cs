@@ -37,7 +37,7 @@ namespace DalleTor.Tests.SmartWalls
         [InlineData(SpacingType.AsMuchAsPossible, new[] { 5.0, 10, 15 })]
         [InlineData(SpacingType.FromStart, new[] { 6.0, 12, 18 })]
         [InlineData(SpacingType.FromEnd, new[] { 2.0, 8, 14 })]
-        [InlineData(SpacingType.FromBoth, new[] { 6.0, 14 })]
+        [InlineData(SpacingType.FromBoth, new[] { 6.0, 10, 14 })]
         [InlineData(SpacingType.WallMiddle, new[] { 4.0, 10, 16 })]
         [InlineData(SpacingType.WallMiddleAtIntervals, new[] { 1.0, 7, 13, 19 })]
         [InlineData(SpacingType.OpeningEdges, new[] { 9.0, 11 })]
@@ -60,7 +60,8 @@ namespace DalleTor.Tests.SmartWalls
         [Theory]
         [InlineData(12, new[] { 6.0 })]
         [InlineData(24, new[] { 6.0, 12, 18 })]
-        public void Split_from_both_ends_cuts_where_the_panels_meet(double length, double[] cuts)
+        [InlineData(12.3, new[] { 6.15 })]
+        public void Split_from_both_ends_cuts_where_the_panels_meet_or_in_the_middle_of_a_rest_longer_than_a_panel(double length, double[] cuts)
         {
             var model = new SplitWallsModel();
             Wall wall = model.AddWall(length);
@@ -240,7 +241,7 @@ namespace DalleTor.Tests.SmartWalls
         }
 
         [Fact]
-        public void A_door_split_cuts_its_wall_at_the_opening_edges_with_the_door_split_gap()
+        public void A_door_split_cuts_its_wall_outside_the_opening_edges_with_the_door_split_gap()
         {
             var model = new SplitWallsModel(gap: 0.5);
             new HorizontalSplitSettingsBySpacingRepositoryProvider().Save(new List<SplitBySpacingSettings> { new SplitBySpacingSettings { Gap = 0.2 } });
@@ -254,8 +255,8 @@ namespace DalleTor.Tests.SmartWalls
             model.DocH.CommitTransaction(false);
 
             Assert.Equal(Autodesk.Revit.UI.Result.Succeeded, result.Result);
-            Assert.Equal(new[] { new[] { 0, 8.9 }, new[] { 9.1, 10.9 }, new[] { 11.1, 20.0 } }, model.Pieces());
-            Assert.Equal(9.1, ((LocationCurve)((Wall)Assert.Single(model.Doors()).Host).Location).Curve.GetEndPoint(0).X, 6);
+            Assert.Equal(new[] { new[] { 0, 8.8 }, new[] { 9.0, 11 }, new[] { 11.2, 20.0 } }, model.Pieces());
+            Assert.Equal(9, ((LocationCurve)((Wall)Assert.Single(model.Doors()).Host).Location).Curve.GetEndPoint(0).X, 6);
         }
     }
 }

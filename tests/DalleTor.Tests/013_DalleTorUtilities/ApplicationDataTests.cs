@@ -43,6 +43,19 @@ namespace DalleTor.Tests.Utilities
         }
 
         [Fact]
+        public void AFileNameInANewFolderGetsItsOwnFoldersMadeButNoFolderOfItsName()
+        {
+            string folder = Path.Combine(_fixture.Root, "InFolder");
+
+            string path = ApplicationData.GetFileNameInFolder("Sub\\a.xml", folder, FileExistsAction.None);
+            File.WriteAllText(path, "x");
+
+            Assert.True(Directory.Exists(Path.Combine(folder, "Sub")));
+            Assert.False(Directory.Exists(Path.Combine(folder, "Sub", "a.xml")));
+            Assert.True(File.Exists(Path.Combine(folder, "Sub", "a.xml")));
+        }
+
+        [Fact]
         public void XmlIsSavedAndLoadedAndAMissingFileGivesNull()
         {
             ApplicationData.SerializeXml(new List<string> { "Wall 1", "Wall 2" }, "walls.xml");

@@ -28,5 +28,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport
         TagElementsFailed,
         AssemblyCreated,
         MainElementCantFromAssemblyName,
+        FramingTypeNotFoundInCurrentProject,
     }
 }

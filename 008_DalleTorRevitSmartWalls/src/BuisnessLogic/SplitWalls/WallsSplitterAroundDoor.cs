@@ -12,8 +12,8 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
 {
     /// <summary>
     /// Splits the host wall of each door at both edges of its opening, so the door stands in a
-    /// piece of its own; the gap comes from the door split settings (Core.OpenDoorSplitSettings),
-    /// the minimal distance from the split settings.
+    /// piece of its own as wide as the opening; the gap, outside the opening, comes from the door
+    /// split settings (Core.OpenDoorSplitSettings), the minimal distance from the split settings.
     /// </summary>
     public class WallsSplitterAroundDoor
     {
@@ -33,7 +33,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
             {
                 var info = new WallInfo(wall);
                 IEnumerable<double> edges = doors.Where(d => d.Host.Id == wall.Id)
-                    .SelectMany(d => new[] { info.InsertCentre(d) - WallInfo.InsertWidth(d) / 2, info.InsertCentre(d) + WallInfo.InsertWidth(d) / 2 });
+                    .SelectMany(d => new[] { info.InsertCentre(d) - (WallInfo.InsertWidth(d) + settings.Gap) / 2, info.InsertCentre(d) + (WallInfo.InsertWidth(d) + settings.Gap) / 2 });
                 WallPieces.SplitAlongOrReport(_docH, info, edges, settings, result);
             }
 

@@ -17,9 +17,9 @@ namespace DalleTor.Revit.SmartWalls.UI.InterlockSplit
             InitializeComponent();
 
             repositoryPanel.Visibility = showRepository ? Visibility.Visible : Visibility.Collapsed;
-            buttonSave.Content = Localization.GetString("buttonSave", "Save");
-            buttonSaveAs.Content = Localization.GetString("buttonSaveAs", "Save as");
-            buttonRename.Content = Localization.GetString("buttonRename", "Rename");
+            buttonSave.Content = Localization.GetString("buttonSave");
+            buttonSaveAs.Content = Localization.GetString("buttonSaveAs");
+            buttonRename.Content = Localization.GetString("buttonRename");
             labelTopToothHeight.Text = Localization.GetString("labelTopToothHeight", "Top tooth height");
             labelTopToothLength.Text = Localization.GetString("labelTopToothLength", "Top tooth length");
             labelVerticalGap.Text = Localization.GetString("labelVerticalGap", "Vertical gap");

@@ -8,11 +8,14 @@ namespace DalleTor.SplitExtentions.View.ProfileSplitSettings;
 /// Window of the split by spacing settings; its view model closes it through CloseView.
 /// </summary>
 public partial class SplitBySpacingSettingsWindow : Window {
-	/// <param name="showRepository">Shows the stored configurations with their save, save as,
-	/// rename and delete commands</param>
+	/// <param name="showRepository">Shows the stored configurations with their save, save as
+	/// and rename commands</param>
 	public SplitBySpacingSettingsWindow( bool showRepository ) {
 		InitializeComponent();
 		repositoryPanel.Visibility = showRepository ? Visibility.Visible : Visibility.Collapsed;
+		saveButton.Content = Localization.GetString( "buttonSave" );
+		saveAsButton.Content = Localization.GetString( "buttonSaveAs" );
+		renameButton.Content = Localization.GetString( "buttonRename" );
 		gapLabel.Text = Localization.GetString( "labelSplitGap", "Gap" );
 		okButton.Content = Localization.GetString( "buttonOk", "OK" );
 		cancelButton.Content = Localization.GetString( "buttonCancel", "Cancel" );

@@ -6,6 +6,9 @@ using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.AdditionalElement.V
 using DalleTor.Revit.FramingExtensions4D.Classes.Framing.FramingServices;
 using DalleTor.Revit.FramingExtensions4D.Classes.Framing.Studs;
 using DalleTor.Revit.FramingExtensions4D.Classes.Joins.CustomFramingJoins.Model;
+using DalleTor.Revit.FramingExtensions4D.Classes.Utils;
+using DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport;
+using DalleTor.Revit.FramingExtensions4D.Forms.FramingMissingTypes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 
@@ -90,7 +93,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update
 
         /// <summary>
         /// Moves the member with the unique id onto the line, or places a new one there of the
-        /// block's first type (or the first type loaded); null without a line or a type.
+        /// block's first type (or the first structural framing type loaded); null without a line
+        /// or a type, and a missing type is logged.
         /// </summary>
         internal FamilyInstance PlaceMember(Line line, CustomConnectionBase block, string elementUid)
         {
@@ -108,9 +112,12 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update
 
             string typeUid = block?.Definition?.Items?.FirstOrDefault()?.TypeDefinition?.TypeUID;
             FamilySymbol symbol = (typeUid == null ? null : doc.GetElement(typeUid) as FamilySymbol)
-                                  ?? new FilteredElementCollector(doc).OfClass(typeof(FamilySymbol)).FirstElement() as FamilySymbol;
+                                  ?? new FilteredElementCollector(doc).OfClass(typeof(FamilySymbol))
+                                      .OfCategory(BuiltInCategory.OST_StructuralFraming).FirstElement() as FamilySymbol;
             if (symbol == null)
             {
+                FramingMissingTypesErrorLoger.LogItems.Add(new AssemblyErrorLogItemFraming(ReportItemType.FramingTypeNotFoundInCurrentProject,
+                    _frameHost.Id, FramingLocalizationUtils.GetString("warnFramingTypeNotFoundInCurrentProject")));
                 return null;
             }
 

@@ -143,13 +143,18 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Sheathing
                 yield break;
 
             double limit = direction == HorizontalSheathingDirection.Both ? length / 2 : length;
-            for (double cut = size; cut < limit - 1e-9; cut += size)
+            double cut = size;
+            for (; cut < limit - 1e-9; cut += size)
             {
                 if (direction != HorizontalSheathingDirection.FromEnd)
                     yield return cut;
                 if (direction != HorizontalSheathingDirection.FromStart)
                     yield return length - cut;
             }
+
+            // From both ends, a rest between the sheets wider than a sheet is cut in its middle.
+            if (direction == HorizontalSheathingDirection.Both && length - 2 * (cut - size) > size + 1e-9)
+                yield return length / 2;
         }
     }
 }

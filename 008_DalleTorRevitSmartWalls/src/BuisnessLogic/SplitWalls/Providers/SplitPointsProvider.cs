@@ -59,9 +59,10 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers
                         both.Add(length - k * panel);
                     }
 
-                    // Where the panels from both ends meet exactly, the wall is cut there.
-                    if (Math.Abs(length - 2 * k * panel) < 1e-6)
-                        both.Add(k * panel);
+                    // Where the rest between the panels from both ends is longer than a panel,
+                    // it is cut in its middle.
+                    if (length - 2 * (k - 1) * panel > panel + 1e-6)
+                        both.Add(length / 2);
                     return both;
                 case SpacingType.WallMiddle:
                     return Centred(0, length, 0);

@@ -251,7 +251,7 @@ namespace DalleTor.Revit.SmartWalls.UI.ViewModels.InterlockingViewModels
         /// </summary>
         public override bool CanClose(object parameter)
         {
-            bool changed = WallInterlockSettingWrapper?.IsChanged ?? false;
+            bool changed = WallInterlockSettingWrapper.IsChanged;            
 
             return true;
         }
