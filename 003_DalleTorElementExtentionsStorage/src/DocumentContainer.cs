@@ -19,9 +19,21 @@ namespace DalleTor.ElementExtentions
         }
 
         public UIApplication UiApp { get; }
-        public UIDocument ActiveUiDocument => UiApp.ActiveUIDocument;
-        public Document Doc => ActiveUiDocument.Document;
-        public DisplayUnit DisplayUnitSystem => Doc.DisplayUnitSystem;
+
+        public UIDocument ActiveUiDocument
+        {
+            get { return UiApp.ActiveUIDocument; }
+        }
+
+        public Document Doc
+        {
+            get { return ActiveUiDocument.Document; }
+        }
+
+        public DisplayUnit DisplayUnitSystem
+        {
+            get { return Doc.DisplayUnitSystem; }
+        }
 
         public void StartTransactionGroup(string name)
         {

@@ -70,8 +70,8 @@ namespace DalleTor.Revit.FramingExtensions4D
             if (!any && showWarning)
             {
                 TaskDialog.Show(
-                    Localization.GetString("globalCaptionWarning", "Warning"),
-                    Localization.GetString("msgNoFramingTypesLoaded", "No framing member types are loaded in the project."));
+                    Localization.GetString("globalCaptionWarning"),
+                    Localization.GetString("msgNoFramingTypesLoaded"));
             }
 
             return any;

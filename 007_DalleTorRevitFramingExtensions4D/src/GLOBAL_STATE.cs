@@ -39,27 +39,60 @@ namespace DalleTor.Revit.FramingExtensions4D
         /// </summary>
         public static IElementCachedParameters ParameterPersistor { get; set; }
 
-        public static bool IsSteelTool() => IS_STEEL_TOOL;
+        public static bool IsSteelTool()
+        {
+            return IS_STEEL_TOOL;
+        }
 
-        public static bool IsConcreteTool() => IS_CONCRETE_TOOL;
+        public static bool IsConcreteTool()
+        {
+            return IS_CONCRETE_TOOL;
+        }
 
-        public static bool IsWoodTool() => !IS_STEEL_TOOL && !IS_CONCRETE_TOOL;
+        public static bool IsWoodTool()
+        {
+            return !IS_STEEL_TOOL && !IS_CONCRETE_TOOL;
+        }
 
-        public static bool IsWall() => FRAME_HOST_TYPE == FRAME_HOST_TYPE_ENUM.WALL;
+        public static bool IsWall()
+        {
+            return FRAME_HOST_TYPE == FRAME_HOST_TYPE_ENUM.WALL;
+        }
 
-        public static bool IsFloor() => FRAME_HOST_TYPE == FRAME_HOST_TYPE_ENUM.FLOOR;
+        public static bool IsFloor()
+        {
+            return FRAME_HOST_TYPE == FRAME_HOST_TYPE_ENUM.FLOOR;
+        }
 
-        public static bool IsRoof() => FRAME_HOST_TYPE == FRAME_HOST_TYPE_ENUM.ROOF;
+        public static bool IsRoof()
+        {
+            return FRAME_HOST_TYPE == FRAME_HOST_TYPE_ENUM.ROOF;
+        }
 
-        public static bool IsFloorRoof() => IsFloor() || IsRoof();
+        public static bool IsFloorRoof()
+        {
+            return IsFloor() || IsRoof();
+        }
 
-        public static bool IsWoodWall() => IsWall() && IsWoodTool();
+        public static bool IsWoodWall()
+        {
+            return IsWall() && IsWoodTool();
+        }
 
-        public static bool IsWoodFloor() => IsFloor() && IsWoodTool();
+        public static bool IsWoodFloor()
+        {
+            return IsFloor() && IsWoodTool();
+        }
 
-        public static bool IsNew2020LibrarySystem() => IS_NEW_2020_LIBRARY_SYSTEM;
+        public static bool IsNew2020LibrarySystem()
+        {
+            return IS_NEW_2020_LIBRARY_SYSTEM;
+        }
 
-        public static bool IsNew2020LibrarySystemImages() => IS_NEW_2020_LIBRARY_SYSTEM;
+        public static bool IsNew2020LibrarySystemImages()
+        {
+            return IS_NEW_2020_LIBRARY_SYSTEM;
+        }
 
         /// <summary>
         /// The host's name as folder and file names use it: "Wall", "Floor" or "Roof".

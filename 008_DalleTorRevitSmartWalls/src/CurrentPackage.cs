@@ -13,11 +13,20 @@ namespace DalleTor.Revit.SmartWalls
         /// <summary>
         /// Null when the package file is missing.
         /// </summary>
-        public static Package Package => Package.Load(PackageFile);
+        public static Package Package
+        {
+            get { return Package.Load(PackageFile); }
+        }
 
-        public static InstalledPackage InstalledPackage => Package == null ? null : new InstalledPackage { PackageFile = PackageFile };
+        public static InstalledPackage InstalledPackage
+        {
+            get { return Package == null ? null : new InstalledPackage { PackageFile = PackageFile }; }
+        }
 
-        public static string PackageFile => Path.Combine(Path.GetDirectoryName(typeof(CurrentPackage).Assembly.Location), PackageFileName);
+        public static string PackageFile
+        {
+            get { return Path.Combine(Path.GetDirectoryName(typeof(CurrentPackage).Assembly.Location), PackageFileName); }
+        }
     }
 
     internal static class CurrentComponentId
@@ -30,9 +39,15 @@ namespace DalleTor.Revit.SmartWalls
         /// <summary>
         /// This add-in's component of the package.
         /// </summary>
-        public static Component Component => CurrentPackage.Package?.Components.Find(c => c.Definition.Id == CurrentComponentId.Id);
+        public static Component Component
+        {
+            get { return CurrentPackage.Package?.Components.Find(c => c.Definition.Id == CurrentComponentId.Id); }
+        }
 
-        public static InstalledComponent InstalledComponent => Component?.InstalledComponent;
+        public static InstalledComponent InstalledComponent
+        {
+            get { return Component?.InstalledComponent; }
+        }
 
         /// <summary>
         /// The main button shows the update image when an update is due.

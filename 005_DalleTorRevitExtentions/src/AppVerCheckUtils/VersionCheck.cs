@@ -52,8 +52,8 @@ namespace DalleTor.Revit.Extentions.AppVerCheckUtils
         public static string GetUpdateFunctionName(int componentCount, string packageDisplayName)
         {
             return componentCount > 1
-                ? string.Format(Localization.GetString("commandUpdatePackage", "Update {0}"), packageDisplayName)
-                : Localization.GetString("commandUpdate", "Update");
+                ? string.Format(Localization.GetString("commandUpdatePackage"), packageDisplayName)
+                : Localization.GetString("commandUpdate");
         }
     }
 }

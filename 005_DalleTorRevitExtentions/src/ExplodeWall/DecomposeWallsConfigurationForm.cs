@@ -28,7 +28,7 @@ namespace DalleTor.Revit.Extentions.ExplodeWall
                 CompoundStructure structure = wallType.GetCompoundStructure();
                 for (int i = 0; i < structure.LayerCount; i++)
                 {
-                    string text = wallType.Name + ": " + Localization.GetString("globalCaptionLayer", "Layer") + " " + (i + 1) + " (" + structure.GetLayerFunction(i) + ", " + MyUnit.ConvertLengthFromApiToVisibleStringValue(structure.GetLayerWidth(i), doc) + ")";
+                    string text = wallType.Name + ": " + Localization.GetString("globalCaptionLayer") + " " + (i + 1) + " (" + structure.GetLayerFunction(i) + ", " + MyUnit.ConvertLengthFromApiToVisibleStringValue(structure.GetLayerWidth(i), doc) + ")";
                     _listLayers.Items.Add(new LayerItem(wallType.Name, i, text));
                 }
             }
@@ -44,8 +44,8 @@ namespace DalleTor.Revit.Extentions.ExplodeWall
                 }
             };
 
-            var buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalCaptionOk", "OK"), DialogResult = DialogResult.OK, Dock = DockStyle.Right };
-            var buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCaptionCancel", "Cancel"), DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
+            var buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalCaptionOk"), DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+            var buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCaptionCancel"), DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
             var buttons = new Panel { Dock = DockStyle.Bottom, Height = 30 };
             buttons.Controls.Add(buttonOk);
             buttons.Controls.Add(buttonCancel);
@@ -57,7 +57,10 @@ namespace DalleTor.Revit.Extentions.ExplodeWall
             Controls.Add(buttons);
         }
 
-        private LayerItem SelectedLayer => _listLayers.SelectedItem as LayerItem;
+        private LayerItem SelectedLayer
+        {
+            get { return _listLayers.SelectedItem as LayerItem; }
+        }
 
         private class LayerItem
         {
@@ -73,7 +76,10 @@ namespace DalleTor.Revit.Extentions.ExplodeWall
             public string WallTypeName { get; }
             public int LayerIndex { get; }
 
-            public override string ToString() => _text;
+            public override string ToString()
+            {
+                return _text;
+            }
         }
     }
 }

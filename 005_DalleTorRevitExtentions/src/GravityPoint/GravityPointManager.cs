@@ -42,7 +42,10 @@ namespace DalleTor.Revit.Extentions.GravityPoint
         /// </summary>
         public BuiltInCategory[] AllowedSelectionCategories { get; set; } = new BuiltInCategory[0];
 
-        private Document Doc => _uiApp.ActiveUIDocument.Document;
+        private Document Doc
+        {
+            get { return _uiApp.ActiveUIDocument.Document; }
+        }
 
         /// <summary>
         /// Finds the gravity point family: a generic model family of the library folder, taken
@@ -91,7 +94,7 @@ namespace DalleTor.Revit.Extentions.GravityPoint
 
             try
             {
-                _selectedElements = uiDoc.Selection.PickObjects(ObjectType.Element, new CategorySelectionFilter(AllowedSelectionCategories), Localization.GetString("messageSelectElements", "Select elements"))
+                _selectedElements = uiDoc.Selection.PickObjects(ObjectType.Element, new CategorySelectionFilter(AllowedSelectionCategories), Localization.GetString("messageSelectElements"))
                     .Select(r => Doc.GetElement(r)).Where(e => e != null).ToList();
             }
             catch (Autodesk.Revit.Exceptions.OperationCanceledException)

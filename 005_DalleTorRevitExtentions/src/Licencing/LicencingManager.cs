@@ -18,7 +18,7 @@ namespace DalleTor.Revit.Extentions.Licencing
             }
             catch (UnauthorizedAccessException e)
             {
-                TaskDialog.Show(Localization.GetString("messageLicenceTitle", "Licence"), e.Message);
+                TaskDialog.Show(Localization.GetString("messageLicenceTitle"), e.Message);
             }
         }
     }

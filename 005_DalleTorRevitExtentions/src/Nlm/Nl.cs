@@ -21,8 +21,8 @@ namespace DalleTor.Revit.Extentions.Nlm
                 return true;
             }
 
-            TaskDialog.Show(Localization.GetString("messageLicenceTitle", "Licence"),
-                Localization.GetString("messageNoNetworkLicence", "No licence of this component is available."));
+            TaskDialog.Show(Localization.GetString("messageLicenceTitle"),
+                Localization.GetString("messageNoNetworkLicence"));
             return false;
         }
 

@@ -24,7 +24,7 @@ namespace DalleTor.Revit.Extentions.Utilities
             if (Errors.Count == 0)
                 return false;
 
-            TaskDialog.Show(Localization.GetString("messageErrorTitle", "Error"), string.Join("\n", Errors));
+            TaskDialog.Show(Localization.GetString("messageErrorTitle"), string.Join("\n", Errors));
             return true;
         }
     }

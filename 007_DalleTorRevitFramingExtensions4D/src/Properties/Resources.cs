@@ -10,6 +10,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Properties
         /// <summary>
         /// Folder of the product under the user's application data folder.
         /// </summary>
-        internal static string ApplicationData_ProductC56 => Localization.GetString("ApplicationData_ProductC56", "DalleTor");
+        internal static string ApplicationData_ProductC56
+        {
+            get { return Localization.GetString("ApplicationData_ProductC56"); }
+        }
     }
 }

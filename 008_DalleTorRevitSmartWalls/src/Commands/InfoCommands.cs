@@ -31,7 +31,7 @@ namespace DalleTor.Revit.SmartWalls.Commands
         {
             if (string.IsNullOrWhiteSpace(url))
             {
-                message = Localization.GetString("messageNoLink", "No address is set.");
+                message = Localization.GetString("messageNoLink");
                 return Result.Failed;
             }
 

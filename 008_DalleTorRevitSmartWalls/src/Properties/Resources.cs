@@ -7,12 +7,34 @@ namespace DalleTor.Revit.SmartWalls.Properties
     /// </summary>
     internal static class Resources
     {
-        internal static string ApplicationData_ProductC56 => "DalleTor";
-        internal static string ApplicationData_SubProductC56 => "SmartWalls";
+        internal static string ApplicationData_ProductC56
+        {
+            get { return "DalleTor"; }
+        }
 
-        internal static Bitmap SmartWalls => new Bitmap(32, 32);
-        internal static Bitmap icon_16x16_Help => new Bitmap(16, 16);
-        internal static Bitmap icon_16x16_about1 => new Bitmap(16, 16);
-        internal static Bitmap RecommendedUpdate => new Bitmap(32, 32);
+        internal static string ApplicationData_SubProductC56
+        {
+            get { return "SmartWalls"; }
+        }
+
+        internal static Bitmap SmartWalls
+        {
+            get { return new Bitmap(32, 32); }
+        }
+
+        internal static Bitmap icon_16x16_Help
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap icon_16x16_about1
+        {
+            get { return new Bitmap(16, 16); }
+        }
+
+        internal static Bitmap RecommendedUpdate
+        {
+            get { return new Bitmap(32, 32); }
+        }
     }
 }

@@ -20,7 +20,9 @@ namespace DalleTor.CollectionExtensions
         /// <summary>
         /// The items that match, or null when there is no sequence.
         /// </summary>
-        public static List<T> FindAllExt<T>(this IEnumerable<T> source, Func<T, bool> match) =>
-            source?.Where(match).ToList();
+        public static List<T> FindAllExt<T>(this IEnumerable<T> source, Func<T, bool> match)
+        {
+            return source?.Where(match).ToList();
+        }
     }
 }

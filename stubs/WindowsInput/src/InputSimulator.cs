@@ -14,6 +14,9 @@ namespace WindowsInput
 
     public class KeyboardSimulator
     {
-        public KeyboardSimulator KeyPress(VirtualKeyCode keyCode) => this;
+        public KeyboardSimulator KeyPress(VirtualKeyCode keyCode)
+        {
+            return this;
+        }
     }
 }

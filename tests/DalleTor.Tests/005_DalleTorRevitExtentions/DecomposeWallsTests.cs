@@ -70,13 +70,21 @@ namespace DalleTor.Tests.DecomposeWalls
             }
         }
 
-        public List<Wall> Walls() => new FilteredElementCollector(Doc).OfClass(typeof(Wall)).Cast<Wall>().ToList();
+        public List<Wall> Walls()
+        {
+            return new FilteredElementCollector(Doc).OfClass(typeof(Wall)).Cast<Wall>().ToList();
+        }
 
-        public List<FamilyInstance> Doors() => new FilteredElementCollector(Doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(d => d.Symbol == DoorSymbol).ToList();
+        public List<FamilyInstance> Doors()
+        {
+            return new FilteredElementCollector(Doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().Where(d => d.Symbol == DoorSymbol).ToList();
+        }
 
         /// <summary>How far a wall's location line lies from the original's, towards its exterior.</summary>
-        public static double OffsetTowardsExterior(Wall wall, XYZ orientation) =>
-            (((LocationCurve)wall.Location).Curve.GetEndPoint(0) - new XYZ(0, 0, 3)).DotProduct(orientation);
+        public static double OffsetTowardsExterior(Wall wall, XYZ orientation)
+        {
+            return (((LocationCurve)wall.Location).Curve.GetEndPoint(0) - new XYZ(0, 0, 3)).DotProduct(orientation);
+        }
     }
 
     [Collection(UserFolderCollection.Name)]

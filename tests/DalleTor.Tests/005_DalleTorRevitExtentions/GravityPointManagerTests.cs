@@ -63,10 +63,16 @@ namespace DalleTor.Tests.GravityPoints
             }
         }
 
-        private List<XYZ> Points() => new FilteredElementCollector(_doc).OfClass(typeof(FamilyInstance))
-            .Where(i => i.Location is LocationPoint).Select(i => ((LocationPoint)i.Location).Point).OrderBy(p => p.Y).ToList();
+        private List<XYZ> Points()
+        {
+            return new FilteredElementCollector(_doc).OfClass(typeof(FamilyInstance))
+                .Where(i => i.Location is LocationPoint).Select(i => ((LocationPoint)i.Location).Point).OrderBy(p => p.Y).ToList();
+        }
 
-        private void SelectBothWalls() => _uiApp.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { _short.Id, _long.Id });
+        private void SelectBothWalls()
+        {
+            _uiApp.ActiveUIDocument.Selection.SetElementIds(new List<ElementId> { _short.Id, _long.Id });
+        }
 
         [Fact]
         public void EachSelectedWall_GetsAGravityPointOfTheLibraryFamilyAtItsCentreOfMass()

@@ -15,7 +15,10 @@ namespace DalleTor.Tests.Framing4D
             return _doc.AddElement(new FamilyInstance { Name = name, Category = new Category(category, name), OwnerViewId = sheet.Id });
         }
 
-        private List<Element> Owned(View sheet) => new FilteredElementCollector(_doc, sheet.Id).ToList();
+        private List<Element> Owned(View sheet)
+        {
+            return new FilteredElementCollector(_doc, sheet.Id).ToList();
+        }
 
         [Fact]
         public void Process_CopiesTemplateAnnotationsAndReplacesOnlyEarlierCopies()

@@ -19,8 +19,10 @@ namespace DalleTor.Tests.Framing4D
         private readonly Document _doc = new Document();
         private readonly UIApplication _uiApp = new UIApplication(new Autodesk.Revit.ApplicationServices.Application());
 
-        private static AssemblyViewConfigItem ViewItem(RevitAssemblyViewType type, string name) =>
-            new AssemblyViewConfigItem { AssemblieViewType = type, ViewName = name };
+        private static AssemblyViewConfigItem ViewItem(RevitAssemblyViewType type, string name)
+        {
+            return new AssemblyViewConfigItem { AssemblieViewType = type, ViewName = name };
+        }
 
         private (AssemblyInstance Assembly, Element Host) AddAssembly(string name, string configurationName)
         {
@@ -31,8 +33,10 @@ namespace DalleTor.Tests.Framing4D
             return (assembly, host);
         }
 
-        private List<View> ViewsOf(AssemblyInstance assembly) =>
-            new FilteredElementCollector(_doc).OfClass(typeof(View)).Cast<View>().Where(v => v.AssociatedAssemblyInstanceId == assembly.Id).ToList();
+        private List<View> ViewsOf(AssemblyInstance assembly)
+        {
+            return new FilteredElementCollector(_doc).OfClass(typeof(View)).Cast<View>().Where(v => v.AssociatedAssemblyInstanceId == assembly.Id).ToList();
+        }
 
         [Fact]
         public void UpdateAssembly_MakesTheMissingViewsOnTheSheetsAndLogsAnAssemblyWithoutViews()

@@ -24,20 +24,39 @@ namespace DalleTor.Tests.FramingDimensioning
             public List<T> Items = new List<T>();
             public T Current;
             public List<T> Saved = new List<T>();
-            public List<T> Get() => Items.ToList();
-            public T Provide() => Current;
-            public void Save(T item) => Saved.Add(item);
+
+            public List<T> Get()
+            {
+                return Items.ToList();
+            }
+
+            public T Provide()
+            {
+                return Current;
+            }
+
+            public void Save(T item)
+            {
+                Saved.Add(item);
+            }
         }
 
         private class Types : IDimensionTypesRepository
         {
             public DisplayModel[] Items = { new DisplayModel("1", "Linear"), new DisplayModel("2", "Aligned") };
-            public IEnumerable<DisplayModel> Get() => Items;
+
+            public IEnumerable<DisplayModel> Get()
+            {
+                return Items;
+            }
         }
 
         private class ByCategory<T> : Dictionary<long, T[]>, IRepositoryGetByIdGetForCategory<T>
         {
-            public IEnumerable<T> GetForCatagory(long categoryId) => TryGetValue(categoryId, out T[] items) ? items : new T[0];
+            public IEnumerable<T> GetForCatagory(long categoryId)
+            {
+                return TryGetValue(categoryId, out T[] items) ? items : new T[0];
+            }
         }
 
         private class ParameterFilter : IFilterBy<Element, Parameter, object>

@@ -59,8 +59,10 @@ namespace DalleTor.Tests.Framing
             }
         }
 
-        public static List<Line> Lines(IEnumerable<Element> members) =>
-            members.Select(x => (Line)((LocationCurve)x.Location).Curve).OrderBy(x => x.GetEndPoint(0).X).ThenBy(x => x.Direction.Z).ToList();
+        public static List<Line> Lines(IEnumerable<Element> members)
+        {
+            return members.Select(x => (Line)((LocationCurve)x.Location).Curve).OrderBy(x => x.GetEndPoint(0).X).ThenBy(x => x.Direction.Z).ToList();
+        }
     }
 
     [Collection(UserFolderCollection.Name)]

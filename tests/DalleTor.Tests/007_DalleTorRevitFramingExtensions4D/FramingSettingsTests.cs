@@ -26,10 +26,15 @@ namespace DalleTor.Tests.Framing
 
         private class WallTools : FramingIntegrationsManagerBase
         {
-            public override FramingToolDefinition GetMainToolDefinition() =>
-                new FramingToolDefinition { Guid = "main", ParentFolderName = "Product012", ToolFolderName = "Walls" };
+            public override FramingToolDefinition GetMainToolDefinition()
+            {
+                return new FramingToolDefinition { Guid = "main", ParentFolderName = "Product012", ToolFolderName = "Walls" };
+            }
 
-            protected override string GetMainToolGuid() => "main";
+            protected override string GetMainToolGuid()
+            {
+                return "main";
+            }
         }
 
         [Fact]

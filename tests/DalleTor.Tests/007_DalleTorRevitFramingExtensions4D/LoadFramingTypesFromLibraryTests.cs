@@ -25,7 +25,10 @@ namespace DalleTor.Tests.Framing4D
             return Path.GetDirectoryName(path);
         }
 
-        public void Dispose() => Directory.Delete(_root, true);
+        public void Dispose()
+        {
+            Directory.Delete(_root, true);
+        }
 
         [Fact]
         public void ChosenCataloguesLoadEachInItsOwnTransactionAndTheChoicesAreReadBack()

@@ -20,22 +20,25 @@ namespace DalleTor.Tests.Framing4D
         private static ParamInfo Param(string uid, StorageType storageType = StorageType.String) =>
             new ParamInfo { Uid = uid, Name = uid.Split('-')[0], ParamStorageType = storageType };
 
-        private static MarkingConfigUISettings UiSettings() => new MarkingConfigUISettings
+        private static MarkingConfigUISettings UiSettings()
         {
-            AddFrameNamingNode = true,
-            AddPlatesMarkingNode = true,
-            AddStudsMarkingNode = true,
-            AddFiltersNode = true,
-            FrameMarkingTabs = new FrameMarkingTabsUiSettings { AddBundleNamingTab = true },
-            MemberMarkingTabs =
-            {
-                [MarkingUiCategory.StructuralFraming] = new MemberMarkingTabsUiSettings
+            return new MarkingConfigUISettings
                 {
-                    AddMemberMarkingTab = true, UseNamingRuleByParameterForMark = true, AddMaterialTab = true, AddAnnotationTab = true
-                }
-            },
-            FilteringTabs = { AddStructuralFramingTab = true, AddPartsTab = true }
-        };
+                    AddFrameNamingNode = true,
+                    AddPlatesMarkingNode = true,
+                    AddStudsMarkingNode = true,
+                    AddFiltersNode = true,
+                    FrameMarkingTabs = new FrameMarkingTabsUiSettings { AddBundleNamingTab = true },
+                    MemberMarkingTabs =
+                    {
+                        [MarkingUiCategory.StructuralFraming] = new MemberMarkingTabsUiSettings
+                        {
+                            AddMemberMarkingTab = true, UseNamingRuleByParameterForMark = true, AddMaterialTab = true, AddAnnotationTab = true
+                        }
+                    },
+                    FilteringTabs = { AddStructuralFramingTab = true, AddPartsTab = true }
+                };
+        }
 
         private static MarkingConfigTreeWindowVM Window(MarkingConfigVM config)
         {
@@ -84,9 +87,8 @@ namespace DalleTor.Tests.Framing4D
             var config = new MarkingConfigVM();
             Window(config);
             var items = config.StudsMarkingRules.MarkLabelNamingRuleVM;
-            var length = items.AvailableItems[0];
-            items.AvailableItems.Remove(length);
-            items.SelectedItems.Add(length);
+            // As the tab's Add button does with the parameter picked in the available list.
+            items.SelectCommand.Execute(items.AvailableItems[0]);
             config.FilteringVM.Filter2.SelectedFilter = config.FilteringVM.Filter2.AvailableFilters[0];
             config.FilteringVM.Filter2.Operation = FilterOperation.Contains;
             config.FilteringVM.Filter2.Value = "W";

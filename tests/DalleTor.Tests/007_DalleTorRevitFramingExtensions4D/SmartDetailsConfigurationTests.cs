@@ -18,8 +18,10 @@ namespace DalleTor.Tests.Framing4D
     [Collection(UserFolderCollection.Name)]
     public class SmartDetailsConfigurationTests
     {
-        private static string[] Tags(ConfigurationTreeWindowVM window, bool visible) =>
-            window.TreeNodes.Where(x => x.IsVisible == visible).Select(x => x.TAG).ToArray();
+        private static string[] Tags(ConfigurationTreeWindowVM window, bool visible)
+        {
+            return window.TreeNodes.Where(x => x.IsVisible == visible).Select(x => x.TAG).ToArray();
+        }
 
         [Fact]
         public void Window_MakesOneNodePerRuleGroupAndOneTabPerRule_InThePlacementOrder()

@@ -18,8 +18,10 @@ namespace DalleTor.Tests.Framing
 {
     public class TypesAndNoggingEditorTests
     {
-        private static FamilySymbol Symbol(Document doc, string family, string name) =>
-            doc.AddElement(new FamilySymbol { Name = name, Family = doc.AddElement(new Family { Name = family }) });
+        private static FamilySymbol Symbol(Document doc, string family, string name)
+        {
+            return doc.AddElement(new FamilySymbol { Name = name, Family = doc.AddElement(new Family { Name = family }) });
+        }
 
         [Fact]
         public void TypesChecker_FindsASavedTypeByIdUnderAnyMaterial_ThenByFamilyName_AndRepairsTheConfiguration()

@@ -56,7 +56,10 @@ namespace DalleTor.Tests.SmartWalls
             return wall;
         }
 
-        public Wall AddWall(double length) => AddWall(new XYZ(0, 0, 3), new XYZ(length, 0, 3));
+        public Wall AddWall(double length)
+        {
+            return AddWall(new XYZ(0, 0, 3), new XYZ(length, 0, 3));
+        }
 
         public FamilyInstance AddDoor(Wall wall, double x, double width)
         {
@@ -66,15 +69,27 @@ namespace DalleTor.Tests.SmartWalls
             return door;
         }
 
-        public List<Wall> Walls() => new FilteredElementCollector(Doc).OfClass(typeof(Wall)).Cast<Wall>().ToList();
+        public List<Wall> Walls()
+        {
+            return new FilteredElementCollector(Doc).OfClass(typeof(Wall)).Cast<Wall>().ToList();
+        }
 
-        public List<FamilyInstance> Doors() => new FilteredElementCollector(Doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
+        public List<FamilyInstance> Doors()
+        {
+            return new FilteredElementCollector(Doc).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>().ToList();
+        }
 
         /// <summary>The pieces' stretches along X, in order.</summary>
-        public List<double[]> Pieces() => Walls().Select(w => ((LocationCurve)w.Location).Curve)
-            .Select(c => new[] { System.Math.Round(c.GetEndPoint(0).X, 6), System.Math.Round(c.GetEndPoint(1).X, 6) }).OrderBy(p => p[0]).ToList();
+        public List<double[]> Pieces()
+        {
+            return Walls().Select(w => ((LocationCurve)w.Location).Curve)
+                .Select(c => new[] { System.Math.Round(c.GetEndPoint(0).X, 6), System.Math.Round(c.GetEndPoint(1).X, 6) }).OrderBy(p => p[0]).ToList();
+        }
 
         /// <summary>Where the pieces meet, for splits without a gap.</summary>
-        public double[] Cuts() => Pieces().Skip(1).Select(p => p[0]).ToArray();
+        public double[] Cuts()
+        {
+            return Pieces().Skip(1).Select(p => p[0]).ToArray();
+        }
     }
 }

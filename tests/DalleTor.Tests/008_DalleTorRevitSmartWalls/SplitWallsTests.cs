@@ -193,7 +193,10 @@ namespace DalleTor.Tests.SmartWalls
         }
 
         /// <summary>A wall crossing at x = 8: core faces at 7.8 and 8.2, finish faces at 7.7 and 8.3.</summary>
-        private static Wall CrossingWall(SplitWallsModel model) => model.AddWall(new XYZ(8, -5, 3), new XYZ(8, 5, 3));
+        private static Wall CrossingWall(SplitWallsModel model)
+        {
+            return model.AddWall(new XYZ(8, -5, 3), new XYZ(8, 5, 3));
+        }
 
         [Fact]
         public void Picked_core_faces_split_the_wall_and_other_faces_are_refused()

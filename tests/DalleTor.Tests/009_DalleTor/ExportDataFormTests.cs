@@ -25,7 +25,10 @@ namespace DalleTor.Tests.WallJoins
     [Collection(UserFolderCollection.Name)]
     public class ExportDataFormTests
     {
-        private static readonly string[] GapColumns = { "globalCaptionSWAllowJoins", "globalCaptionSWGapDistance", "globalCaptionSWGapDistanceNonStructural", "globalCaptionSWGapDistanceHorizontal", "globalCaptionSWGapDistanceNonStructuralHorizontal" };
+        private static readonly string[] GapKeys = { "globalCaptionSWAllowJoins", "globalCaptionSWGapDistance", "globalCaptionSWGapDistanceNonStructural", "globalCaptionSWGapDistanceHorizontal", "globalCaptionSWGapDistanceNonStructuralHorizontal" };
+
+        // The columns are named by the keys' captions, as Core names them.
+        private static readonly string[] GapColumns = GapKeys.Select(x => Localization.GetString(x)).ToArray();
 
         [Theory]
         [InlineData(true)]
@@ -37,7 +40,7 @@ namespace DalleTor.Tests.WallJoins
             var saved = new WallTypesXmlInformation();
             saved.AddUpdateType(new WallTypeGapInformation { WallTypeName = model.Type.Name, GapDistance = 20 / 304.8 });
             ApplicationData.SerializeXml(saved, WallJoinsManager.wallTypesXmlFileName);
-            ElementBrowser.SaveSelectedParameters(GapColumns.Select(k => new ParameterInfo(Localization.GetString(k), StorageType.String, k)).ToList(), "WallTypesGapConfiguration.xml");
+            ElementBrowser.SaveSelectedParameters(GapKeys.Select(k => new ParameterInfo(Localization.GetString(k), StorageType.String, k)).ToList(), "WallTypesGapConfiguration.xml");
 
             var compForm = new SelectCategoryInhWall(model.UiApp);
             compForm.GetAllCategories();

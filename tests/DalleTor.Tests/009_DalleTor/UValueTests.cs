@@ -32,7 +32,10 @@ namespace DalleTor.Tests.UValue
             UiApp.OpenDocument(Doc);
         }
 
-        public Material AddMaterial(string name) => Doc.AddElement(new Material { Name = name });
+        public Material AddMaterial(string name)
+        {
+            return Doc.AddElement(new Material { Name = name });
+        }
 
         public T AddType<T>(T type, BuiltInCategory category, params (double Millimetres, Material Material)[] layers) where T : HostObjAttributes
         {
@@ -64,9 +67,15 @@ namespace DalleTor.Tests.UValue
             }
         }
 
-        public int MaterialCount => new FilteredElementCollector(Doc).OfClass(typeof(Material)).GetElementCount();
+        public int MaterialCount
+        {
+            get { return new FilteredElementCollector(Doc).OfClass(typeof(Material)).GetElementCount(); }
+        }
 
-        public static Parameter Get(Element element, string name) => ParameterUtilsAc.GetParameter(element, name);
+        public static Parameter Get(Element element, string name)
+        {
+            return ParameterUtilsAc.GetParameter(element, name);
+        }
     }
 
     [Collection(UserFolderCollection.Name)]

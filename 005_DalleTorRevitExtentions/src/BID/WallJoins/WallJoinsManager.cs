@@ -358,7 +358,7 @@ namespace DalleTor.Revit.Extentions.BID.WallJoins
                 Reference reference;
                 try
                 {
-                    reference = uiDoc.Selection.PickObject(ObjectType.Element, filter, Localization.GetString("messageSelectWallEnd", "Click a wall near its end"));
+                    reference = uiDoc.Selection.PickObject(ObjectType.Element, filter, Localization.GetString("messageSelectWallEnd"));
                 }
                 catch (Autodesk.Revit.Exceptions.OperationCanceledException)
                 {

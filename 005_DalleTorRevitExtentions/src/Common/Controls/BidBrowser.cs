@@ -40,8 +40,8 @@ namespace DalleTor.Revit.Extentions.Common.Controls
             };
             grid.DataBindingComplete += Grid_DataBindingComplete;
 
-            btGeneric1 = new Button { Name = "btGeneric1", Text = Localization.GetString("buttonGeneric1", "..."), AutoSize = true };
-            buttonConfigureGrouping = new Button { Name = "buttonConfigureGrouping", Text = Localization.GetString("buttonConfigureGrouping", "Grouping"), AutoSize = true };
+            btGeneric1 = new Button { Name = "btGeneric1", Text = Localization.GetString("buttonGeneric1"), AutoSize = true };
+            buttonConfigureGrouping = new Button { Name = "buttonConfigureGrouping", Text = Localization.GetString("buttonConfigureGrouping"), AutoSize = true };
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             buttons.Controls.AddRange(new Control[] { btGeneric1, buttonConfigureGrouping });
 
@@ -50,7 +50,10 @@ namespace DalleTor.Revit.Extentions.Common.Controls
         }
 
         /// <summary>The grid's context menu.</summary>
-        public ContextMenuStrip GridContextMenu => cmGrid;
+        public ContextMenuStrip GridContextMenu
+        {
+            get { return cmGrid; }
+        }
 
         /// <summary>
         /// Shows the table and, once it is bound, selects the rows of the given elements.

@@ -36,9 +36,9 @@ namespace DalleTor.Revit.Extentions.Common.Controls
 
             elementBrowser = new ElementBrowserModify2 { Dock = DockStyle.Fill };
 
-            buttonPickCategories = new Button { Name = "buttonPickCategories", Text = Localization.GetString("buttonPickCategories", "Pick"), AutoSize = true };
-            buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalOK", "OK"), AutoSize = true };
-            buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCancel", "Cancel"), AutoSize = true };
+            buttonPickCategories = new Button { Name = "buttonPickCategories", Text = Localization.GetString("buttonPickCategories"), AutoSize = true };
+            buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalOK"), AutoSize = true };
+            buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCancel"), AutoSize = true };
             buttonPickCategories.Click += (s, e) => CloseWith(FormExitCodes.PickCategories, DialogResult.OK);
             buttonOk.Click += (s, e) => CloseWith(FormExitCodes.OK, DialogResult.OK);
             buttonCancel.Click += (s, e) => { ExitCode = FormExitCodes.OK; DialogResult = DialogResult.Cancel; Close(); };

@@ -30,23 +30,35 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Cache
             return Get<T>(key);
         }
 
-        public T Get<T>() where T : class => Get<T>(typeof(T).FullName);
+        public T Get<T>() where T : class
+        {
+            return Get<T>(typeof(T).FullName);
+        }
 
-        public T Get<T>(Func<T> factory) where T : class => Get(typeof(T).FullName, factory);
+        public T Get<T>(Func<T> factory) where T : class
+        {
+            return Get(typeof(T).FullName, factory);
+        }
 
         public void Set(string key, object data)
         {
             _items[key] = data;
         }
 
-        public bool IsSet(string key) => _items.ContainsKey(key);
+        public bool IsSet(string key)
+        {
+            return _items.ContainsKey(key);
+        }
 
         public void Remove(string key)
         {
             _items.Remove(key);
         }
 
-        public void Remove<T>() where T : class => Remove(typeof(T).FullName);
+        public void Remove<T>() where T : class
+        {
+            Remove(typeof(T).FullName);
+        }
 
         public void Clear()
         {

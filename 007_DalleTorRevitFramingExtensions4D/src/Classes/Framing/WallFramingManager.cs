@@ -28,7 +28,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Framing
 
         public Plane DatumPlane { get; }
 
-        public FrameVectors FramesVectors => Frame.CommonWallFrameInfo.FrameV;
+        public FrameVectors FramesVectors
+        {
+            get { return Frame.CommonWallFrameInfo.FrameV; }
+        }
 
         /// <summary>
         /// The frame's vertical line, from its foot to its top, at the point's place along the

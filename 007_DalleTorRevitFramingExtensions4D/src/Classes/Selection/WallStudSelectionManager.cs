@@ -83,7 +83,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Selection
             if (element == null && promptWhenNothingSelected)
             {
                 element = SelectionUtils.PromptUserToSelectInModel(uiDoc, ObjectType.Element, filter,
-                    FramingLocalizationUtils.GetString("messageSelectStud", "Select a stud of the frame"), false);
+                    FramingLocalizationUtils.GetString("messageSelectStud"), false);
             }
 
             WallAndFrames hostAndFrames = element == null ? null : FramedHostObjectSelectionManager.GetHostAndFrames(uiDoc.Document, element);

@@ -34,7 +34,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.AssemblyErrorReport
         {
             if (LogItems.Any())
             {
-                TaskDialog.Show(Localization.GetString("globalCaptionReport", "Report"),
+                TaskDialog.Show(Localization.GetString("globalCaptionReport"),
                     string.Join("\n", LogItems));
             }
         }

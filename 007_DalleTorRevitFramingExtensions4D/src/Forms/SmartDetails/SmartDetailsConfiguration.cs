@@ -61,22 +61,53 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails
         public List<PointBasedRule> PointHeightRules { get; set; } =
             CreateRules<PointBasedRule>().Concat(CreateRules<PointBasedRule>().Select(x => { x.IsSplitRule = true; return x; })).ToList();
 
-        private static List<T> CreateRules<T>() where T : SDRule, new() =>
-            Enumerable.Range(0, DefaultRulesCount).Select(x => new T()).ToList();
+        private static List<T> CreateRules<T>() where T : SDRule, new()
+        {
+            return Enumerable.Range(0, DefaultRulesCount).Select(x => new T()).ToList();
+        }
 
-        public List<LineBasedRule> GetHorizontalLineSideRules() => HorizontalLineSideRules;
-        public List<LineBasedRule> GetLineEndRules() => LineEndRules;
-        public List<LineBasedRule> GetLineHeightRules() => LineHeightRules;
-        public List<LineTopBottomBasedCopy> GetLineHeightRulesCopy() => LineHeightRulesCopy;
-        public List<LineBasedRule> GetVerticalLineSideRules() => VerticalLineSideRules;
-        public List<PointBasedRule> GetPointSideRules() => PointSideRules;
-        public List<PointBasedRule> GetPointEndRules() => PointEndRules;
+        public List<LineBasedRule> GetHorizontalLineSideRules()
+        {
+            return HorizontalLineSideRules;
+        }
+
+        public List<LineBasedRule> GetLineEndRules()
+        {
+            return LineEndRules;
+        }
+
+        public List<LineBasedRule> GetLineHeightRules()
+        {
+            return LineHeightRules;
+        }
+
+        public List<LineTopBottomBasedCopy> GetLineHeightRulesCopy()
+        {
+            return LineHeightRulesCopy;
+        }
+
+        public List<LineBasedRule> GetVerticalLineSideRules()
+        {
+            return VerticalLineSideRules;
+        }
+
+        public List<PointBasedRule> GetPointSideRules()
+        {
+            return PointSideRules;
+        }
+
+        public List<PointBasedRule> GetPointEndRules()
+        {
+            return PointEndRules;
+        }
 
         /// <summary>
         /// (false, false) gives the ordinary height rules, (true, true) the split rules only, (true,
         /// false) both.
         /// </summary>
-        public List<PointBasedRule> GetPointHeightRules(bool includeSplitRules, bool onlySplitRules) =>
-            PointHeightRules.Where(x => x.IsSplitRule ? includeSplitRules : !onlySplitRules).ToList();
+        public List<PointBasedRule> GetPointHeightRules(bool includeSplitRules, bool onlySplitRules)
+        {
+            return PointHeightRules.Where(x => x.IsSplitRule ? includeSplitRules : !onlySplitRules).ToList();
+        }
     }
 }

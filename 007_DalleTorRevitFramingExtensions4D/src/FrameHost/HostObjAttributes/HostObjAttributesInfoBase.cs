@@ -22,6 +22,9 @@ namespace DalleTor.Revit.FramingExtensions4D.FrameHost.HostObjAttributes
         /// <summary>
         /// The type's unique id, as selections of host types name it.
         /// </summary>
-        public string Guid => UniqueId;
+        public string Guid
+        {
+            get { return UniqueId; }
+        }
     }
 }

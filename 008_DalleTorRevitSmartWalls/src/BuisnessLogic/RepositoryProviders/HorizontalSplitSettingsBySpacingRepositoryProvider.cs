@@ -18,7 +18,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.RepositoryProviders
         {
             return new SplitBySpacingSettings
             {
-                Name = Localization.GetString("labelDefaultConfiguration", "Default"),
+                Name = Localization.GetString("labelDefaultConfiguration"),
                 PanelSize = 3000 / 304.8,
             };
         }

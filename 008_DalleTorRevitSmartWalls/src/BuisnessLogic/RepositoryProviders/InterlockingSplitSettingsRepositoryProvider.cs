@@ -18,7 +18,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.RepositoryProviders
         {
             return new WallEndInterlockConfiguration
             {
-                Name = Localization.GetString("labelDefaultConfiguration", "Default"),
+                Name = Localization.GetString("labelDefaultConfiguration"),
                 InterlockSettings = new EndInterlockSettings
                 {
                     TopToothHeight = 300 / 304.8,

@@ -124,9 +124,15 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls
                 _provider = provider;
             }
 
-            public bool AllowElement(Element elem) => _provider.Fits(elem);
+            public bool AllowElement(Element elem)
+            {
+                return _provider.Fits(elem);
+            }
 
-            public bool AllowReference(Reference reference, XYZ position) => true;
+            public bool AllowReference(Reference reference, XYZ position)
+            {
+                return true;
+            }
         }
     }
 }

@@ -111,7 +111,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking
         private List<Wall> GetSelectedWalls()
         {
             return WallSelectionManager.GetSelectedWallsOrPrompt(_docH.ActiveUiDocument,
-                Localization.GetString("promptSelectWalls", "Select walls"),
+                Localization.GetString("promptSelectWalls"),
                 new StraightWallSelectionFilter(StraightWallSelectionFilter.IsBasicWall));
         }
 
@@ -262,7 +262,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.WallsInterlocking
         /// </summary>
         private WallEndInterlockConfiguration ShowModifyDialog(EndInterlockSettings settings)
         {
-            var config = new WallEndInterlockConfiguration { Name = Localization.GetString("cModifyInterlockSplit", "Modify interlocks"), InterlockSettings = settings };
+            var config = new WallEndInterlockConfiguration { Name = Localization.GetString("cModifyInterlockSplit"), InterlockSettings = settings };
             var viewModel = new ModifyWallEndInterlockViewModel(new EventAggregator(), _docH, config);
             var form = new InterlockSplitSettingMainView(false);
             form.Title = config.Name;

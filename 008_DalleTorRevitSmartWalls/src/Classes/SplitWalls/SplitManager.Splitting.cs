@@ -45,15 +45,15 @@ namespace DalleTor.Revit.SmartWalls.Classes.SplitWalls
         {
             var lines = new List<string>();
             if (pointOutsideWall)
-                lines.Add(Localization.GetString("messageSplitPointOutsideWall", "A split point lies outside the wall."));
+                lines.Add(Localization.GetString("messageSplitPointOutsideWall"));
             if (distFromEndIsTooSmall)
-                lines.Add(Localization.GetString("messageSplitDistFromEndIsTooSmall", "A split point is too close to the end of the wall."));
+                lines.Add(Localization.GetString("messageSplitDistFromEndIsTooSmall"));
             if (splitElementNotFound)
-                lines.Add(Localization.GetString("messageSplitElementNotFound", "No split point was found on the wall."));
+                lines.Add(Localization.GetString("messageSplitElementNotFound"));
 
             string message = string.Join("\n", lines);
             if (lines.Count > 0)
-                TaskDialog.Show(Localization.GetString("messageSomeWallsNotSplit", "Some walls were not split"), message);
+                TaskDialog.Show(Localization.GetString("messageSomeWallsNotSplit"), message);
             return message;
         }
 

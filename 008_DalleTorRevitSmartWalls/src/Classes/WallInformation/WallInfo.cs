@@ -18,22 +18,58 @@ namespace DalleTor.Revit.SmartWalls.Classes.WallInformation
         }
 
         public Wall Wall { get; }
-        public string UniqueId => Wall.UniqueId;
+
+        public string UniqueId
+        {
+            get { return Wall.UniqueId; }
+        }
+
         public Line Line { get; }
-        public XYZ Start => Line.GetEndPoint(0);
-        public XYZ End => Line.GetEndPoint(1);
-        public XYZ Direction => Line.Direction;
-        public double Length => Line.Length;
+
+        public XYZ Start
+        {
+            get { return Line.GetEndPoint(0); }
+        }
+
+        public XYZ End
+        {
+            get { return Line.GetEndPoint(1); }
+        }
+
+        public XYZ Direction
+        {
+            get { return Line.Direction; }
+        }
+
+        public double Length
+        {
+            get { return Line.Length; }
+        }
+
         public List<FamilyInstance> Inserts { get; }
 
-        public double Height => Wall.get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM)?.AsDouble() ?? 0;
-        public double BaseOffset => Wall.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET)?.AsDouble() ?? 0;
-        public double LevelElevation => (Wall.Document.GetElement(Wall.LevelId) as Level)?.Elevation ?? 0;
+        public double Height
+        {
+            get { return Wall.get_Parameter(BuiltInParameter.WALL_USER_HEIGHT_PARAM)?.AsDouble() ?? 0; }
+        }
+
+        public double BaseOffset
+        {
+            get { return Wall.get_Parameter(BuiltInParameter.WALL_BASE_OFFSET)?.AsDouble() ?? 0; }
+        }
+
+        public double LevelElevation
+        {
+            get { return (Wall.Document.GetElement(Wall.LevelId) as Level)?.Elevation ?? 0; }
+        }
 
         /// <summary>
         /// Gets the elevation of the wall's base
         /// </summary>
-        public double BaseElevation => LevelElevation + BaseOffset;
+        public double BaseElevation
+        {
+            get { return LevelElevation + BaseOffset; }
+        }
 
         /// <summary>
         /// Distance from the start of the location line to the point projected on it; negative

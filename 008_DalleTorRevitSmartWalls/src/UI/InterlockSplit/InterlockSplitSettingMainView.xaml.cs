@@ -20,14 +20,14 @@ namespace DalleTor.Revit.SmartWalls.UI.InterlockSplit
             buttonSave.Content = Localization.GetString("buttonSave");
             buttonSaveAs.Content = Localization.GetString("buttonSaveAs");
             buttonRename.Content = Localization.GetString("buttonRename");
-            labelTopToothHeight.Text = Localization.GetString("labelTopToothHeight", "Top tooth height");
-            labelTopToothLength.Text = Localization.GetString("labelTopToothLength", "Top tooth length");
-            labelVerticalGap.Text = Localization.GetString("labelVerticalGap", "Vertical gap");
-            labelHorizontalGap.Text = Localization.GetString("labelHorizontalGap", "Horizontal gap");
-            settingView.checkBoxEqualH.Content = Localization.GetString("labelEqualInterlock", "Equal heights");
+            labelTopToothHeight.Text = Localization.GetString("labelTopToothHeight");
+            labelTopToothLength.Text = Localization.GetString("labelTopToothLength");
+            labelVerticalGap.Text = Localization.GetString("labelVerticalGap");
+            labelHorizontalGap.Text = Localization.GetString("labelHorizontalGap");
+            settingView.checkBoxEqualH.Content = Localization.GetString("labelEqualInterlock");
             settingView.checkBoxEqualH.SetBinding(ToggleButton.IsCheckedProperty, new Binding("WallInterlockSettingWrapper.Type"));
-            buttonOk.Content = Localization.GetString("buttonOk", "OK");
-            buttonCancel.Content = Localization.GetString("buttonCancel", "Cancel");
+            buttonOk.Content = Localization.GetString("buttonOk");
+            buttonCancel.Content = Localization.GetString("buttonCancel");
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Windows;
+using Localization = Ac.Mui.Localization;
 
 namespace DalleTor.Revit.SmartWalls.UI.Views
 {
@@ -10,6 +11,15 @@ namespace DalleTor.Revit.SmartWalls.UI.Views
         public HorizontalPlanesSelectionView()
         {
             InitializeComponent();
+
+            buttonPick.Content = Localization.GetString("buttonPick");
+            buttonAll.Content = Localization.GetString("buttonAll");
+            buttonNone.Content = Localization.GetString("buttonNone");
+            buttonInvert.Content = Localization.GetString("buttonInvert");
+            buttonOk.Content = Localization.GetString("buttonOk");
+            buttonCancel.Content = Localization.GetString("buttonCancel");
+            columnName.Header = Localization.GetString("globalCaptionName");
+            columnOffset.Header = Localization.GetString("labelOffset");
         }
 
         public void CloseView(bool result)

@@ -28,19 +28,19 @@ namespace DalleTor.Revit.SmartWalls.UI.Views
         {
             _doc = doc;
             _settings = settings;
-            Text = Localization.GetString("cOpenSplitSettings", "Split settings");
+            Text = Localization.GetString("cOpenSplitSettings");
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ClientSize = new Size(360, 170);
             AcceptButton = ButtonOk;
             CancelButton = ButtonCancel;
 
-            AddRow(0, Localization.GetString("labelPanelLengthSplitSpacing", "Panel Length/Split Spacing"), _panelLength);
-            AddRow(1, Localization.GetString("labelNumberOfSplits", "Number of splits"), _numberOfSplits);
-            AddRow(2, Localization.GetString("labelSplitGap", "Gap"), _gap);
-            AddRow(3, Localization.GetString("labelMinimalDistanceFromEnd", "Minimal distance from wall end"), _minimalDistance);
-            ButtonOk.Text = Localization.GetString("buttonOk", "OK");
+            AddRow(0, Localization.GetString("labelPanelLengthSplitSpacing"), _panelLength);
+            AddRow(1, Localization.GetString("labelNumberOfSplits"), _numberOfSplits);
+            AddRow(2, Localization.GetString("labelSplitGap"), _gap);
+            AddRow(3, Localization.GetString("labelMinimalDistanceFromEnd"), _minimalDistance);
+            ButtonOk.Text = Localization.GetString("buttonOk");
             ButtonOk.SetBounds(190, 135, 75, 25);
-            ButtonCancel.Text = Localization.GetString("buttonCancel", "Cancel");
+            ButtonCancel.Text = Localization.GetString("buttonCancel");
             ButtonCancel.SetBounds(275, 135, 75, 25);
             Controls.Add(ButtonOk);
             Controls.Add(ButtonCancel);

@@ -16,9 +16,9 @@ public partial class SplitBySpacingSettingsWindow : Window {
 		saveButton.Content = Localization.GetString( "buttonSave" );
 		saveAsButton.Content = Localization.GetString( "buttonSaveAs" );
 		renameButton.Content = Localization.GetString( "buttonRename" );
-		gapLabel.Text = Localization.GetString( "labelSplitGap", "Gap" );
-		okButton.Content = Localization.GetString( "buttonOk", "OK" );
-		cancelButton.Content = Localization.GetString( "buttonCancel", "Cancel" );
+		gapLabel.Text = Localization.GetString( "labelSplitGap" );
+		okButton.Content = Localization.GetString( "buttonOk" );
+		cancelButton.Content = Localization.GetString( "buttonCancel" );
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ namespace Ac.Gui.Forms
         /// </summary>
         public static void Show(Exception exception)
         {
-            MessageBox.Show(exception.ToString(), Localization.GetString("messageUnexpectedError", "Unexpected error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(exception.ToString(), Localization.GetString("messageUnexpectedError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 }

@@ -19,7 +19,10 @@ namespace DalleTor.Common.Model
         /// <summary>
         /// Gets the key of the value, under the name the framing library reads
         /// </summary>
-        public string Id => Guid;
+        public string Id
+        {
+            get { return Guid; }
+        }
 
         /// <summary>
         /// Gets the name shown

@@ -17,6 +17,9 @@ namespace Autodesk.Revit.DB
 {
     public partial class Document
     {
-        public bool Close(bool saveModified) => true;
+        public bool Close(bool saveModified)
+        {
+            return true;
+        }
     }
 }

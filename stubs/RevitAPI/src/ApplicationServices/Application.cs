@@ -14,21 +14,33 @@ namespace Autodesk.Revit.ApplicationServices
         public string Language { get; set; } = "English_USA";
 
         /// <summary>Revit's shortest allowed curve, in feet.</summary>
-        public double ShortCurveTolerance => 1.0 / 256.0;
+        public double ShortCurveTolerance
+        {
+            get { return 1.0 / 256.0; }
+        }
 
         public string SharedParametersFilename { get; set; } = "";
 
         /// <summary>Null when the file is not there.</summary>
-        public DefinitionFile OpenSharedParameterFile() => File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
+        public DefinitionFile OpenSharedParameterFile()
+        {
+            return File.Exists(SharedParametersFilename) ? new DefinitionFile(SharedParametersFilename) : null;
+        }
 
         private IDictionary<string, string> _libraryPaths = new Dictionary<string, string>();
 
         /// <summary>
         /// Returns a copy, as Revit does; the Load Family dialog opens in the first path.
         /// </summary>
-        public IDictionary<string, string> GetLibraryPaths() => new Dictionary<string, string>(_libraryPaths);
+        public IDictionary<string, string> GetLibraryPaths()
+        {
+            return new Dictionary<string, string>(_libraryPaths);
+        }
 
-        public void SetLibraryPaths(IDictionary<string, string> paths) => _libraryPaths = new Dictionary<string, string>(paths);
+        public void SetLibraryPaths(IDictionary<string, string> paths)
+        {
+            _libraryPaths = new Dictionary<string, string>(paths);
+        }
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
         public event EventHandler<DocumentClosedEventArgs> DocumentClosed;

@@ -19,7 +19,10 @@ namespace Autodesk.Revit.DB
 {
     public partial class Document
     {
-        public Autodesk.Revit.Creation.Document Create => new Autodesk.Revit.Creation.Document(this);
+        public Autodesk.Revit.Creation.Document Create
+        {
+            get { return new Autodesk.Revit.Creation.Document(this); }
+        }
     }
 }
 

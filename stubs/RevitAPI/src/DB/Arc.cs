@@ -13,7 +13,10 @@ namespace Autodesk.Revit.DB
 
         private readonly double _length;
 
-        public override double Length => _length;
+        public override double Length
+        {
+            get { return _length; }
+        }
 
         /// <summary>The arc from end0 to end1 that passes through pointOnArc.</summary>
         public static Arc Create(XYZ end0, XYZ end1, XYZ pointOnArc)

@@ -47,22 +47,33 @@ namespace Autodesk.Revit.DB
             return assembly;
         }
 
-        public ICollection<ElementId> GetMemberIds() => _memberIds.ToList();
+        public ICollection<ElementId> GetMemberIds()
+        {
+            return _memberIds.ToList();
+        }
     }
 
     public static class AssemblyViewUtils
     {
-        public static View3D Create3DOrthographic(Document document, ElementId assemblyInstanceId) =>
-            CreateView(document, assemblyInstanceId, new View3D());
+        public static View3D Create3DOrthographic(Document document, ElementId assemblyInstanceId)
+        {
+            return CreateView(document, assemblyInstanceId, new View3D());
+        }
 
-        public static ViewSection CreateDetailSection(Document document, ElementId assemblyInstanceId, AssemblyDetailViewOrientation direction) =>
-            CreateView(document, assemblyInstanceId, new ViewSection());
+        public static ViewSection CreateDetailSection(Document document, ElementId assemblyInstanceId, AssemblyDetailViewOrientation direction)
+        {
+            return CreateView(document, assemblyInstanceId, new ViewSection());
+        }
 
-        public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId) =>
-            CreateView(document, assemblyInstanceId, new ViewSchedule());
+        public static ViewSchedule CreatePartList(Document document, ElementId assemblyInstanceId)
+        {
+            return CreateView(document, assemblyInstanceId, new ViewSchedule());
+        }
 
-        public static ViewSchedule CreateMaterialTakeoff(Document document, ElementId assemblyInstanceId) =>
-            CreateView(document, assemblyInstanceId, new ViewSchedule());
+        public static ViewSchedule CreateMaterialTakeoff(Document document, ElementId assemblyInstanceId)
+        {
+            return CreateView(document, assemblyInstanceId, new ViewSchedule());
+        }
 
         public static ViewSheet CreateSheet(Document document, ElementId assemblyInstanceId, ElementId titleBlockId)
         {
@@ -91,8 +102,10 @@ namespace Autodesk.Revit.DB
             return sheet;
         }
 
-        public ICollection<ElementId> GetAllViewports() =>
-            new FilteredElementCollector(Document).OfClass(typeof(Viewport)).Cast<Viewport>().Where(v => v.SheetId == Id).Select(v => v.Id).ToList();
+        public ICollection<ElementId> GetAllViewports()
+        {
+            return new FilteredElementCollector(Document).OfClass(typeof(Viewport)).Cast<Viewport>().Where(v => v.SheetId == Id).Select(v => v.Id).ToList();
+        }
     }
 
     public partial class Viewport : Element
@@ -101,10 +114,12 @@ namespace Autodesk.Revit.DB
         public ElementId ViewId { get; private set; }
 
         /// <summary>A view goes on one sheet only; a sheet or a schedule is not placed as a viewport.</summary>
-        public static bool CanAddViewToSheet(Document document, ElementId viewSheetId, ElementId viewId) =>
-            document.GetElement(viewSheetId) is ViewSheet
-            && document.GetElement(viewId) is View view && !(view is ViewSheet) && !(view is ViewSchedule)
-            && !new FilteredElementCollector(document).OfClass(typeof(Viewport)).Cast<Viewport>().Any(v => v.ViewId == viewId);
+        public static bool CanAddViewToSheet(Document document, ElementId viewSheetId, ElementId viewId)
+        {
+            return document.GetElement(viewSheetId) is ViewSheet
+                && document.GetElement(viewId) is View view && !(view is ViewSheet) && !(view is ViewSchedule)
+                && !new FilteredElementCollector(document).OfClass(typeof(Viewport)).Cast<Viewport>().Any(v => v.ViewId == viewId);
+        }
 
         public static Viewport Create(Document document, ElementId viewSheetId, ElementId viewId, XYZ point)
         {

@@ -53,9 +53,15 @@ namespace Autodesk.Revit.DB
             return structure;
         }
 
-        public int LayerCount => _layers.Count;
+        public int LayerCount
+        {
+            get { return _layers.Count; }
+        }
 
-        public IList<CompoundStructureLayer> GetLayers() => _layers.ToList();
+        public IList<CompoundStructureLayer> GetLayers()
+        {
+            return _layers.ToList();
+        }
 
         public void SetLayers(IList<CompoundStructureLayer> layers)
         {
@@ -67,31 +73,54 @@ namespace Autodesk.Revit.DB
             _lastCoreLayerIndex = core.Count > 0 ? core.Last() : _layers.Count - 1;
         }
 
-        public double GetWidth() => _layers.Sum(l => l.Width);
+        public double GetWidth()
+        {
+            return _layers.Sum(l => l.Width);
+        }
 
-        public double GetLayerWidth(int layerIndex) => _layers[layerIndex].Width;
+        public double GetLayerWidth(int layerIndex)
+        {
+            return _layers[layerIndex].Width;
+        }
 
-        public MaterialFunctionAssignment GetLayerFunction(int layerIndex) => _layers[layerIndex].Function;
+        public MaterialFunctionAssignment GetLayerFunction(int layerIndex)
+        {
+            return _layers[layerIndex].Function;
+        }
 
-        public ElementId GetMaterialId(int layerIndex) => _layers[layerIndex].MaterialId;
+        public ElementId GetMaterialId(int layerIndex)
+        {
+            return _layers[layerIndex].MaterialId;
+        }
 
-        public int GetFirstCoreLayerIndex() => _firstCoreLayerIndex;
+        public int GetFirstCoreLayerIndex()
+        {
+            return _firstCoreLayerIndex;
+        }
 
-        public int GetLastCoreLayerIndex() => _lastCoreLayerIndex;
+        public int GetLastCoreLayerIndex()
+        {
+            return _lastCoreLayerIndex;
+        }
 
         /// <summary>
         /// The exterior side's boundary is the index of the first core layer, the interior side's
         /// that of the last.
         /// </summary>
-        public int GetCoreBoundaryLayerIndex(ShellLayerType shellLayerType) =>
-            shellLayerType == ShellLayerType.Exterior ? _firstCoreLayerIndex : _lastCoreLayerIndex;
+        public int GetCoreBoundaryLayerIndex(ShellLayerType shellLayerType)
+        {
+            return shellLayerType == ShellLayerType.Exterior ? _firstCoreLayerIndex : _lastCoreLayerIndex;
+        }
     }
 
     public partial class HostObjAttributes
     {
         private CompoundStructure _compoundStructure;
 
-        public CompoundStructure GetCompoundStructure() => _compoundStructure;
+        public CompoundStructure GetCompoundStructure()
+        {
+            return _compoundStructure;
+        }
 
         public void SetCompoundStructure(CompoundStructure structure)
         {

@@ -11,7 +11,10 @@ namespace Autodesk.Revit.DB
     {
         protected XYZ[] EndPoints;
 
-        public bool IsBound => EndPoints != null;
+        public bool IsBound
+        {
+            get { return EndPoints != null; }
+        }
 
         public virtual XYZ GetEndPoint(int index)
         {
@@ -37,7 +40,10 @@ namespace Autodesk.Revit.DB
         public XYZ Origin { get; }
         public XYZ Direction { get; }
 
-        public override double Length => IsBound ? EndPoints[0].DistanceTo(EndPoints[1]) : double.PositiveInfinity;
+        public override double Length
+        {
+            get { return IsBound ? EndPoints[0].DistanceTo(EndPoints[1]) : double.PositiveInfinity; }
+        }
 
         public static Line CreateBound(XYZ endpoint1, XYZ endpoint2)
         {

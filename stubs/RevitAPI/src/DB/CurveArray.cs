@@ -8,17 +8,39 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Curve> _items = new List<Curve>();
 
-        public Curve get_Item(int index) => _items[index];
-        public void Append(Curve curve) => _items.Add(curve);
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+        public Curve get_Item(int index)
+        {
+            return _items[index];
+        }
+
+        public void Append(Curve curve)
+        {
+            _items.Add(curve);
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
     }
 
     public partial class CurveArrArray : IEnumerable
     {
         private readonly List<CurveArray> _items = new List<CurveArray>();
 
-        public CurveArray get_Item(int index) => _items[index];
-        public void Append(CurveArray curves) => _items.Add(curves);
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+        public CurveArray get_Item(int index)
+        {
+            return _items[index];
+        }
+
+        public void Append(CurveArray curves)
+        {
+            _items.Add(curves);
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
     }
 }

@@ -19,7 +19,10 @@ namespace Autodesk.Revit.DB
 
         internal int OpenTransactions;
 
-        public bool IsModifiable => OpenTransactions > 0;
+        public bool IsModifiable
+        {
+            get { return OpenTransactions > 0; }
+        }
 
         /// <summary>Revit refuses a change outside a transaction.</summary>
         public void EnsureModifiable()
@@ -88,6 +91,9 @@ namespace Autodesk.Revit.DB
             return AddElement(element);
         }
 
-        internal IEnumerable<Element> Elements => _elements.Values;
+        internal IEnumerable<Element> Elements
+        {
+            get { return _elements.Values; }
+        }
     }
 }

@@ -24,7 +24,10 @@ namespace Autodesk.Revit.DB
 
     public class Transform
     {
-        public static Transform Identity => new Transform();
+        public static Transform Identity
+        {
+            get { return new Transform(); }
+        }
     }
 
     public class CopyPasteOptions
@@ -62,7 +65,10 @@ namespace Autodesk.Revit.DB
             _categories = new HashSet<long>(categories.Select(c => (long)c));
         }
 
-        internal override bool Passes(Element element) => element.Category != null && _categories.Contains(element.Category.Id.Value);
+        internal override bool Passes(Element element)
+        {
+            return element.Category != null && _categories.Contains(element.Category.Id.Value);
+        }
     }
 
     public class ExclusionFilter : ElementFilter
@@ -74,7 +80,10 @@ namespace Autodesk.Revit.DB
             _excluded = new HashSet<ElementId>(excluded);
         }
 
-        internal override bool Passes(Element element) => !_excluded.Contains(element.Id);
+        internal override bool Passes(Element element)
+        {
+            return !_excluded.Contains(element.Id);
+        }
     }
 
     public class LogicalAndFilter : ElementFilter
@@ -88,7 +97,10 @@ namespace Autodesk.Revit.DB
             _second = second;
         }
 
-        internal override bool Passes(Element element) => _first.Passes(element) && _second.Passes(element);
+        internal override bool Passes(Element element)
+        {
+            return _first.Passes(element) && _second.Passes(element);
+        }
     }
 
     public partial class FilteredElementCollector

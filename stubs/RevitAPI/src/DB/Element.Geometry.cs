@@ -17,7 +17,10 @@ namespace Autodesk.Revit.DB
             _objects = new List<GeometryObject>(objects);
         }
 
-        public IEnumerator<GeometryObject> GetEnumerator() => _objects.GetEnumerator();
+        public IEnumerator<GeometryObject> GetEnumerator()
+        {
+            return _objects.GetEnumerator();
+        }
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -34,13 +37,19 @@ namespace Autodesk.Revit.DB
 
         public double Volume { get; }
 
-        public XYZ ComputeCentroid() => _centroid;
+        public XYZ ComputeCentroid()
+        {
+            return _centroid;
+        }
     }
 
     public partial class Element
     {
         /// <summary>Null for an element without geometry, as in Revit.</summary>
-        public virtual GeometryElement get_Geometry(Options options) => null;
+        public virtual GeometryElement get_Geometry(Options options)
+        {
+            return null;
+        }
     }
 
     public partial class Wall

@@ -26,7 +26,10 @@ namespace Autodesk.Revit.DB
             return _entities.TryGetValue(schema.GUID, out var entity) ? entity : new Entity();
         }
 
-        public bool DeleteEntity(Schema schema) => _entities.Remove(schema.GUID);
+        public bool DeleteEntity(Schema schema)
+        {
+            return _entities.Remove(schema.GUID);
+        }
     }
 
     public partial class ElementType : Element
@@ -34,7 +37,10 @@ namespace Autodesk.Revit.DB
         /// <summary>
         /// No previews are drawn here: as for a type without one, null.
         /// </summary>
-        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size) => null;
+        public System.Drawing.Bitmap GetPreviewImage(System.Drawing.Size size)
+        {
+            return null;
+        }
     }
 
     public partial class Category

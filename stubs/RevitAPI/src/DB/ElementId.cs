@@ -10,11 +10,26 @@ namespace Autodesk.Revit.DB
         public ElementId(BuiltInCategory category) { Value = (long)category; }
 
         public long Value { get; }
-        public int IntegerValue => (int)Value;
 
-        public override bool Equals(object obj) => obj is ElementId other && other.Value == Value;
-        public override int GetHashCode() => Value.GetHashCode();
-        public override string ToString() => Value.ToString();
+        public int IntegerValue
+        {
+            get { return (int)Value; }
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is ElementId other && other.Value == Value;
+        }
+
+        public override int GetHashCode()
+        {
+            return Value.GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            return Value.ToString();
+        }
 
         public static bool operator ==(ElementId a, ElementId b) => ReferenceEquals(a, b) || (a is not null && a.Equals(b));
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);

@@ -9,9 +9,11 @@ namespace Autodesk.Revit.DB
     {
         public Category FamilyCategory { get; set; }
 
-        public ISet<ElementId> GetFamilySymbolIds() =>
-            new HashSet<ElementId>(new FilteredElementCollector(Document).OfClass(typeof(FamilySymbol))
+        public ISet<ElementId> GetFamilySymbolIds()
+        {
+            return new HashSet<ElementId>(new FilteredElementCollector(Document).OfClass(typeof(FamilySymbol))
                 .Where(e => ((FamilySymbol)e).Family == this).Select(e => e.Id));
+        }
     }
 
     public partial class Document

@@ -45,17 +45,35 @@ namespace Autodesk.Revit.DB
             return this;
         }
 
-        public Element FirstElement() => _elements.FirstOrDefault();
+        public Element FirstElement()
+        {
+            return _elements.FirstOrDefault();
+        }
 
-        public ElementId FirstElementId() => FirstElement()?.Id ?? ElementId.InvalidElementId;
+        public ElementId FirstElementId()
+        {
+            return FirstElement()?.Id ?? ElementId.InvalidElementId;
+        }
 
-        public int GetElementCount() => _elements.Count();
+        public int GetElementCount()
+        {
+            return _elements.Count();
+        }
 
-        public IList<Element> ToElements() => _elements.ToList();
+        public IList<Element> ToElements()
+        {
+            return _elements.ToList();
+        }
 
-        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
+        public ICollection<ElementId> ToElementIds()
+        {
+            return _elements.Select(e => e.Id).ToList();
+        }
 
-        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
+        public IEnumerator<Element> GetEnumerator()
+        {
+            return _elements.GetEnumerator();
+        }
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

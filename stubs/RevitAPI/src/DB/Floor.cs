@@ -9,6 +9,9 @@ namespace Autodesk.Revit.DB
     {
         public FloorType FloorType { get; set; }
 
-        public override ElementId GetTypeId() => FloorType?.Id ?? ElementId.InvalidElementId;
+        public override ElementId GetTypeId()
+        {
+            return FloorType?.Id ?? ElementId.InvalidElementId;
+        }
     }
 }

@@ -58,6 +58,9 @@ namespace Autodesk.Revit.DB
             return propertySet;
         }
 
-        public StructuralAsset GetStructuralAsset() => _structuralAsset;
+        public StructuralAsset GetStructuralAsset()
+        {
+            return _structuralAsset;
+        }
     }
 }

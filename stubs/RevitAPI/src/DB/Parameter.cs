@@ -59,18 +59,56 @@ namespace Autodesk.Revit.DB
         public Definition Definition { get; }
         public StorageType StorageType { get; }
         public bool IsReadOnly { get; set; }
-        public bool HasValue => _value != null;
 
-        public double AsDouble() => _value is double d ? d : _value is int i ? i : 0;
-        public int AsInteger() => _value is int i ? i : 0;
-        public string AsString() => _value as string;
-        public ElementId AsElementId() => _value as ElementId ?? ElementId.InvalidElementId;
-        public string AsValueString() => _value is double d ? d.ToString(System.Globalization.CultureInfo.InvariantCulture) : _value?.ToString();
+        public bool HasValue
+        {
+            get { return _value != null; }
+        }
 
-        public bool Set(double value) => Store(StorageType.Double, value);
-        public bool Set(int value) => Store(StorageType.Integer, value);
-        public bool Set(string value) => Store(StorageType.String, value);
-        public bool Set(ElementId value) => Store(StorageType.ElementId, value);
+        public double AsDouble()
+        {
+            return _value is double d ? d : _value is int i ? i : 0;
+        }
+
+        public int AsInteger()
+        {
+            return _value is int i ? i : 0;
+        }
+
+        public string AsString()
+        {
+            return _value as string;
+        }
+
+        public ElementId AsElementId()
+        {
+            return _value as ElementId ?? ElementId.InvalidElementId;
+        }
+
+        public string AsValueString()
+        {
+            return _value is double d ? d.ToString(System.Globalization.CultureInfo.InvariantCulture) : _value?.ToString();
+        }
+
+        public bool Set(double value)
+        {
+            return Store(StorageType.Double, value);
+        }
+
+        public bool Set(int value)
+        {
+            return Store(StorageType.Integer, value);
+        }
+
+        public bool Set(string value)
+        {
+            return Store(StorageType.String, value);
+        }
+
+        public bool Set(ElementId value)
+        {
+            return Store(StorageType.ElementId, value);
+        }
 
         private bool Store(StorageType type, object value)
         {
@@ -90,15 +128,31 @@ namespace Autodesk.Revit.DB
 
         public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
         public virtual Location Location { get; set; }
-        public bool IsValidObject => Document != null && Document.GetElement(Id) == this;
 
-        public virtual ElementId GetTypeId() => ElementId.InvalidElementId;
+        public bool IsValidObject
+        {
+            get { return Document != null && Document.GetElement(Id) == this; }
+        }
 
-        public ICollection<Parameter> Parameters => _parameters.Values;
+        public virtual ElementId GetTypeId()
+        {
+            return ElementId.InvalidElementId;
+        }
 
-        public Parameter LookupParameter(string name) => _parameters.TryGetValue(name, out var p) ? p : BoundParameter(name);
+        public ICollection<Parameter> Parameters
+        {
+            get { return _parameters.Values; }
+        }
 
-        public Parameter get_Parameter(BuiltInParameter parameter) => LookupParameter(parameter.ToString());
+        public Parameter LookupParameter(string name)
+        {
+            return _parameters.TryGetValue(name, out var p) ? p : BoundParameter(name);
+        }
+
+        public Parameter get_Parameter(BuiltInParameter parameter)
+        {
+            return LookupParameter(parameter.ToString());
+        }
 
         /// <summary>Stand-in's own way in: gives the element a parameter, or returns the one it has.</summary>
         public Parameter AddParameter(string name, StorageType storageType, object value = null)

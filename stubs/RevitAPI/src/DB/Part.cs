@@ -23,7 +23,10 @@ namespace Autodesk.Revit.DB
         internal XYZ Direction;
         internal double Start, End, Bottom, Top;
 
-        public ICollection<LinkElementId> GetSourceElementIds() => new List<LinkElementId> { new LinkElementId(SourceId) };
+        public ICollection<LinkElementId> GetSourceElementIds()
+        {
+            return new List<LinkElementId> { new LinkElementId(SourceId) };
+        }
 
         /// <summary>The box around the part's face on its wall's location line.</summary>
         public BoundingBoxXYZ get_BoundingBox(View view)
@@ -116,7 +119,10 @@ namespace Autodesk.Revit.DB
             return maker;
         }
 
-        private static bool IsVertical(Curve curve) => System.Math.Abs(curve.GetEndPoint(0).Z - curve.GetEndPoint(1).Z) > 1e-9;
+        private static bool IsVertical(Curve curve)
+        {
+            return System.Math.Abs(curve.GetEndPoint(0).Z - curve.GetEndPoint(1).Z) > 1e-9;
+        }
 
         private static List<double> Cuts(double from, double to, IEnumerable<double> cuts)
         {

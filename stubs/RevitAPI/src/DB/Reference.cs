@@ -21,11 +21,24 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Reference> _items = new List<Reference>();
 
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
+        public int Size
+        {
+            get { return _items.Count; }
+        }
 
-        public void Append(Reference reference) => _items.Add(reference);
+        public bool IsEmpty
+        {
+            get { return _items.Count == 0; }
+        }
 
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+        public void Append(Reference reference)
+        {
+            _items.Add(reference);
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
     }
 }

@@ -6,7 +6,11 @@ namespace Autodesk.Revit.DB
         public XYZ BubbleEnd { get; set; }
         public XYZ FreeEnd { get; set; }
         public XYZ Normal { get; internal set; }
-        public XYZ Direction => (FreeEnd - BubbleEnd).Normalize();
+
+        public XYZ Direction
+        {
+            get { return (FreeEnd - BubbleEnd).Normalize(); }
+        }
     }
 }
 

@@ -6,6 +6,9 @@ namespace Autodesk.Revit.DB
         /// <summary>Stand-in's own way in: the loaded linked document, null when the link is unloaded.</summary>
         public Document LinkDocument { get; set; }
 
-        public Document GetLinkDocument() => LinkDocument;
+        public Document GetLinkDocument()
+        {
+            return LinkDocument;
+        }
     }
 }

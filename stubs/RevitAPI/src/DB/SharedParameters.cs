@@ -26,7 +26,10 @@ namespace Autodesk.Revit.DB
 
     public partial class Categories
     {
-        public Category get_Item(BuiltInCategory category) => new Category(category, category.ToString().Substring("OST_".Length));
+        public Category get_Item(BuiltInCategory category)
+        {
+            return new Category(category, category.ToString().Substring("OST_".Length));
+        }
     }
 
     public partial class CategorySet
@@ -41,7 +44,10 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        public bool Contains(Category category) => category != null && _categories.Any(c => c.Id == category.Id);
+        public bool Contains(Category category)
+        {
+            return category != null && _categories.Any(c => c.Id == category.Id);
+        }
     }
 
     /// <summary>Revit's base class Binding is left out: its name would clash with WPF's in the callers.</summary>
@@ -68,9 +74,15 @@ namespace Autodesk.Revit.DB
     {
         private readonly Dictionary<string, KeyValuePair<Definition, ElementBinding>> _bindings = new Dictionary<string, KeyValuePair<Definition, ElementBinding>>();
 
-        public int Size => _bindings.Count;
+        public int Size
+        {
+            get { return _bindings.Count; }
+        }
 
-        public bool Contains(Definition definition) => _bindings.ContainsKey(definition.Name);
+        public bool Contains(Definition definition)
+        {
+            return _bindings.ContainsKey(definition.Name);
+        }
 
         /// <summary>False when a parameter of that name is bound already.</summary>
         public bool Insert(Definition definition, ElementBinding binding, BuiltInParameterGroup parameterGroup)
@@ -164,7 +176,10 @@ namespace Autodesk.Revit.DB
 
         internal DefinitionGroups(DefinitionFile file) { _file = file; }
 
-        public DefinitionGroup get_Item(string name) => _groups.FirstOrDefault(g => g.Name == name);
+        public DefinitionGroup get_Item(string name)
+        {
+            return _groups.FirstOrDefault(g => g.Name == name);
+        }
 
         public DefinitionGroup Create(string name)
         {
@@ -180,7 +195,10 @@ namespace Autodesk.Revit.DB
             return group;
         }
 
-        public IEnumerator<DefinitionGroup> GetEnumerator() => _groups.GetEnumerator();
+        public IEnumerator<DefinitionGroup> GetEnumerator()
+        {
+            return _groups.GetEnumerator();
+        }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -204,7 +222,10 @@ namespace Autodesk.Revit.DB
 
         internal Definitions(DefinitionFile file) { _file = file; }
 
-        public Definition get_Item(string name) => _definitions.FirstOrDefault(d => d.Name == name);
+        public Definition get_Item(string name)
+        {
+            return _definitions.FirstOrDefault(d => d.Name == name);
+        }
 
         public Definition Create(ExternalDefinitionCreationOptions options)
         {
@@ -214,9 +235,15 @@ namespace Autodesk.Revit.DB
             return definition;
         }
 
-        internal void Add(ExternalDefinition definition) => _definitions.Add(definition);
+        internal void Add(ExternalDefinition definition)
+        {
+            _definitions.Add(definition);
+        }
 
-        public IEnumerator<ExternalDefinition> GetEnumerator() => _definitions.GetEnumerator();
+        public IEnumerator<ExternalDefinition> GetEnumerator()
+        {
+            return _definitions.GetEnumerator();
+        }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }

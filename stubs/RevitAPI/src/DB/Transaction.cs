@@ -49,11 +49,30 @@ namespace Autodesk.Revit.DB
         protected string Name;
         public TransactionStatus Status { get; protected set; } = TransactionStatus.Uninitialized;
 
-        public TransactionStatus GetStatus() => Status;
-        public string GetName() => Name;
-        public void SetName(string name) => Name = name;
-        public bool HasStarted() => Status == TransactionStatus.Started;
-        public bool HasEnded() => Status == TransactionStatus.Committed || Status == TransactionStatus.RolledBack;
+        public TransactionStatus GetStatus()
+        {
+            return Status;
+        }
+
+        public string GetName()
+        {
+            return Name;
+        }
+
+        public void SetName(string name)
+        {
+            Name = name;
+        }
+
+        public bool HasStarted()
+        {
+            return Status == TransactionStatus.Started;
+        }
+
+        public bool HasEnded()
+        {
+            return Status == TransactionStatus.Committed || Status == TransactionStatus.RolledBack;
+        }
 
         protected TransactionStatus Begin(string name)
         {
@@ -92,7 +111,10 @@ namespace Autodesk.Revit.DB
         public Transaction(Document document) : base(document, null) { }
         public Transaction(Document document, string name) : base(document, name) { }
 
-        public TransactionStatus Start() => Start(null);
+        public TransactionStatus Start()
+        {
+            return Start(null);
+        }
 
         /// <summary>Revit refuses a second transaction while one is open.</summary>
         public TransactionStatus Start(string name)
@@ -109,12 +131,26 @@ namespace Autodesk.Revit.DB
             return End(result == FailureProcessingResult.ProceedWithRollBack ? TransactionStatus.RolledBack : TransactionStatus.Committed);
         }
 
-        public TransactionStatus RollBack() => End(TransactionStatus.RolledBack);
+        public TransactionStatus RollBack()
+        {
+            return End(TransactionStatus.RolledBack);
+        }
 
-        public FailureHandlingOptions GetFailureHandlingOptions() => _options;
-        public void SetFailureHandlingOptions(FailureHandlingOptions options) => _options = options;
+        public FailureHandlingOptions GetFailureHandlingOptions()
+        {
+            return _options;
+        }
 
-        protected override void Opened() => Document.OpenTransactions++;
+        public void SetFailureHandlingOptions(FailureHandlingOptions options)
+        {
+            _options = options;
+        }
+
+        protected override void Opened()
+        {
+            Document.OpenTransactions++;
+        }
+
         protected override void Closed()
         {
             Document.OpenTransactions--;
@@ -133,8 +169,15 @@ namespace Autodesk.Revit.DB
             return Begin(null);
         }
 
-        public TransactionStatus Commit() => End(TransactionStatus.Committed);
-        public TransactionStatus RollBack() => End(TransactionStatus.RolledBack);
+        public TransactionStatus Commit()
+        {
+            return End(TransactionStatus.Committed);
+        }
+
+        public TransactionStatus RollBack()
+        {
+            return End(TransactionStatus.RolledBack);
+        }
     }
 
     public partial class TransactionGroup : TransactionBase
@@ -142,11 +185,30 @@ namespace Autodesk.Revit.DB
         public TransactionGroup(Document document) : base(document, null) { }
         public TransactionGroup(Document document, string name) : base(document, name) { }
 
-        public TransactionStatus Start() => Begin(null);
-        public TransactionStatus Start(string name) => Begin(name);
-        public TransactionStatus Commit() => End(TransactionStatus.Committed);
-        public TransactionStatus Assimilate() => End(TransactionStatus.Committed);
-        public TransactionStatus RollBack() => End(TransactionStatus.RolledBack);
+        public TransactionStatus Start()
+        {
+            return Begin(null);
+        }
+
+        public TransactionStatus Start(string name)
+        {
+            return Begin(name);
+        }
+
+        public TransactionStatus Commit()
+        {
+            return End(TransactionStatus.Committed);
+        }
+
+        public TransactionStatus Assimilate()
+        {
+            return End(TransactionStatus.Committed);
+        }
+
+        public TransactionStatus RollBack()
+        {
+            return End(TransactionStatus.RolledBack);
+        }
     }
 
     public partial class FailureDefinitionId
@@ -158,8 +220,16 @@ namespace Autodesk.Revit.DB
         internal FailureMessageAccessor(string description) { Description = description; }
 
         public string Description { get; }
-        public FailureDefinitionId GetFailureDefinitionId() => new FailureDefinitionId();
-        public string GetDescriptionText() => Description;
+
+        public FailureDefinitionId GetFailureDefinitionId()
+        {
+            return new FailureDefinitionId();
+        }
+
+        public string GetDescriptionText()
+        {
+            return Description;
+        }
     }
 
     /// <summary>The warnings the document raised in the transaction being committed.</summary>
@@ -174,13 +244,29 @@ namespace Autodesk.Revit.DB
             _transactionName = transactionName;
         }
 
-        public string GetTransactionName() => _transactionName;
+        public string GetTransactionName()
+        {
+            return _transactionName;
+        }
 
-        public System.Collections.Generic.IList<FailureMessageAccessor> GetFailureMessages() =>
-            _document.Warnings.ConvertAll(w => new FailureMessageAccessor(w));
+        public System.Collections.Generic.IList<FailureMessageAccessor> GetFailureMessages()
+        {
+            return _document.Warnings.ConvertAll(w => new FailureMessageAccessor(w));
+        }
 
-        public void DeleteWarning(FailureMessageAccessor message) => _document.Warnings.Remove(message.Description);
-        public void ResolveFailure(FailureMessageAccessor message) => _document.Warnings.Remove(message.Description);
-        public void DeleteAllWarnings() => _document.Warnings.Clear();
+        public void DeleteWarning(FailureMessageAccessor message)
+        {
+            _document.Warnings.Remove(message.Description);
+        }
+
+        public void ResolveFailure(FailureMessageAccessor message)
+        {
+            _document.Warnings.Remove(message.Description);
+        }
+
+        public void DeleteAllWarnings()
+        {
+            _document.Warnings.Clear();
+        }
     }
 }

@@ -12,10 +12,19 @@ namespace Autodesk.Revit.DB
     {
         private readonly HashSet<ElementId> _temporaryHidden = new HashSet<ElementId>();
 
-        public void HideElementsTemporary(ICollection<ElementId> elementIds) => _temporaryHidden.UnionWith(elementIds);
+        public void HideElementsTemporary(ICollection<ElementId> elementIds)
+        {
+            _temporaryHidden.UnionWith(elementIds);
+        }
 
-        public bool IsTemporaryHideIsolateActive() => _temporaryHidden.Count > 0;
+        public bool IsTemporaryHideIsolateActive()
+        {
+            return _temporaryHidden.Count > 0;
+        }
 
-        public void DisableTemporaryViewMode(TemporaryViewMode mode) => _temporaryHidden.Clear();
+        public void DisableTemporaryViewMode(TemporaryViewMode mode)
+        {
+            _temporaryHidden.Clear();
+        }
     }
 }

@@ -45,16 +45,32 @@ namespace Autodesk.Revit.DB
     {
         public Family Family { get; set; }
         public bool IsActive { get; private set; }
-        public void Activate() => IsActive = true;
+
+        public void Activate()
+        {
+            IsActive = true;
+        }
     }
 
     public partial class ElementSet : IEnumerable
     {
         private readonly List<Element> _items = new List<Element>();
 
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
+        public int Size
+        {
+            get { return _items.Count; }
+        }
+
+        public bool IsEmpty
+        {
+            get { return _items.Count == 0; }
+        }
+
         public bool Insert(Element element) { _items.Add(element); return true; }
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+
+        public IEnumerator GetEnumerator()
+        {
+            return _items.GetEnumerator();
+        }
     }
 }

@@ -5,7 +5,10 @@ namespace Autodesk.Revit.DB
     {
         private readonly bool[] _joinDisallowedAtEnd = new bool[2];
 
-        internal bool IsJoinAllowedAt(int end) => !_joinDisallowedAtEnd[CheckEnd(end)];
+        internal bool IsJoinAllowedAt(int end)
+        {
+            return !_joinDisallowedAtEnd[CheckEnd(end)];
+        }
 
         internal void SetJoinAllowedAt(int end, bool allowed)
         {
@@ -24,10 +27,19 @@ namespace Autodesk.Revit.DB
     /// <summary>Joins are allowed at both ends of a new wall, as in Revit.</summary>
     public static class WallUtils
     {
-        public static void AllowWallJoinAtEnd(Wall wall, int end) => wall.SetJoinAllowedAt(end, true);
+        public static void AllowWallJoinAtEnd(Wall wall, int end)
+        {
+            wall.SetJoinAllowedAt(end, true);
+        }
 
-        public static void DisallowWallJoinAtEnd(Wall wall, int end) => wall.SetJoinAllowedAt(end, false);
+        public static void DisallowWallJoinAtEnd(Wall wall, int end)
+        {
+            wall.SetJoinAllowedAt(end, false);
+        }
 
-        public static bool IsWallJoinAllowedAtEnd(Wall wall, int end) => wall.IsJoinAllowedAt(end);
+        public static bool IsWallJoinAllowedAtEnd(Wall wall, int end)
+        {
+            return wall.IsJoinAllowedAt(end);
+        }
     }
 }

@@ -7,7 +7,11 @@ namespace Autodesk.Revit.DB
     public partial class Level : Element
     {
         public double Elevation { get; set; }
-        public double ProjectElevation => Elevation;
+
+        public double ProjectElevation
+        {
+            get { return Elevation; }
+        }
 
         public static Level Create(Document document, double elevation)
         {
@@ -52,10 +56,18 @@ namespace Autodesk.Revit.DB
     public partial class Wall : HostObject
     {
         public WallType WallType { get; set; }
-        public double Width => WallType?.Width ?? 0;
+
+        public double Width
+        {
+            get { return WallType?.Width ?? 0; }
+        }
+
         public bool Flipped { get; set; }
 
-        public override ElementId GetTypeId() => WallType?.Id ?? ElementId.InvalidElementId;
+        public override ElementId GetTypeId()
+        {
+            return WallType?.Id ?? ElementId.InvalidElementId;
+        }
 
         /// <summary>Exterior side: left of the location line, as in Revit.</summary>
         public XYZ Orientation

@@ -26,24 +26,70 @@ namespace Autodesk.Revit.DB
         public double Y { get; }
         public double Z { get; }
 
-        public static XYZ operator +(XYZ a, XYZ b) => new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-        public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
-        public static XYZ operator -(XYZ a) => new XYZ(-a.X, -a.Y, -a.Z);
-        public static XYZ operator *(XYZ a, double d) => new XYZ(a.X * d, a.Y * d, a.Z * d);
-        public static XYZ operator *(double d, XYZ a) => a * d;
-        public static XYZ operator /(XYZ a, double d) => new XYZ(a.X / d, a.Y / d, a.Z / d);
+        public static XYZ operator +(XYZ a, XYZ b)
+        {
+            return new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        }
 
-        public XYZ Add(XYZ source) => this + source;
-        public XYZ Subtract(XYZ source) => this - source;
-        public XYZ Multiply(double value) => this * value;
-        public XYZ Negate() => -this;
+        public static XYZ operator -(XYZ a, XYZ b)
+        {
+            return new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        }
 
-        public double DotProduct(XYZ source) => X * source.X + Y * source.Y + Z * source.Z;
+        public static XYZ operator -(XYZ a)
+        {
+            return new XYZ(-a.X, -a.Y, -a.Z);
+        }
 
-        public XYZ CrossProduct(XYZ source) =>
-            new XYZ(Y * source.Z - Z * source.Y, Z * source.X - X * source.Z, X * source.Y - Y * source.X);
+        public static XYZ operator *(XYZ a, double d)
+        {
+            return new XYZ(a.X * d, a.Y * d, a.Z * d);
+        }
 
-        public double GetLength() => Math.Sqrt(DotProduct(this));
+        public static XYZ operator *(double d, XYZ a)
+        {
+            return a * d;
+        }
+
+        public static XYZ operator /(XYZ a, double d)
+        {
+            return new XYZ(a.X / d, a.Y / d, a.Z / d);
+        }
+
+        public XYZ Add(XYZ source)
+        {
+            return this + source;
+        }
+
+        public XYZ Subtract(XYZ source)
+        {
+            return this - source;
+        }
+
+        public XYZ Multiply(double value)
+        {
+            return this * value;
+        }
+
+        public XYZ Negate()
+        {
+            return -this;
+        }
+
+        public double DotProduct(XYZ source)
+        {
+            return X * source.X + Y * source.Y + Z * source.Z;
+        }
+
+        public XYZ CrossProduct(XYZ source)
+        {
+            return new XYZ(Y * source.Z - Z * source.Y, Z * source.X - X * source.Z, X * source.Y - Y * source.X);
+        }
+
+        public double GetLength()
+        {
+            return Math.Sqrt(DotProduct(this));
+        }
 
         public XYZ Normalize()
         {
@@ -51,16 +97,29 @@ namespace Autodesk.Revit.DB
             return length < Tolerance ? Zero : this / length;
         }
 
-        public double DistanceTo(XYZ source) => (this - source).GetLength();
+        public double DistanceTo(XYZ source)
+        {
+            return (this - source).GetLength();
+        }
 
-        public bool IsZeroLength() => GetLength() < Tolerance;
+        public bool IsZeroLength()
+        {
+            return GetLength() < Tolerance;
+        }
 
-        public bool IsAlmostEqualTo(XYZ source) => IsAlmostEqualTo(source, Tolerance);
+        public bool IsAlmostEqualTo(XYZ source)
+        {
+            return IsAlmostEqualTo(source, Tolerance);
+        }
 
-        public bool IsAlmostEqualTo(XYZ source, double tolerance) =>
-            Math.Abs(X - source.X) <= tolerance && Math.Abs(Y - source.Y) <= tolerance && Math.Abs(Z - source.Z) <= tolerance;
+        public bool IsAlmostEqualTo(XYZ source, double tolerance)
+        {
+            return Math.Abs(X - source.X) <= tolerance && Math.Abs(Y - source.Y) <= tolerance && Math.Abs(Z - source.Z) <= tolerance;
+        }
 
-        public override string ToString() =>
-            string.Format(CultureInfo.InvariantCulture, "({0:F9}, {1:F9}, {2:F9})", X, Y, Z);
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0:F9}, {1:F9}, {2:F9})", X, Y, Z);
+        }
     }
 }

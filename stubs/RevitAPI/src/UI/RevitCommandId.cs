@@ -8,7 +8,10 @@ namespace Autodesk.Revit.UI
 
     public class RevitCommandId
     {
-        public static RevitCommandId LookupPostableCommandId(PostableCommand postableCommand) => new RevitCommandId();
+        public static RevitCommandId LookupPostableCommandId(PostableCommand postableCommand)
+        {
+            return new RevitCommandId();
+        }
     }
 
     public partial class UIApplication

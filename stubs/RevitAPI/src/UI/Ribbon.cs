@@ -75,7 +75,10 @@ namespace Autodesk.Revit.UI
         public bool Enabled { get; set; } = true;
         public ContextualHelp ContextualHelp { get; private set; }
 
-        public void SetContextualHelp(ContextualHelp contextualHelp) => ContextualHelp = contextualHelp;
+        public void SetContextualHelp(ContextualHelp contextualHelp)
+        {
+            ContextualHelp = contextualHelp;
+        }
     }
 
     public partial class PushButton : RibbonItem
@@ -109,9 +112,15 @@ namespace Autodesk.Revit.UI
             return button;
         }
 
-        public void AddSeparator() => Layout.Add(null);
+        public void AddSeparator()
+        {
+            Layout.Add(null);
+        }
 
-        public IList<PushButton> GetItems() => _items.ToList();
+        public IList<PushButton> GetItems()
+        {
+            return _items.ToList();
+        }
     }
 
     public partial class RibbonPanel
@@ -136,7 +145,10 @@ namespace Autodesk.Revit.UI
         {
         }
 
-        public IList<RibbonItem> GetItems() => _items.ToList();
+        public IList<RibbonItem> GetItems()
+        {
+            return _items.ToList();
+        }
     }
 
     public partial class UIControlledApplication
@@ -144,7 +156,10 @@ namespace Autodesk.Revit.UI
         private readonly Dictionary<string, List<RibbonPanel>> _tabs = new Dictionary<string, List<RibbonPanel>>();
 
         /// <summary>Stand-in's own record: the tabs in the order they were made.</summary>
-        public IEnumerable<string> RibbonTabs => _tabs.Keys;
+        public IEnumerable<string> RibbonTabs
+        {
+            get { return _tabs.Keys; }
+        }
 
         public void CreateRibbonTab(string tabName)
         {

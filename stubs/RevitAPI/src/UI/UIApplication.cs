@@ -21,14 +21,21 @@ namespace Autodesk.Revit.UI
 
         public Autodesk.Revit.ApplicationServices.Application Application { get; }
         public UIDocument ActiveUIDocument { get; set; }
-        public IntPtr MainWindowHandle => IntPtr.Zero;
+
+        public IntPtr MainWindowHandle
+        {
+            get { return IntPtr.Zero; }
+        }
 
         public event EventHandler<IdlingEventArgs> Idling;
         public event EventHandler<ViewActivatedEventArgs> ViewActivated;
         public event EventHandler<ViewActivatingEventArgs> ViewActivating;
 
         /// <summary>Stand-in's own way in: Revit has gone idle.</summary>
-        public void RaiseIdling() => Idling?.Invoke(this, new IdlingEventArgs());
+        public void RaiseIdling()
+        {
+            Idling?.Invoke(this, new IdlingEventArgs());
+        }
 
         /// <summary>Stand-in's own way in: opens the document as the active one.</summary>
         public UIDocument OpenDocument(Document document)
@@ -55,8 +62,14 @@ namespace Autodesk.Revit.UI
         /// The application that opened the document; for a document made on its own, one over the
         /// document's application.
         /// </summary>
-        public UIApplication Application => _application ?? (_application =
-            new UIApplication(Document.Application ?? (Document.Application = new Autodesk.Revit.ApplicationServices.Application())));
+        public UIApplication Application
+        {
+            get
+            {
+                return _application ?? (_application =
+                    new UIApplication(Document.Application ?? (Document.Application = new Autodesk.Revit.ApplicationServices.Application())));
+            }
+        }
 
         public Autodesk.Revit.UI.Selection.Selection Selection { get; }
         public View ActiveView { get; set; }

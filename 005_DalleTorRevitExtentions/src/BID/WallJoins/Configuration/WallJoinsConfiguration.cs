@@ -51,10 +51,10 @@ namespace DalleTor.Revit.Extentions.BID.WallJoins.Configuration
                 form.StartPosition = FormStartPosition.CenterScreen;
                 form.ClientSize = new Size(300, 110);
 
-                var checkBoxStart = new CheckBox { Name = "checkBoxStart", Text = Localization.GetString("globalCaptionSWAllowJoinsAtStart", "Allow joins at the start"), Checked = configuration.AllowAtStart, Location = new Point(12, 12), AutoSize = true };
-                var checkBoxEnd = new CheckBox { Name = "checkBoxEnd", Text = Localization.GetString("globalCaptionSWAllowJoinsAtEnd", "Allow joins at the end"), Checked = configuration.AllowAtEnd, Location = new Point(12, 38), AutoSize = true };
-                var buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalOK", "OK"), DialogResult = DialogResult.OK, Location = new Point(132, 75) };
-                var buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCancel", "Cancel"), DialogResult = DialogResult.Cancel, Location = new Point(213, 75) };
+                var checkBoxStart = new CheckBox { Name = "checkBoxStart", Text = Localization.GetString("globalCaptionSWAllowJoinsAtStart"), Checked = configuration.AllowAtStart, Location = new Point(12, 12), AutoSize = true };
+                var checkBoxEnd = new CheckBox { Name = "checkBoxEnd", Text = Localization.GetString("globalCaptionSWAllowJoinsAtEnd"), Checked = configuration.AllowAtEnd, Location = new Point(12, 38), AutoSize = true };
+                var buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalOK"), DialogResult = DialogResult.OK, Location = new Point(132, 75) };
+                var buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCancel"), DialogResult = DialogResult.Cancel, Location = new Point(213, 75) };
 
                 form.Controls.AddRange(new Control[] { checkBoxStart, checkBoxEnd, buttonOk, buttonCancel });
                 form.AcceptButton = buttonOk;

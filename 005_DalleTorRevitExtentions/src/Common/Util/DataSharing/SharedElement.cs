@@ -20,6 +20,9 @@ namespace DalleTor.Revit.Extentions.Common.Util.DataSharing
         /// <summary>
         /// Gets the unique id of the element
         /// </summary>
-        public string UGUID => E.UniqueId;
+        public string UGUID
+        {
+            get { return E.UniqueId; }
+        }
     }
 }

@@ -59,8 +59,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
             if (viewItems.Count == 0)
             {
                 AssemblyErrorLoger.Log(ReportItemType.CannotFindViewConfigurationInAssemblyConfig, assembly,
-                    string.Format(FramingLocalizationUtils.GetString("warnCannotFindViewConfigurationInAssemblyConfig",
-                        "The assembly configuration of {0} names no view."), assembly.Name));
+                    string.Format(FramingLocalizationUtils.GetString("warnCannotFindViewConfigurationInAssemblyConfig"), assembly.Name));
                 return;
             }
 
@@ -78,8 +77,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
                     if (view == null)
                     {
                         AssemblyErrorLoger.Log(ReportItemType.AssemblyViewCreationNotAllowed, assembly,
-                            string.Format(FramingLocalizationUtils.GetString("warnAssemblyViewCreationNotAllowed",
-                                "A view of type {0} cannot be made for {1}."), item.AssemblieViewType, assembly.Name));
+                            string.Format(FramingLocalizationUtils.GetString("warnAssemblyViewCreationNotAllowed"), item.AssemblieViewType, assembly.Name));
                         continue;
                     }
 
@@ -110,8 +108,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
             if (titleBlock == null)
             {
                 AssemblyErrorLoger.Log(ReportItemType.TitleBlockNotFoundInCurentProject, assembly,
-                    string.Format(FramingLocalizationUtils.GetString("warnTitleBlockNotFoundInCurentProject",
-                        "The title block {0} is not in the project."), configuration.TitleBlockName));
+                    string.Format(FramingLocalizationUtils.GetString("warnTitleBlockNotFoundInCurentProject"), configuration.TitleBlockName));
             }
 
             return AssemblyViewUtils.CreateSheet(_doc, assembly.Id, titleBlock?.Id ?? ElementId.InvalidElementId);

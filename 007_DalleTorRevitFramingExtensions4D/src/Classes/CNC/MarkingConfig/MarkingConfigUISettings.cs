@@ -36,8 +36,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         /// <summary>
         /// Whether any member kind marks by parameters.
         /// </summary>
-        public bool UseNamingRuleByParameterForMark() =>
-            MemberMarkingTabs.Values.Any(x => x != null && x.UseNamingRuleByParameterForMark);
+        public bool UseNamingRuleByParameterForMark()
+        {
+            return MemberMarkingTabs.Values.Any(x => x != null && x.UseNamingRuleByParameterForMark);
+        }
     }
 
     public class FrameMarkingTabsUiSettings

@@ -60,7 +60,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         /// <summary>
         /// The saved configuration, or a new one when none is saved.
         /// </summary>
-        public static MarkingConfigVM Load() =>
-            ApplicationData.DeserializeXml(typeof(MarkingConfigVM), FileName, true) as MarkingConfigVM ?? new MarkingConfigVM();
+        public static MarkingConfigVM Load()
+        {
+            return ApplicationData.DeserializeXml(typeof(MarkingConfigVM), FileName, true) as MarkingConfigVM ?? new MarkingConfigVM();
+        }
     }
 }

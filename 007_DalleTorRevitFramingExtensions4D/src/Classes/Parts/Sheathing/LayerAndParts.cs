@@ -19,9 +19,15 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Sheathing
 
         public List<Part> Parts { get; }
 
-        public bool IsExternalSheathing => Layer.FramingLayerType == FrameLayerType.ExternalSheathing;
+        public bool IsExternalSheathing
+        {
+            get { return Layer.FramingLayerType == FrameLayerType.ExternalSheathing; }
+        }
 
-        public bool IsInternalSheathing => Layer.FramingLayerType == FrameLayerType.InternalSheathing;
+        public bool IsInternalSheathing
+        {
+            get { return Layer.FramingLayerType == FrameLayerType.InternalSheathing; }
+        }
     }
 
     /// <summary>

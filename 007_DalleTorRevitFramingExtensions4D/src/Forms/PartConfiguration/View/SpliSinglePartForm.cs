@@ -22,7 +22,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.View
             var direction = new ComboBox { ItemsSource = Enum.GetValues(typeof(HorizontalSheathingDirection)), Margin = new Thickness(8) };
             direction.SetBinding(Selector.SelectedItemProperty, new Binding("HorizontalSheatingPlacementDirection"));
 
-            var close = new Button { Content = Localization.GetString("buttonClose", "Close"), Width = 80, Margin = new Thickness(8), IsCancel = true };
+            var close = new Button { Content = Localization.GetString("buttonClose"), Width = 80, Margin = new Thickness(8), IsCancel = true };
             close.SetBinding(Button.CommandProperty, new Binding("CloseCommand"));
             close.CommandParameter = this;
 

@@ -145,11 +145,25 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartAssemblies.DimensioningC
         public ObservableCollectionWithItemChangeEvent<PriorityItem<RevitAssemblyViewType>> Priorities { get; set; } =
             new ObservableCollectionWithItemChangeEvent<PriorityItem<RevitAssemblyViewType>>();
 
-        public bool Front() => IsSelected(RevitAssemblyViewType.ElevationFront);
-        public bool Side() => IsSelected(RevitAssemblyViewType.ElevationLeft);
-        public bool Back() => IsSelected(RevitAssemblyViewType.ElevationBack);
+        public bool Front()
+        {
+            return IsSelected(RevitAssemblyViewType.ElevationFront);
+        }
 
-        private bool IsSelected(RevitAssemblyViewType view) => Priorities.Any(x => x.Item == view && x.IsSelected);
+        public bool Side()
+        {
+            return IsSelected(RevitAssemblyViewType.ElevationLeft);
+        }
+
+        public bool Back()
+        {
+            return IsSelected(RevitAssemblyViewType.ElevationBack);
+        }
+
+        private bool IsSelected(RevitAssemblyViewType view)
+        {
+            return Priorities.Any(x => x.Item == view && x.IsSelected);
+        }
     }
 
     /// <summary>

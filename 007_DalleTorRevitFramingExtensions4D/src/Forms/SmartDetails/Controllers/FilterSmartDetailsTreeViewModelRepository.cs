@@ -14,8 +14,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Controllers
         /// <summary>
         /// The stored filter, read when Value is asked; null when none is stored.
         /// </summary>
-        public Lazy<FilterSmartDetailsTreeViewModel> Get() =>
-            new Lazy<FilterSmartDetailsTreeViewModel>(() =>
+        public Lazy<FilterSmartDetailsTreeViewModel> Get()
+        {
+            return new Lazy<FilterSmartDetailsTreeViewModel>(() =>
                 ApplicationData.DeserializeXml(typeof(FilterSmartDetailsTreeViewModel), FileName, true) as FilterSmartDetailsTreeViewModel);
+        }
     }
 }

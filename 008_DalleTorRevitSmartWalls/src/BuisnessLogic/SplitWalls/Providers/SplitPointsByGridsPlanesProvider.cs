@@ -97,9 +97,15 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers
                 _fits = fits;
             }
 
-            public bool AllowElement(Element elem) => _fits(elem);
+            public bool AllowElement(Element elem)
+            {
+                return _fits(elem);
+            }
 
-            public bool AllowReference(Reference reference, XYZ position) => true;
+            public bool AllowReference(Reference reference, XYZ position)
+            {
+                return true;
+            }
         }
     }
 }

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using DalleTor.Common.ValueProviders.Interfaces;
 using DalleTor.ElementExtentions;
-using DalleTor.Revit.SmartWalls.Classes.SplitWalls;
 using DalleTor.Revit.SmartWalls.Classes.WallInformation;
 using DalleTor.SplitExtentions.Enums;
 
@@ -14,18 +12,14 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers
     /// elevation profile changes direction. A wall without an edited profile has a straight top
     /// and gives none.
     /// </summary>
-    public class SplitPointsByTopBoundaryProvider : IValueProvider<WallInfo, List<XYZ>>
+    public class SplitPointsByTopBoundaryProvider : SplitPointsProvider
     {
-        private readonly DocumentContainer _docH;
-        private readonly SplitSettings _settings;
-
         public SplitPointsByTopBoundaryProvider(DocumentContainer docH, SpacingType spacingType)
+            : base(docH, spacingType)
         {
-            _docH = docH;
-            _settings = SplitSettings.Load();
         }
 
-        public List<XYZ> Provide(WallInfo input)
+        public override List<XYZ> Provide(WallInfo input)
         {
             var sketch = _docH.Doc.GetElement(input.Wall.SketchId) as Sketch;
             if (sketch == null)

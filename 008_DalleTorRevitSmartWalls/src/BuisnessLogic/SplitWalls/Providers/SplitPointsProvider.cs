@@ -17,9 +17,9 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers
     /// </summary>
     public class SplitPointsProvider : IValueProvider<WallInfo, List<XYZ>>
     {
-        private readonly DocumentContainer _docH;
+        protected readonly DocumentContainer _docH;
         private readonly SpacingType _spacingType;
-        private readonly SplitSettings _settings;
+        protected readonly SplitSettings _settings;
 
         public SplitPointsProvider(DocumentContainer docH, SpacingType spacingType)
         {
@@ -28,7 +28,7 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers
             _settings = SplitSettings.Load();
         }
 
-        public List<XYZ> Provide(WallInfo input)
+        public virtual List<XYZ> Provide(WallInfo input)
         {
             return Distances(input).Select(input.PointAt).ToList();
         }

@@ -14,9 +14,15 @@ namespace DalleTor.Revit.UValue
         /// <summary>
         /// Null when the package file is missing.
         /// </summary>
-        public static Package Package => Package.Load(PackageFile);
+        public static Package Package
+        {
+            get { return Package.Load(PackageFile); }
+        }
 
-        public static string PackageFile => Path.Combine(Path.GetDirectoryName(typeof(CurrentPackage).Assembly.Location), PackageFileName);
+        public static string PackageFile
+        {
+            get { return Path.Combine(Path.GetDirectoryName(typeof(CurrentPackage).Assembly.Location), PackageFileName); }
+        }
     }
 
     internal static class CurrentComponentId
@@ -29,7 +35,10 @@ namespace DalleTor.Revit.UValue
         /// <summary>
         /// This add-in's component of the package.
         /// </summary>
-        public static Component Component => CurrentPackage.Package?.Components.Find(c => c.Definition.Id == CurrentComponentId.Id);
+        public static Component Component
+        {
+            get { return CurrentPackage.Package?.Components.Find(c => c.Definition.Id == CurrentComponentId.Id); }
+        }
 
         /// <summary>
         /// The installed component; a relative library location is taken from the package file's
@@ -46,6 +55,9 @@ namespace DalleTor.Revit.UValue
             }
         }
 
-        public static string ProgramDataFolder => ConfigAppDomain.GetComponentProgramDataForlder();
+        public static string ProgramDataFolder
+        {
+            get { return ConfigAppDomain.GetComponentProgramDataForlder(); }
+        }
     }
 }

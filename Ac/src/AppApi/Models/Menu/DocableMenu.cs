@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Ac.AppApi.Models.RevitRibon;
 
 namespace Ac.AppApi.Models.Menu
 {
@@ -29,28 +30,16 @@ namespace Ac.AppApi.Models.Menu
     /// <summary>
     /// An item that runs the command class of the assembly, as a ribbon button does.
     /// </summary>
-    [Serializable]
-    public class DockableMenuItem
+    public class DockableMenuItem : Command
     {
         public DockableMenuItem(string id, string text, string assemblyPath, string className)
-            : this(id, text, assemblyPath, className, null)
+            : base(id, text, assemblyPath, className)
         {
         }
 
         public DockableMenuItem(string id, string text, string assemblyPath, string className, Bitmap image)
+            : base(id, text, assemblyPath, className, image)
         {
-            Id = id;
-            Text = text;
-            AssemblyPath = assemblyPath;
-            ClassName = className;
-            Image = image;
         }
-
-        public string Id { get; }
-        public string Text { get; }
-        public string AssemblyPath { get; }
-        public string ClassName { get; }
-        public Bitmap Image { get; }
-        public string ToolTip { get; set; }
     }
 }

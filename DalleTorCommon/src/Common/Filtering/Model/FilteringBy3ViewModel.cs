@@ -19,15 +19,18 @@ namespace DalleTor.Common.Filtering.Model
         /// <summary>
         /// The three rows as they are saved.
         /// </summary>
-        public TypesFilter ToTypesFilter() => new TypesFilter
+        public TypesFilter ToTypesFilter()
         {
-            Filters = new[] { Filter1, Filter2, Filter3 }.Select(x => new PersitedFilterWithBooleanOperation
-            {
-                ParameterId = x.SelectedFilter?.Guid,
-                Operation = x.Operation,
-                Value = x.Value,
-                BooleanOperation = x.BooleanOperation
-            }).ToList()
-        };
+            return new TypesFilter
+                {
+                    Filters = new[] { Filter1, Filter2, Filter3 }.Select(x => new PersitedFilterWithBooleanOperation
+                    {
+                        ParameterId = x.SelectedFilter?.Guid,
+                        Operation = x.Operation,
+                        Value = x.Value,
+                        BooleanOperation = x.BooleanOperation
+                    }).ToList()
+                };
+        }
     }
 }

@@ -29,9 +29,15 @@ namespace DalleTor.Wpf.Extensions.WraperBase
         /// <summary>
         /// Determines if any value was edited since the last AcceptChanges
         /// </summary>
-        public bool IsChanged => _changedValues.Count > 0;
+        public bool IsChanged
+        {
+            get { return _changedValues.Count > 0; }
+        }
 
-        public bool HasErrors => _errors.Count > 0;
+        public bool HasErrors
+        {
+            get { return _errors.Count > 0; }
+        }
 
         protected ModelWrapper(T model)
         {

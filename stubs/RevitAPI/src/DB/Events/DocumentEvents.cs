@@ -19,7 +19,15 @@ namespace Autodesk.Revit.DB.Events
         public FailuresProcessingEventArgs(FailuresAccessor accessor) { _accessor = accessor; }
 
         public FailureProcessingResult ProcessingResult { get; private set; }
-        public FailuresAccessor GetFailuresAccessor() => _accessor;
-        public void SetProcessingResult(FailureProcessingResult result) => ProcessingResult = result;
+
+        public FailuresAccessor GetFailuresAccessor()
+        {
+            return _accessor;
+        }
+
+        public void SetProcessingResult(FailureProcessingResult result)
+        {
+            ProcessingResult = result;
+        }
     }
 }

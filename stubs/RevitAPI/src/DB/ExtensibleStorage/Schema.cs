@@ -46,11 +46,20 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public AccessLevel ReadAccessLevel { get; }
         public AccessLevel WriteAccessLevel { get; }
 
-        public Field GetField(string name) => _fields.FirstOrDefault(f => f.FieldName == name);
+        public Field GetField(string name)
+        {
+            return _fields.FirstOrDefault(f => f.FieldName == name);
+        }
 
-        public IList<Field> ListFields() => _fields.ToList();
+        public IList<Field> ListFields()
+        {
+            return _fields.ToList();
+        }
 
-        public static Schema Lookup(Guid guid) => Schemas.TryGetValue(guid, out var schema) ? schema : null;
+        public static Schema Lookup(Guid guid)
+        {
+            return Schemas.TryGetValue(guid, out var schema) ? schema : null;
+        }
     }
 
     public class SchemaBuilder
@@ -73,8 +82,15 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public SchemaBuilder SetSchemaName(string name) { _name = name; return this; }
         public SchemaBuilder SetDocumentation(string documentation) { return this; }
 
-        public void AddSimpleField(string name, Type type) => AddField(name, null, type);
-        public void AddMapField(string name, Type keyType, Type valueType) => AddField(name, keyType, valueType);
+        public void AddSimpleField(string name, Type type)
+        {
+            AddField(name, null, type);
+        }
+
+        public void AddMapField(string name, Type keyType, Type valueType)
+        {
+            AddField(name, keyType, valueType);
+        }
 
         private void AddField(string name, Type keyType, Type valueType)
         {
@@ -104,7 +120,10 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Schema Schema { get; }
 
-        public bool IsValid() => Schema != null;
+        public bool IsValid()
+        {
+            return Schema != null;
+        }
 
         public void Set<T>(string fieldName, T value)
         {

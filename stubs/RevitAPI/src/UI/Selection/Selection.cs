@@ -30,7 +30,10 @@ namespace Autodesk.Revit.UI.Selection
         private ICollection<ElementId> _ids = new List<ElementId>();
 
         /// <summary>One selection per document, as every UIDocument of it shares Revit's.</summary>
-        internal static Selection Of(Document document) => Selections.GetValue(document, d => new Selection());
+        internal static Selection Of(Document document)
+        {
+            return Selections.GetValue(document, d => new Selection());
+        }
 
         /// <summary>
         /// What the user will pick: a Reference answers PickObject, a list of references answers
@@ -38,11 +41,20 @@ namespace Autodesk.Revit.UI.Selection
         /// </summary>
         public Queue<object> Picks { get; } = new Queue<object>();
 
-        public ICollection<ElementId> GetElementIds() => new List<ElementId>(_ids);
+        public ICollection<ElementId> GetElementIds()
+        {
+            return new List<ElementId>(_ids);
+        }
 
-        public void SetElementIds(ICollection<ElementId> ids) => _ids = new List<ElementId>(ids);
+        public void SetElementIds(ICollection<ElementId> ids)
+        {
+            _ids = new List<ElementId>(ids);
+        }
 
-        public Reference PickObject(ObjectType objectType, string statusPrompt) => PickObject(objectType, null, statusPrompt);
+        public Reference PickObject(ObjectType objectType, string statusPrompt)
+        {
+            return PickObject(objectType, null, statusPrompt);
+        }
 
         public Reference PickObject(ObjectType objectType, ISelectionFilter filter, string statusPrompt)
         {
@@ -54,7 +66,10 @@ namespace Autodesk.Revit.UI.Selection
             throw new OperationCanceledException("The user aborted the pick operation.");
         }
 
-        public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt) => PickObjects(objectType, null, statusPrompt);
+        public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt)
+        {
+            return PickObjects(objectType, null, statusPrompt);
+        }
 
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter filter, string statusPrompt)
         {

@@ -22,12 +22,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig.NamingRul
         /// Frame rules with the three naming rules, still empty: the tree window picks their
         /// default parts.
         /// </summary>
-        public static CNCMarkingRuleByParameters CreateDefaultFrameNamigConfiguration() =>
-            new CNCMarkingRuleByParameters
-            {
-                FrameNamingRule = new NamingRuleByParameter(),
-                MarkNamingRule = new NamingRuleByParameter(),
-                ComponentNamingRule = new NamingRuleByParameter()
-            };
+        public static CNCMarkingRuleByParameters CreateDefaultFrameNamigConfiguration()
+        {
+            return new CNCMarkingRuleByParameters
+                {
+                    FrameNamingRule = new NamingRuleByParameter(),
+                    MarkNamingRule = new NamingRuleByParameter(),
+                    ComponentNamingRule = new NamingRuleByParameter()
+                };
+        }
     }
 }

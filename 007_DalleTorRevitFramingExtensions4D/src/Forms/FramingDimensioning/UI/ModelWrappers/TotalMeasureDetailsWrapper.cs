@@ -26,8 +26,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ModelW
             set => SetValue(value);
         }
 
-        public TextNoteGeneralSettings HorizontalTextNote => Model.HorizontalTextNote;
+        public TextNoteGeneralSettings HorizontalTextNote
+        {
+            get { return Model.HorizontalTextNote; }
+        }
 
-        public TextNoteGeneralSettings VerticalTextNote => Model.VerticalTextNote;
+        public TextNoteGeneralSettings VerticalTextNote
+        {
+            get { return Model.VerticalTextNote; }
+        }
     }
 }

@@ -27,11 +27,20 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ModelW
             Validate();
         }
 
-        public bool HasChanges => _acceptedValues.Count > 0;
+        public bool HasChanges
+        {
+            get { return _acceptedValues.Count > 0; }
+        }
 
-        public bool HasErrors => _errors.Count > 0;
+        public bool HasErrors
+        {
+            get { return _errors.Count > 0; }
+        }
 
-        public bool IsValid => !HasErrors;
+        public bool IsValid
+        {
+            get { return !HasErrors; }
+        }
 
         protected TValue GetValue<TValue>([CallerMemberName] string propertyName = null)
         {

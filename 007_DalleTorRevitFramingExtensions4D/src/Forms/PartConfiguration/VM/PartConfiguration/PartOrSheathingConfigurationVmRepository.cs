@@ -14,7 +14,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.PartConf
     public class PartOrSheathingConfigurationVmRepository<T> : GenericRepository<T>
         where T : class, IXmlConfiguration, IXmlConfigurationWithPersistance<T>, new()
     {
-        public static string FileName => typeof(T).Name + "s.xml";
+        public static string FileName
+        {
+            get { return typeof(T).Name + "s.xml"; }
+        }
 
         public static PartOrSheathingConfigurationVmRepository<T> GetRepository()
         {

@@ -24,10 +24,15 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
         /// <summary>
         /// The one repository, read from the file on first use.
         /// </summary>
-        public static ConfigurationsGroupRepository GetRepository() =>
-            _repository ??= new ConfigurationsGroupRepository();
+        public static ConfigurationsGroupRepository GetRepository()
+        {
+            return _repository ??= new ConfigurationsGroupRepository();
+        }
 
-        public List<ConfigurationGroupItem> GetAll() => new List<ConfigurationGroupItem>(_groups);
+        public List<ConfigurationGroupItem> GetAll()
+        {
+            return new List<ConfigurationGroupItem>(_groups);
+        }
 
         /// <summary>
         /// Adds a group with a new id and saves the groups.

@@ -16,8 +16,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
             _repository = repository;
         }
 
-        public static ConfigurationGroupItem GetNoneItem() =>
-            new ConfigurationGroupItem("", Localization.GetString("labelNone", "None"));
+        public static ConfigurationGroupItem GetNoneItem()
+        {
+            return new ConfigurationGroupItem("", Localization.GetString("labelNone"));
+        }
 
         public List<ConfigurationGroupItem> GetAll()
         {

@@ -17,7 +17,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
             return categories;
         }
 
-        public static List<string> GetMepSystemsFittingsCategories() =>
-            new List<string> { "OST_DuctFitting", "OST_PipeFitting", "OST_CableTrayFitting", "OST_ConduitFitting" };
+        public static List<string> GetMepSystemsFittingsCategories()
+        {
+            return new List<string> { "OST_DuctFitting", "OST_PipeFitting", "OST_CableTrayFitting", "OST_ConduitFitting" };
+        }
     }
 }

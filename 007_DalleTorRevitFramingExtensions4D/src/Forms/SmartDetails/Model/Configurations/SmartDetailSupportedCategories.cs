@@ -8,13 +8,17 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
         /// <summary>
         /// The BuiltInCategory of that name, or OST_INVALID.
         /// </summary>
-        public static BuiltInCategory GetBuiltInCategoryFromName(string categoryName) =>
-            Enum.TryParse(categoryName, out BuiltInCategory category) ? category : BuiltInCategory.INVALID;
+        public static BuiltInCategory GetBuiltInCategoryFromName(string categoryName)
+        {
+            return Enum.TryParse(categoryName, out BuiltInCategory category) ? category : BuiltInCategory.INVALID;
+        }
 
-        public static bool IfFabricationParts(BuiltInCategory category) =>
-            category == BuiltInCategory.OST_FabricationHangers
-            || category == BuiltInCategory.OST_FabricationDuctwork
-            || category == BuiltInCategory.OST_FabricationPipework
-            || category == BuiltInCategory.OST_FabricationContainment;
+        public static bool IfFabricationParts(BuiltInCategory category)
+        {
+            return category == BuiltInCategory.OST_FabricationHangers
+                || category == BuiltInCategory.OST_FabricationDuctwork
+                || category == BuiltInCategory.OST_FabricationPipework
+                || category == BuiltInCategory.OST_FabricationContainment;
+        }
     }
 }

@@ -14,16 +14,48 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs
                 DalleTor.Revit.FramingExtensions4D.Classes.Utils.LocalizedFileNameProvider.GetLocalizedFileName(imageFileName);
         }
 
-        public void RefreshTabImages(SmartDetailsConfiguration settings) { }
+        public void RefreshTabImages(SmartDetailsConfiguration settings)
+        {
+        }
     }
 
-    public class LineEndFacesTab() : RuleTab("LineEndFacesTab", "LineBasedEndFacesTree_Tab1_2D_X.png");
+    public class LineEndFacesTab : RuleTab
+    {
+        public LineEndFacesTab()
+            : base("LineEndFacesTab", "LineBasedEndFacesTree_Tab1_2D_X.png")
+        {
+        }
+    }
 
-    public class LineTopBottomBasedCopyTab() : RuleTab("LineTopBottomBasedCopyTab", "LineBasedTopBotPerpFaces_Tab1_2D_X.png");
+    public class LineTopBottomBasedCopyTab : RuleTab
+    {
+        public LineTopBottomBasedCopyTab()
+            : base("LineTopBottomBasedCopyTab", "LineBasedTopBotPerpFaces_Tab1_2D_X.png")
+        {
+        }
+    }
 
-    public class LineVerticalSideFacesTab() : RuleTab("LineVerticalSideFacesTab", "LineBasedVerticalSideFacesTree_Tab1_2D_X.png");
+    public class LineVerticalSideFacesTab : RuleTab
+    {
+        public LineVerticalSideFacesTab()
+            : base("LineVerticalSideFacesTab", "LineBasedVerticalSideFacesTree_Tab1_2D_X.png")
+        {
+        }
+    }
 
-    public class PointSideFacesTab() : RuleTab("PointSideFacesTab", "PointSideFacesTree_Tab1_2D_X.png");
+    public class PointSideFacesTab : RuleTab
+    {
+        public PointSideFacesTab()
+            : base("PointSideFacesTab", "PointSideFacesTree_Tab1_2D_X.png")
+        {
+        }
+    }
 
-    public class PointEndFacesTab() : RuleTab("PointEndFacesTab", "PointEndFacesTree_Tab1_2D_X.png");
+    public class PointEndFacesTab : RuleTab
+    {
+        public PointEndFacesTab()
+            : base("PointEndFacesTab", "PointEndFacesTree_Tab1_2D_X.png")
+        {
+        }
+    }
 }

@@ -21,11 +21,17 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers.DatumPlan
         /// <summary>
         /// Gets the elevation of the datum: a level's, or the height of a horizontal reference plane
         /// </summary>
-        public double Elevation => E.E is Level level ? level.Elevation : ((ReferencePlane)E.E).BubbleEnd.Z;
+        public double Elevation
+        {
+            get { return E.E is Level level ? level.Elevation : ((ReferencePlane)E.E).BubbleEnd.Z; }
+        }
 
         /// <summary>
         /// Gets the elevation the split is made at
         /// </summary>
-        public double SplitElevation => Elevation + Offset;
+        public double SplitElevation
+        {
+            get { return Elevation + Offset; }
+        }
     }
 }

@@ -21,7 +21,10 @@ namespace DalleTor.Revit.SmartWalls.BuisnessLogic.SplitWalls.Providers.DatumPlan
             _spacingType = spacingType;
         }
 
-        public BuiltInCategory Category => _spacingType == SpacingType.Levels ? BuiltInCategory.OST_Levels : BuiltInCategory.OST_CLines;
+        public BuiltInCategory Category
+        {
+            get { return _spacingType == SpacingType.Levels ? BuiltInCategory.OST_Levels : BuiltInCategory.OST_CLines; }
+        }
 
         public bool Fits(Element element)
         {

@@ -27,8 +27,8 @@ namespace DalleTor.Revit.UValue.Forms
             StartPosition = FormStartPosition.CenterScreen;
 
             elementBrowser2 = new ElementBrowser { Dock = DockStyle.Fill };
-            buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalOK", "OK"), AutoSize = true };
-            buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCancel", "Cancel"), AutoSize = true };
+            buttonOk = new Button { Name = "buttonOk", Text = Localization.GetString("globalOK"), AutoSize = true };
+            buttonCancel = new Button { Name = "buttonCancel", Text = Localization.GetString("globalCancel"), AutoSize = true };
             buttonOk.Click += new EventHandler(buttonOk_Click);
             buttonCancel.Click += new EventHandler(buttonClose_Click);
 

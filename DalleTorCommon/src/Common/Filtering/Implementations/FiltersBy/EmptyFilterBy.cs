@@ -7,8 +7,14 @@ namespace DalleTor.Common.Filtering.Implementations.FiltersBy
     /// </summary>
     public class EmptyFilterBy<TElement, TBy> : IFilterBy<TElement, TBy, object>
     {
-        public string Guid => System.Guid.Empty.ToString();
+        public string Guid
+        {
+            get { return System.Guid.Empty.ToString(); }
+        }
 
-        public string Name => "-- None --";
+        public string Name
+        {
+            get { return "-- None --"; }
+        }
     }
 }

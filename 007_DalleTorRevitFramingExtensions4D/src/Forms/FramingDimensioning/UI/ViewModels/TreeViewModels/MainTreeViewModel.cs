@@ -20,7 +20,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
         /// <summary>
         /// The editor's window, created on first use.
         /// </summary>
-        public object View => _view ??= new MainTreeWindow(this);
+        public object View
+        {
+            get { return _view ??= new MainTreeWindow(this); }
+        }
 
         public bool? ShowView()
         {

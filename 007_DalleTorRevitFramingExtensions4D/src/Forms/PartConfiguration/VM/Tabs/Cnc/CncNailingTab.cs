@@ -7,7 +7,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
         public CncNailingTab()
         {
             TAG = "CncNailingTab";
-            DisplayName = FramingLocalizationUtils.GetString("globalCaptionSheathingCncNailing", "CNC Nailing");
+            DisplayName = FramingLocalizationUtils.GetString("globalCaptionSheathingCncNailing");
             BaseImagePath = @"pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\Forms\PartConfiguration\Resources\Images\Tabs\CNC\";
             BaseImageName = "CncNailing_Tab";
 

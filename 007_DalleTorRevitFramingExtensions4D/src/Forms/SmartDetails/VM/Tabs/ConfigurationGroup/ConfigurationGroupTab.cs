@@ -11,7 +11,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.Tabs.Configur
         public ConfigurationGroupTab()
         {
             TAG = "ConfigurationGroupTab";
-            DisplayName = Localization.GetString("globalCaptionConfigurationGroup", "Configuration Group");
+            DisplayName = Localization.GetString("globalCaptionConfigurationGroup");
         }
     }
 }

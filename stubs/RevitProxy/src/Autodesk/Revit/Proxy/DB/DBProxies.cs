@@ -11,52 +11,82 @@ namespace Autodesk.Revit.Proxy.DB
 
     public class GeometryObjectProxy : APIObjectProxy
     {
-        public unsafe GNode* getNativeObjectAsConstGNode() => throw new NotSupportedException();
+        public unsafe GNode* getNativeObjectAsConstGNode()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class GeometryElementProxy : GeometryObjectProxy
     {
-        public unsafe GRep* getNativeObjectAsConstGRep() => throw new NotSupportedException();
+        public unsafe GRep* getNativeObjectAsConstGRep()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class HostObjectProxy
     {
-        public unsafe HostObj* getNativeObjectAsHostObj() => throw new NotSupportedException();
+        public unsafe HostObj* getNativeObjectAsHostObj()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class PlaneProxy
     {
-        public unsafe Plane* getNativeObjectAsPlane() => throw new NotSupportedException();
+        public unsafe Plane* getNativeObjectAsPlane()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class RoofBaseProxy
     {
-        public unsafe RoofBase* getNativeObjectAsRoofBase() => throw new NotSupportedException();
+        public unsafe RoofBase* getNativeObjectAsRoofBase()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class SpatialElementProxy
     {
-        public unsafe RoomElem* getNativeObjectAsRoomElem() => throw new NotSupportedException();
+        public unsafe RoomElem* getNativeObjectAsRoomElem()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class SpatialElementBoundaryOptionsProxy
     {
-        public unsafe SpatialElementBoundaryOptions* getNativeObjectAsSpatialElementBoundaryOptions() => throw new NotSupportedException();
+        public unsafe SpatialElementBoundaryOptions* getNativeObjectAsSpatialElementBoundaryOptions()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class TransformProxy
     {
-        public unsafe Trf* getNativeObjectAsTrf() => throw new NotSupportedException();
+        public unsafe Trf* getNativeObjectAsTrf()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class WallProxy
     {
-        public unsafe VWall* getNativeObjectAsVWall() => throw new NotSupportedException();
+        public unsafe VWall* getNativeObjectAsVWall()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class ViewProxy
     {
-        public unsafe DBView* getNativeObjectAsDBView() => throw new NotSupportedException();
+        public unsafe DBView* getNativeObjectAsDBView()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public class XYZProxy
@@ -69,6 +99,9 @@ namespace Autodesk.Revit.Proxy.DB
 
     public class ColorProxy
     {
-        public uint getAColor() => throw new NotSupportedException();
+        public uint getAColor()
+        {
+            throw new NotSupportedException();
+        }
     }
 }

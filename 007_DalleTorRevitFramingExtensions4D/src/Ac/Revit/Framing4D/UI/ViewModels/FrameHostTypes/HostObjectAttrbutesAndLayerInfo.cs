@@ -21,7 +21,10 @@ namespace Ac.Revit.Framing4D.UI.ViewModels.FrameHostTypes
 
         public HostObjAttributes HostType { get; }
 
-        public string Name => HostType.Name;
+        public string Name
+        {
+            get { return HostType.Name; }
+        }
 
         public List<LayerInfo> Layers { get; }
 

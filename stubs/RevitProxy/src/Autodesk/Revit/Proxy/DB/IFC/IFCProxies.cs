@@ -10,40 +10,63 @@ namespace Autodesk.Revit.Proxy.DB.IFC
 
     public unsafe class IFCAnyHandleProxy
     {
-        public IFCAnyHandle* getNativeObjectAsIFCAnyHandle() => throw new NotSupportedException();
+        public IFCAnyHandle* getNativeObjectAsIFCAnyHandle()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public unsafe class IFCGeometryInfoProxy
     {
         private readonly IFCAPIGeometryInfo* _native;
         public IFCGeometryInfoProxy(IFCAPIGeometryInfo* native) { _native = native; }
-        public IFCAPIGeometryInfo* getNativeObjectAsIFCAPIGeometryInfo() => _native;
+
+        public IFCAPIGeometryInfo* getNativeObjectAsIFCAPIGeometryInfo()
+        {
+            return _native;
+        }
     }
 
     public unsafe class IFCProductWrapperProxy
     {
         private readonly IFCAPIProductWrapper* _native;
         public IFCProductWrapperProxy(IFCAPIProductWrapper* native, bool owns) { _native = native; }
-        public IFCAPIProductWrapper* getNativeObjectAsIFCAPIProductWrapper() => _native;
+
+        public IFCAPIProductWrapper* getNativeObjectAsIFCAPIProductWrapper()
+        {
+            return _native;
+        }
     }
 
     public unsafe class IFCTransformSetterProxy
     {
         private readonly IFCAPITmpTrfSetter* _native;
         public IFCTransformSetterProxy(IFCAPITmpTrfSetter* native, bool owns) { _native = native; }
-        public IFCAPITmpTrfSetter* getNativeObjectAsIFCAPITmpTrfSetter() => _native;
+
+        public IFCAPITmpTrfSetter* getNativeObjectAsIFCAPITmpTrfSetter()
+        {
+            return _native;
+        }
     }
 
-    public class IFCConnectedWallDataProxy {}
+    public class IFCConnectedWallDataProxy
+    {
+    }
 
     public unsafe class IFCExtrusionCreationDataProxy
     {
-        public IFCExportBodyParams* getNativeObjectAsIFCExportBodyParams() => throw new NotSupportedException();
+        public IFCExportBodyParams* getNativeObjectAsIFCExportBodyParams()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public unsafe class IFCExtrusionDataProxy
     {
-        public IFCExtrusionData* getNativeObjectAsIFCExtrusionData() => throw new NotSupportedException();
+        public IFCExtrusionData* getNativeObjectAsIFCExtrusionData()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public unsafe class IFCLegacyStairOrRampProxy
@@ -55,7 +78,11 @@ namespace Autodesk.Revit.Proxy.DB.IFC
     {
         private readonly IFCLevelInfo* _native;
         public IFCLevelInfoProxy(IFCLevelInfo* native, bool owns) { _native = native; }
-        public IFCLevelInfo* getNativeObjectAsIFCLevelInfo() => _native;
+
+        public IFCLevelInfo* getNativeObjectAsIFCLevelInfo()
+        {
+            return _native;
+        }
     }
 
     public unsafe class IFCOpeningDataProxy
@@ -65,7 +92,10 @@ namespace Autodesk.Revit.Proxy.DB.IFC
 
     public unsafe class IFCRangeProxy
     {
-        public IFCRange* getNativeObjectAsIFCRange() => throw new NotSupportedException();
+        public IFCRange* getNativeObjectAsIFCRange()
+        {
+            throw new NotSupportedException();
+        }
     }
 
     public unsafe class RoofComponentsProxy
@@ -77,7 +107,11 @@ namespace Autodesk.Revit.Proxy.DB.IFC
     {
         private readonly IFCFileOwner* _native;
         public IFCFileProxy(IFCFileOwner* native, bool owns) { _native = native; }
-        public IFCFileOwner* getNativeObjectAsIFCFileOwner() => _native;
+
+        public IFCFileOwner* getNativeObjectAsIFCFileOwner()
+        {
+            return _native;
+        }
     }
 
     public unsafe class IFCAggregateIteratorProxy
@@ -87,6 +121,9 @@ namespace Autodesk.Revit.Proxy.DB.IFC
 
     public static class IExporterIFCBridgeCreator
     {
-        public static void create() => throw new NotSupportedException();
+        public static void create()
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -7,6 +7,8 @@ namespace Autodesk.Revit.Proxy.Internal.Hospices
     {
         // Native handle; Module1 stores the critical-section pointer in its first eight bytes.
         [StructLayout(LayoutKind.Sequential, Size = 8)]
-        public struct CriticalBlock {}
+        public struct CriticalBlock
+        {
+        }
     }
 }
