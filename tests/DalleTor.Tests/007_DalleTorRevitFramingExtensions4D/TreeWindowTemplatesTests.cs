@@ -65,8 +65,18 @@ namespace DalleTor.Tests.Framing4D
         public void EachTabHasATemplateByItsTag_WhoseBindingsNameMembersOfWhatTheyBindTo(string window, string dictionary)
         {
             XDocument xaml = XDocument.Load(Path.Combine(Sources, dictionary.Replace('\\', Path.DirectorySeparatorChar)));
-            var templates = xaml.Root.Elements().Where(x => x.Name.LocalName == "DataTemplate")
+            var templates = xaml.Root.Elements().Where(x => x.Name.LocalName == "DataTemplate" && x.Attribute(X + "Key") != null)
                 .ToDictionary(x => (string)x.Attribute(X + "Key"));
+
+            // A template for a type (that a tab's Data is shown by) binds to that type's members.
+            foreach (XElement typed in xaml.Root.Elements().Where(x => x.Name.LocalName == "DataTemplate" && x.Attribute("DataType") != null))
+            {
+                string[] name = ((string)typed.Attribute("DataType")).Trim('{', '}').Split(' ', ':');
+                string clrNamespace = typed.GetNamespaceOfPrefix(name[2]).NamespaceName.Substring("clr-namespace:".Length);
+                Type type = typeof(GLOBAL_STATE).Assembly.GetType(clrNamespace + "." + name[3]);
+                Assert.True(type != null, $"no type {typed.Attribute("DataType")}");
+                CheckBindings(typed, type, null, type.Name);
+            }
 
             foreach (TreeWindowVM vm in Windows(window))
             {
