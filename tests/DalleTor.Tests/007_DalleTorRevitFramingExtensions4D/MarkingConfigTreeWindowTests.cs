@@ -17,8 +17,10 @@ namespace DalleTor.Tests.Framing4D
     {
         private const string SortMarkId = "FM SortMark-InstanceShared-af185362-8c74-4ef6-9e22-1f1ad8542c7a--1";
 
-        private static ParamInfo Param(string uid, StorageType storageType = StorageType.String) =>
-            new ParamInfo { Uid = uid, Name = uid.Split('-')[0], ParamStorageType = storageType };
+        private static ParamInfo Param(string uid, StorageType storageType = StorageType.String)
+        {
+            return new ParamInfo { Uid = uid, Name = uid.Split('-')[0], ParamStorageType = storageType };
+        }
 
         private static MarkingConfigUISettings UiSettings()
         {

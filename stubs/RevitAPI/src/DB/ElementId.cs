@@ -31,7 +31,14 @@ namespace Autodesk.Revit.DB
             return Value.ToString();
         }
 
-        public static bool operator ==(ElementId a, ElementId b) => ReferenceEquals(a, b) || (a is not null && a.Equals(b));
-        public static bool operator !=(ElementId a, ElementId b) => !(a == b);
+        public static bool operator ==(ElementId a, ElementId b)
+        {
+            return ReferenceEquals(a, b) || (a is not null && a.Equals(b));
+        }
+
+        public static bool operator !=(ElementId a, ElementId b)
+        {
+            return !(a == b);
+        }
     }
 }

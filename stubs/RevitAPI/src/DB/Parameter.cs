@@ -162,7 +162,9 @@ namespace Autodesk.Revit.DB
             return parameter;
         }
 
-        public Parameter AddParameter(BuiltInParameter parameter, StorageType storageType, object value = null) =>
-            AddParameter(parameter.ToString(), storageType, value);
+        public Parameter AddParameter(BuiltInParameter parameter, StorageType storageType, object value = null)
+        {
+            return AddParameter(parameter.ToString(), storageType, value);
+        }
     }
 }
