@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Xml.Linq;
 using Autodesk.Revit.DB;
@@ -45,6 +46,9 @@ namespace DalleTor.Tests.Framing4D
         private static readonly string Sources = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "007_DalleTorRevitFramingExtensions4D", "src");
 
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
+
+        // The properties that WPF binds two-way unless told otherwise.
+        private static readonly string[] TwoWayByDefault = { "TextBox.Text", "CheckBox.IsChecked", "ComboBox.SelectedValue", "ComboBox.SelectedItem", "Setter.IsSelected" };
 
         [Fact]
         public void TheBuiltAssemblyHoldsEachDictionaryAtTheAddressTheWindowsAskFor()
@@ -91,21 +95,30 @@ namespace DalleTor.Tests.Framing4D
         /// <summary>
         /// Each binding of the element and its children names properties of the source: the tab,
         /// the window's configuration (DataContext of the Window ancestor), or, in a list's
-        /// ItemContainerStyle, an item of the list's ItemsSource (or the items' type).
+        /// ItemContainerStyle, an item of the list's ItemsSource (or the items' type). A two-way
+        /// binding (asked for, or the control's default) names a property with a public setter.
         /// </summary>
         private static void CheckBindings(XElement element, object source, TreeWindowVM vm, string tag)
         {
             if (element.Name.LocalName == "PriorityBinding")
             {
                 // One of the bindings gives the value, for the shape of Data that the tab has.
-                Assert.True(element.Elements().Any(x => Resolve(source, vm, (string)x.Attribute("Path"), (string)x.Attribute("RelativeSource"), out _)),
-                    $"{tag}: no binding of {element} resolves on {source}");
+                PropertyInfo property = null;
+                XElement binding = element.Elements().FirstOrDefault(x => Resolve(source, vm, (string)x.Attribute("Path"), (string)x.Attribute("RelativeSource"), out _, out property));
+                Assert.True(binding != null, $"{tag}: no binding of {element} resolves on {source}");
+                Assert.True((string)binding.Attribute("Mode") != "TwoWay" || property?.GetSetMethod() != null, $"{tag}: {binding} can't be set");
             }
 
             // A binding to a named element of the template reads that element, not the data.
-            foreach (string binding in element.Attributes().Select(x => x.Value).Where(x => x.StartsWith("{Binding") && !x.Contains("ElementName=")))
+            foreach (XAttribute attribute in element.Attributes().Where(x => x.Value.StartsWith("{Binding") && !x.Value.Contains("ElementName=")))
             {
-                Assert.True(Resolve(source, vm, binding, out _), $"{tag}: {binding} names no member of {source}");
+                string binding = attribute.Value;
+                List<string> parts = Arguments(binding);
+                Assert.True(Resolve(source, vm, parts, out _, out PropertyInfo property), $"{tag}: {binding} names no member of {source}");
+
+                string target = element.Name.LocalName + "." + (element.Name.LocalName == "Setter" ? (string)element.Attribute("Property") : attribute.Name.LocalName);
+                bool twoWay = parts.Contains("Mode=TwoWay") || (TwoWayByDefault.Contains(target) && !parts.Contains("Mode=OneWay"));
+                Assert.True(!twoWay || property?.GetSetMethod() != null, $"{tag}: {binding} can't be set");
             }
 
             foreach (XElement child in element.Elements())
@@ -113,10 +126,10 @@ namespace DalleTor.Tests.Framing4D
                 object childSource = source;
                 if (child.Name.LocalName.EndsWith(".ItemContainerStyle"))
                 {
-                    Assert.True(Resolve(source, vm, (string)element.Attribute("ItemsSource"), out object items), $"{tag}: no items for {child.Name}");
+                    Assert.True(Resolve(source, vm, Arguments((string)element.Attribute("ItemsSource")), out object list, out _), $"{tag}: no items for {child.Name}");
                     // An empty list gives the type of its items.
-                    childSource = ((IEnumerable)items).Cast<object>().FirstOrDefault()
-                                  ?? items.GetType().GetInterfaces().First(x => x.IsGenericType && x.GetGenericTypeDefinition() == typeof(IEnumerable<>)).GetGenericArguments()[0];
+                    childSource = ((IEnumerable)list).Cast<object>().FirstOrDefault()
+                                  ?? list.GetType().GetInterfaces().First(x => x.IsGenericType && x.GetGenericTypeDefinition() == typeof(IEnumerable<>)).GetGenericArguments()[0];
                 }
 
                 CheckBindings(child, childSource, vm, tag);
@@ -172,20 +185,21 @@ namespace DalleTor.Tests.Framing4D
         }
 
         /// <summary>
-        /// The value of a {Binding ...} on the source, where each step of its path is a property
-        /// of what the step before gives: the value where there is one, else the property's type.
+        /// The value that the path gives on the source, and the property of its last step, where
+        /// each step is a property of what the step before gives: the value where there is one,
+        /// else the property's type.
         /// </summary>
-        private static bool Resolve(object source, TreeWindowVM vm, string binding, out object value)
+        private static bool Resolve(object source, TreeWindowVM vm, List<string> parts, out object value, out PropertyInfo property)
         {
-            List<string> parts = Arguments(binding.Substring("{Binding".Length, binding.Length - "{Binding".Length - 1));
             string path = parts.FirstOrDefault(x => !x.Contains("=")) ?? parts.Where(x => x.StartsWith("Path=")).Select(x => x.Substring(5)).FirstOrDefault();
             string relativeSource = parts.Where(x => x.StartsWith("RelativeSource=")).Select(x => x.Substring(15)).FirstOrDefault();
-            return Resolve(source, vm, path, relativeSource, out value);
+            return Resolve(source, vm, path, relativeSource, out value, out property);
         }
 
-        private static bool Resolve(object source, TreeWindowVM vm, string path, string relativeSource, out object value)
+        private static bool Resolve(object source, TreeWindowVM vm, string path, string relativeSource, out object value, out PropertyInfo property)
         {
             value = source;
+            property = null;
             if (relativeSource != null && relativeSource.Contains("AncestorType=Window"))
             {
                 if (!path.StartsWith("DataContext."))
@@ -198,7 +212,7 @@ namespace DalleTor.Tests.Framing4D
             value = value is Type ? null : value;
             foreach (string step in (path ?? "").Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                var property = type.GetProperty(step);
+                property = type.GetProperty(step);
                 if (property == null)
                     return false;
                 value = value == null ? null : property.GetValue(value);
@@ -209,10 +223,11 @@ namespace DalleTor.Tests.Framing4D
         }
 
         /// <summary>
-        /// The comma-separated arguments of a markup extension, nested braces kept whole.
+        /// The comma-separated arguments of a {Binding ...}, nested braces kept whole.
         /// </summary>
-        private static List<string> Arguments(string text)
+        private static List<string> Arguments(string binding)
         {
+            string text = binding.Substring("{Binding".Length, binding.Length - "{Binding".Length - 1);
             var parts = new List<string>();
             int depth = 0, start = 0;
             for (int i = 0; i <= text.Length; i++)
