@@ -116,7 +116,7 @@ namespace DalleTor.Revit.FramingExtensions4D
         public static string GetFrameHostString()
         {
             var host = GetToolFrameHostString();
-            return Localization.GetString("globalCaption" + host, host);
+            return Localization.GetString("globalCaption" + host);
         }
 
         public static void ResetParameterPersistor()

@@ -75,7 +75,7 @@ namespace DalleTor.Revit.Extentions.GravityPoint
                 }
             }
 
-            TaskDialog.Show(_title, Localization.GetString("messageNoGravityPointFamily", "No generic family for gravity points was found in the library folder " + _libraryLocation + "."));
+            TaskDialog.Show(_title, string.Format(Localization.GetString("messageNoGravityPointFamily"), _libraryLocation));
             return false;
         }
 
