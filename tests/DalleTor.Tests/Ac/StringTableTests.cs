@@ -24,8 +24,9 @@ namespace DalleTor.Tests.Ac
         {
             var missing = Directory.EnumerateFiles(Root, "*.*", SearchOption.AllDirectories)
                 .Where(x => (x.EndsWith(".cs") || x.EndsWith(".xaml")) && !Regex.IsMatch(x, "[\\\\/](tests|stubs|obj|bin)[\\\\/]"))
-                .SelectMany(x => LookUps.SelectMany(r => r.Matches(File.ReadAllText(x)).Cast<Match>()).Select(m => m.Groups[1].Value + " (" + Path.GetFileName(x) + ")"))
-                .Where(x => Localization.GetString(x.Split(' ')[0], null) == null)
+                .SelectMany(x => LookUps.SelectMany(r => r.Matches(File.ReadAllText(x)).Cast<Match>())
+                    .Select(m => m.Groups[1].Value).Where(key => Localization.GetString(key, null) == null)
+                    .Select(key => key + " (" + Path.GetFileName(x) + ")"))
                 .Distinct().ToList();
 
             Assert.Empty(missing);
