@@ -745,7 +745,7 @@ internal partial class Module1
             // failure here.
             if (convParam == null || convParam.Option != ManagedProxyToNativeOption.NEAccessUsePointerFromManagedNegativeHandshake)
             {
-                throw new ArgumentNullExceptionProxy(new FunctionIdProxy(@"D:\Ship\2021_px64\Source\Foundation\UtilityAPI\Source\APIAColorProxyTypeConverter.h", 40, "APIAColorProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
+                throw new ArgumentNullExceptionProxy(new FunctionIdProxy(@"D:\Ship\2021_px64\Source\Foundation\UtilityAPI\Source\APIAColorProxyTypeConverter.h", 40, "APIAColorProxyTypeConverter::ManagedToNative"), convParam?.ArgName, convParam?.ToString());
             }
         }
         else

@@ -424,8 +424,8 @@ namespace DalleTor.Revit.SmartWalls.Core
         }
 
         /// <summary>
-        /// Any exception while splitting is swallowed and reported as Cancelled; a null provider is
-        /// also Cancelled.
+        /// Any exception while splitting rolls back the split, is shown and reported as Cancelled;
+        /// a null provider is also Cancelled.
         /// </summary>
         private Result SplitWallBySplitPointsProvider(DocumentContainer docH, Wall wall, IValueProvider<WallInfo, List<XYZ>> splitPointsByGridsPlanesProvider)
         {
@@ -445,8 +445,11 @@ namespace DalleTor.Revit.SmartWalls.Core
                     return result.Result;
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                docH.CommitTransaction(true);
+                docH.CommitTransactionGroup(true);
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
             }
 
             return Result.Cancelled;
@@ -507,7 +510,7 @@ namespace DalleTor.Revit.SmartWalls.Core
             foreach (Element sel in DalleTor.ElementUtils.SelectionUtils.GetSelectionElements(uiApp.ActiveUIDocument))
             {
 
-                if (sel.Category != null || DalleTor.Utilities.Extensions.ElementIdExtensions.IntOrLong(sel.Category.Id) == (long)BuiltInCategory.OST_Walls)
+                if (sel.Category != null && DalleTor.Utilities.Extensions.ElementIdExtensions.IntOrLong(sel.Category.Id) == (long)BuiltInCategory.OST_Walls)
                 {
                     bool okType = true;
 
@@ -942,8 +945,9 @@ namespace DalleTor.Revit.SmartWalls.Core
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
             }
             return Autodesk.Revit.UI.Result.Cancelled;
         }
@@ -968,8 +972,9 @@ namespace DalleTor.Revit.SmartWalls.Core
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
             }
             return Autodesk.Revit.UI.Result.Cancelled;
         }
@@ -1023,16 +1028,21 @@ namespace DalleTor.Revit.SmartWalls.Core
             WallJoinsManager workManager = new WallJoinsManager(uiApp); //that file consist manager for main actions.
 
             DalleTor.ProgressBar.Progress.Show(Localization.GetString("commandCustomAllow"), true);
+            Result result = Result.Succeeded;
             try
             {
                 workManager.AllowWallJoinsToSelectedFormConfig(selectedWalls, uiApp);
             }
-            catch { }
+            catch (Exception e)
+            {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
+                result = Result.Cancelled;
+            }
             DalleTor.ProgressBar.Progress.Hide(true);
 
             DalleTor.ElementUtils.DocumentRefreshUtils.RefreshActiveView(uiApp.ActiveUIDocument);
 
-            return Result.Succeeded;
+            return result;
         }
 
         private Autodesk.Revit.UI.Result ClickJoinShorten()
@@ -1051,25 +1061,34 @@ namespace DalleTor.Revit.SmartWalls.Core
         {
             List<Wall> selectedWalls = GetWalls();
             WallJoinsManager workManager = new WallJoinsManager(uiApp); //that file consist manager for main actions.
+            Result result = Result.Succeeded;
 
             try
             {
                 workManager.ChangeGapDistanceFromTYPEConfig(selectedWalls);
             }
-            catch { }
+            catch (Exception e)
+            {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
+                result = Result.Cancelled;
+            }
 
             // The interlock splits are reset separately, so they still run if the type-based gap
-            // change throws.
+            // change throws; either failure is shown and cancels the command.
             try
             {
                 //UPDATE INTERLOCK SPLITS
                 SplitManager spliter = new SplitManager(new DocumentContainer(uiApp));
                 spliter.ChangeGapDistanceToDefault(selectedWalls);
             }
-            catch { }
+            catch (Exception e)
+            {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
+                result = Result.Cancelled;
+            }
             DalleTor.ElementUtils.DocumentRefreshUtils.RefreshActiveView(uiApp.ActiveUIDocument);
 
-            return Result.Succeeded;
+            return result;
         }
 
         private Autodesk.Revit.UI.Result ChangeGapDistanceTYPEConfig()
@@ -1077,11 +1096,16 @@ namespace DalleTor.Revit.SmartWalls.Core
             List<Wall> selectedWalls = GetWalls();
             WallJoinsManager workManager = new WallJoinsManager(uiApp); //that file consist manager for main actions.
             DalleTor.ProgressBar.Progress.Show(Localization.GetString("commandChangeGapToDefault"), true);
+            Result result = Result.Succeeded;
             try
             {
                 workManager.ChangeGapDistanceFromTYPEConfig(selectedWalls); //just make some actions with walls (mainly set parameters to selected walls).
             }
-            catch { }
+            catch (Exception e)
+            {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
+                result = Result.Cancelled;
+            }
 
             try
             {
@@ -1089,10 +1113,14 @@ namespace DalleTor.Revit.SmartWalls.Core
                 SplitManager spliter = new SplitManager(new DocumentContainer(uiApp));
                 spliter.ChangeGapDistanceToDefault(selectedWalls);
             }
-            catch { }
+            catch (Exception e)
+            {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
+                result = Result.Cancelled;
+            }
 
             DalleTor.ProgressBar.Progress.Hide(true);
-            return Result.Succeeded;
+            return result;
         }
 
         private Autodesk.Revit.UI.Result ClickJoinsReverse()
@@ -1117,14 +1145,19 @@ namespace DalleTor.Revit.SmartWalls.Core
             List<Wall> selectedWalls = GetWalls();
             WallJoinsManager workManager = new WallJoinsManager(uiApp); //that file consist manager for main actions.
             DalleTor.ProgressBar.Progress.Show(Localization.GetString("commandCustomDisAllow"), true);
+            Result result = Result.Succeeded;
             try
             {
                 workManager.DisallowWallJoinsToSelectedFormTypesConfig(selectedWalls, uiApp);
             }
-            catch { }
+            catch (Exception e)
+            {
+                FileLogigng.WriteLine("Unexpected error:", e, LoggingLevel.ShowDialogAndWriteToEventsLog);
+                result = Result.Cancelled;
+            }
 
             DalleTor.ProgressBar.Progress.Hide(true);
-            return Result.Succeeded;
+            return result;
         }
 
         private Autodesk.Revit.UI.Result ShowConfiguration()

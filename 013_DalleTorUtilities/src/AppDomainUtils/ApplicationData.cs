@@ -714,18 +714,18 @@ namespace DalleTor.Utilities.AppDomainUtils
 
 
         /// <summary>
-        /// Copy then delete. An existing target is removed first so that File.Copy, which does not
-        /// overwrite, can succeed. Every failure is swallowed: if the copy fails the old file
-        /// stays, and if the delete fails both files remain.
+        /// Copy then delete. The copy overwrites an existing target, so the target is replaced
+        /// only once the copy succeeds. Every failure is swallowed: if the copy fails both files
+        /// stay as they were, and if the delete fails both files remain.
         /// </summary>
         public static void RenameFile(string pathOld, string pathNew)
         {
             try
             {
                 string fileOldPath = GetFileName(pathOld, false);
-                string fileNewPath = GetFileName(pathNew, true);
+                string fileNewPath = GetFileName(pathNew, false);
 
-                System.IO.File.Copy(fileOldPath, fileNewPath);
+                System.IO.File.Copy(fileOldPath, fileNewPath, true);
                 System.IO.File.Delete(fileOldPath);
             }
             catch (Exception)

@@ -238,7 +238,7 @@ namespace DalleTor.Utilities.AppDomainUtils
             try
             {
                 string url = GetHelpUrl();
-                if (url != null)
+                if (!string.IsNullOrEmpty(url))
                 {
                     HttpLinkLauncher.OpenLink(url);
                 }

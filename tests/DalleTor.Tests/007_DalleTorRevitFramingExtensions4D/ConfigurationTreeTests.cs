@@ -24,6 +24,8 @@ namespace DalleTor.Tests.Framing
             Assert.False(floor.LConnection.IsVisible || floor.DoorFraming.IsVisible);
             Assert.EndsWith("FloorFrame\\Noging.png", floor.Nogging.ResourceImage);
             Assert.Equal("FloorDoorFraming_King_Studs", floor.GetPreviewImage("DoorFraming", StudType.KingStud));
+            Assert.Equal(("WindowFraming", "FloorWindowFraming"),
+                (wall.GetPreviewImage("WindowFraming", StudType.VerticalStud), floor.GetPreviewImage("WindowFraming", StudType.VerticalStud)));
 
             var nogging = new NoggingInfoVM { Index = 1, StudsType = StudType.NoggingStud, GroupName = "Nogging" };
             var additional = new NoggingInfoVM { StudsType = StudType.NoggingStud, DisplayName = "Custom" };

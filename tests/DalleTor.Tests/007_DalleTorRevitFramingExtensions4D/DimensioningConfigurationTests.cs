@@ -110,7 +110,7 @@ namespace DalleTor.Tests.FramingDimensioning
         }
 
         [Fact]
-        public void ConfigurationSettings_BindTheTotalDimensionTypes_AndResetTheTextNotes()
+        public void ConfigurationSettings_BindTheTotalDimensionTypes_AndKeepTheStoredTextNotes()
         {
             var types = new Types();
             var settings = new MeasureConfigurationSettings();
@@ -126,8 +126,8 @@ namespace DalleTor.Tests.FramingDimensioning
             Assert.Same(types.Items[1], vm.TotalMeasureDetails.HorizontalDimensionType);
             Assert.Same(types.Items[0], settings.TotalMeasureDetails.VerticalDimensionType);
             Assert.Equal(framingParameters, vm.TextNoteParameters);
-            Assert.Equal(new[] { "-- None --", "-- None --" },
-                new[] { settings.TotalMeasureDetails.HorizontalTextNote, settings.TotalMeasureDetails.VerticalTextNote }.Select(x => x.Parameter.Name));
+            Assert.Equal("-- None --", settings.TotalMeasureDetails.HorizontalTextNote.Parameter.Name);
+            Assert.Same(framingParameters[0], settings.TotalMeasureDetails.VerticalTextNote.Parameter);
             Assert.False(vm.TotalMeasureDetails.HasChanges);
         }
 

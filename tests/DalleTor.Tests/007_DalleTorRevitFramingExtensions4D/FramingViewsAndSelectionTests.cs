@@ -24,19 +24,20 @@ namespace DalleTor.Tests.Framing
             var doc = new Document();
             foreach (string name in new[] { "A Front", "A Front1", "B Front", "B Front1", "B Front2", "B Front3", "B Front4" })
                 doc.AddElement(new View()).Name = name;
-            View free = doc.AddElement(new View()), second = doc.AddElement(new View()), last = doc.AddElement(new View());
+            View free = doc.AddElement(new View()), second = doc.AddElement(new View()), last = doc.AddElement(new View()), taken = doc.AddElement(new View());
             AssemblyErrorLoger.Init();
             var item = new ViewConfigItem();
 
             Assert.True(item.SetViewName(free, "Side", "C "));
             Assert.True(item.SetViewName(second, "Front", "A ", true));
             Assert.False(item.SetViewName(last, "Front", "B ", true));
+            Assert.False(item.SetViewName(taken, "Front", "A "));
 
             Assert.Equal("C Side", free.Name);
             Assert.Equal("A Front2", second.Name);
-            var logged = Assert.Single(AssemblyErrorLoger.LogItems);
+            Assert.Equal(new[] { last.Id, taken.Id }, AssemblyErrorLoger.LogItems.Select(x => x.ElementId));
+            var logged = AssemblyErrorLoger.LogItems[0];
             Assert.Equal(ReportItemType.SettingAssemblyViewNameFailed, logged.ItemType);
-            Assert.Equal(last.Id, logged.ElementId);
             Assert.Contains("B Front", logged.Message);
         }
 

@@ -42,11 +42,11 @@ namespace DalleTor.Tests.Framing4D
                 };
         }
 
-        private static MarkingConfigTreeWindowVM Window(MarkingConfigVM config)
+        private static MarkingConfigTreeWindowVM Window(MarkingConfigVM config, MarkingConfigUISettings uiSettings = null)
         {
             var filters = new FilteringBy3ViewModel<Element, Parameter, object>();
             filters.Filter2.AvailableFilters.Add(new EmptyFilterBy<Element, Parameter>());
-            return new MarkingConfigTreeWindowVM(config, UiSettings(),
+            return new MarkingConfigTreeWindowVM(config, uiSettings ?? UiSettings(),
                 new Dictionary<MarkingUiCategory, FilteringBy3ViewModel<Element, Parameter, object>>
                 {
                     [MarkingUiCategory.StructuralFraming] = filters
@@ -80,6 +80,12 @@ namespace DalleTor.Tests.Framing4D
             Assert.Equal("Material", config.StudsMarkingRules.MaterialNamingRule.NamingParts.Single().P.Name);
             Assert.Equal(2, config.PlatesMarkingRules.MarkLabelNamingRuleVM.AvailableItems.Count);
             Assert.Equal(5, config.PlatesMarkingRules.CommonNamingRule.MarkLabelSides.Count);
+
+            // CLT panels have no naming parts, so position marking by parameters adds no tab.
+            var cltSettings = UiSettings();
+            cltSettings.AddCltPanelsMarkingNode = true;
+            cltSettings.MemberMarkingTabs[MarkingUiCategory.CltPanels] = new MemberMarkingTabsUiSettings { AddPrintElementPositionMakingTab = true, UseNamingRuleByParameterForPositionMark = true };
+            Assert.Empty(Window(new MarkingConfigVM(), cltSettings).TreeNodes.Single(x => x.TAG == "CltPanelsMarkingSettings").TabsProvider);
         }
 
         [Fact]

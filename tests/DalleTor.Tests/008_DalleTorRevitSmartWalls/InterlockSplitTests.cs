@@ -201,6 +201,21 @@ namespace DalleTor.Tests.InterlockSplits
         }
 
         [Fact]
+        public void ModifyDialogConfirmsOnOkOnly()
+        {
+            var config = new WallEndInterlockConfiguration { InterlockSettings = new EndInterlockSettings() };
+            var viewModel = new ModifyWallEndInterlockViewModel(new EventAggregator(), new DocumentContainer(_uiApp), config);
+            var results = new List<bool>();
+            viewModel.Close += results.Add;
+            viewModel.ViewLoaded();
+
+            viewModel.OkCommand.Execute(null);
+            viewModel.CancelCommand.Execute(null);
+
+            Assert.Equal(new[] { true, false }, results);
+        }
+
+        [Fact]
         public async Task ConfigurationIsSavedRenamedAndReadBack()
         {
             var eventAggregator = new EventAggregator();

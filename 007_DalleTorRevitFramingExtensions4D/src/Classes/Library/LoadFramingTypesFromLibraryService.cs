@@ -185,7 +185,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                     foreach (var x in selectedItems)
                     {
                         // Each catalogue gets its own transaction, so earlier catalogues stay
-                        // committed and the loop goes on to the next when one throws.
+                        // committed and the loop goes on to the next when one throws; the failed
+                        // one is rolled back and its error shown.
                         try
                         {
                             _transaction.Start();
@@ -199,8 +200,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                             // Schedules are copied after Commit, outside the transaction.
                             _uiApp.ActiveUIDocument.DuplicateSchedulesFromLibrary(x.Item, SearchOption.TopDirectoryOnly);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            if (_transaction.GetStatus() == TransactionStatus.Started)
+                            {
+                                _transaction.RollBack();
+                            }
+
+                            Ac.Gui.Forms.ExceptionHandler.Show(ex);
                         }
                     }
 
@@ -226,9 +233,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
 
                             _transaction.Commit();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            if (_transaction.GetStatus() == TransactionStatus.Started)
+                            {
+                                _transaction.RollBack();
+                            }
 
+                            Ac.Gui.Forms.ExceptionHandler.Show(ex);
                         }
 
                         // Sits outside the try, so schedules are copied even when the load above

@@ -8,8 +8,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop
     public class ViewConfigItem
     {
         /// <summary>
-        /// Returns true when the view is null, the prefix plus name is blank, or any exception
-        /// escapes; false only when the view ends up with a name other than the one tried last.
+        /// Returns true when the view is null, the prefix plus name is blank, or an exception
+        /// escapes; false when the view ends up with a name other than the one tried last.
         /// </summary>
         public bool SetViewName(View view, string name, string viewNamePrefix = "",
                                 bool tryToSetOtherNameIfFailedToSetPassedOne = false,
@@ -42,8 +42,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop
                     }
                     else
                     {
-                        // A throw here skips the report and returns true.
-                        view.SetViewName(viewNamePrefix + name);
+                        // A name the view refuses is left to the report below.
+                        try
+                        {
+                            view.SetViewName(viewNamePrefix + name);
+                        }
+                        catch
+                        {
+                        }
                     }
 
                     /// failed to set view name report

@@ -127,8 +127,8 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
         }
 
         /// <summary>
-        /// Exceptions from a task are swallowed; with runAll a throwing task stops the drain and
-        /// the remaining tasks stay queued.
+        /// Exceptions from a task are logged and shown; with runAll a throwing task stops the
+        /// drain and the remaining tasks stay queued.
         /// </summary>
         private void ProceedTasks(bool runAll = false)
         {
@@ -155,8 +155,10 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
                     }
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                FileLogigng.WriteLine("Unexpected error:", ex, 1);
+            }
         }
 
         private void revitApp_ViewActivating(object sender, Autodesk.Revit.UI.Events.ViewActivatingEventArgs e)

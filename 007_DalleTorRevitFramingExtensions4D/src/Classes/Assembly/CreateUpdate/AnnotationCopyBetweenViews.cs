@@ -62,9 +62,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
                         });
                 }
             }
-            catch
+            catch (System.Exception ex)
             {
-
+                DalleTor.Utilities.ErrorLogUtils.ErrorLogger.LogError(ex);
             }
         }
 

@@ -87,9 +87,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Assembly.CreateUpdate
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                DalleTor.Utilities.ErrorLogUtils.ErrorLogger.LogError(ex);
+                return Result.Failed;
             }
             finally
             {

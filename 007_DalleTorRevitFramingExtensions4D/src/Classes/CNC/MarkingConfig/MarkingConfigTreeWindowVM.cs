@@ -406,10 +406,9 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
             if (_markingUiSettings.MemberMarkingTabs[memberCategory].AddPrintElementPositionMakingTab)
             {
-                // Unlike the mark tab, this branch does not check that the category has naming
-                // parts; InitNamigRulesViewModel then indexes the dictionary directly and throws
-                // on a missing key.
-                if (_markingUiSettings.MemberMarkingTabs[memberCategory].UseNamingRuleByParameterForPositionMark)
+                // As for the mark tab, parameter-based position marking needs naming parts for the
+                // category; without them no position tab is added.
+                if (_markingUiSettings.MemberMarkingTabs[memberCategory].UseNamingRuleByParameterForPositionMark && (_availableNamingPartsByCategoriesVms?.ContainsKey(memberCategory) ?? false))
                 {
                     if (membersMarkingRules.PositionMarkNamingRule == null)
                     {
@@ -427,7 +426,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
                     rulesTab.Add(positionMarkTab);
                 }
-                else
+                else if (!_markingUiSettings.MemberMarkingTabs[memberCategory].UseNamingRuleByParameterForPositionMark)
                 {
                     var positionMarkTab = tabBaseBuilder
                      .SetTagName("PositionMarkingConfigTabObsolete")
@@ -719,7 +718,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         {
             // Throws KeyNotFoundException when the category has no naming-part list, and
             // NullReferenceException when the dictionary is null; callers guard with ContainsKey
-            // except the frame and position-mark paths.
+            // except the frame path.
             return NamingRuleByParameter.InitNamigRulesViewModel(namingRules, namingPartsByCategoriesVms[paramsCategory]);
         }
 

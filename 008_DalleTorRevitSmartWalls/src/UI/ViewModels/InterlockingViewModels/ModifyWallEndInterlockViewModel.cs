@@ -280,10 +280,9 @@ namespace DalleTor.Revit.SmartWalls.UI.ViewModels.InterlockingViewModels
         /// <param name="obj"></param>
         private void ExecuteCancelCommand(object obj)
         {
-            // Cancel closes with true, the same result as OK, but leaves the configuration
-            // unchanged; callers must not treat true as confirmation.
+            // Cancel closes with false, so the caller does not take the configuration.
             if (CanClose(null))
-            { CloseView(true); }
+            { CloseView(false); }
         }
 
         /// <summary>

@@ -576,7 +576,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Split.Modify
                     }
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                Ac.Gui.Forms.ExceptionHandler.Show(ex);
+            }
 
             return null;
         }

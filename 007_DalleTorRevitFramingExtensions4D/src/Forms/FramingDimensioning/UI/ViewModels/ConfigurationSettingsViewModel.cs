@@ -102,11 +102,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
 
             var emptyFilter = new EmptyFilterBy<Element, Parameter>();
 
-            // Both text note parameters are reset to the empty filter every time, whatever was
-            // stored before.
-            TotalMeasureDetails.HorizontalTextNote.Parameter = new DisplayModel(emptyFilter.Guid, emptyFilter.Name);
-            TotalMeasureDetails.VerticalTextNote.Parameter = new DisplayModel(emptyFilter.Guid, emptyFilter.Name);
-            // Accepts after the resets so they count as the starting state, not as user edits.
+            // Each text note parameter is resolved against the loaded list; one that the list
+            // lacks, or none stored, gives the empty filter.
+            TotalMeasureDetails.HorizontalTextNote.Parameter = TextNoteParameters.FirstOrDefault(x => x.Guid == TotalMeasureDetails.HorizontalTextNote.Parameter?.Guid)
+                ?? new DisplayModel(emptyFilter.Guid, emptyFilter.Name);
+            TotalMeasureDetails.VerticalTextNote.Parameter = TextNoteParameters.FirstOrDefault(x => x.Guid == TotalMeasureDetails.VerticalTextNote.Parameter?.Guid)
+                ?? new DisplayModel(emptyFilter.Guid, emptyFilter.Name);
+            // Accepts after the resolving so it counts as the starting state, not as user edits.
             TotalMeasureDetails.AcceptChanges();
         }
 

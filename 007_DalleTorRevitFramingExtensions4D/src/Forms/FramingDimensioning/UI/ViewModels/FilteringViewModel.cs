@@ -71,8 +71,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
                 Filter2.Init(availableParameterFiltersRepositoryFilter);
                 Filter3.Init(availableParameterFiltersRepositoryFilter);
             }
-            catch
+            catch (Exception ex)
             {
+                DalleTor.Utilities.ErrorLogUtils.ErrorLogger.LogError(ex);
             }
         }
     }

@@ -149,6 +149,10 @@ namespace DalleTor.Revit.UValue.Load
 
                 return false;
             }
+            finally
+            {
+                transaction.Dispose();
+            }
         }
     }
 }

@@ -162,6 +162,9 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
         DalleTor.Revit.FramingExtensions4D.FrameHost
         .HostObjAttributes.HostObjAttributesInfoBase
     {
+        [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// PreviewImage and FrameHostType are not serialized. After deserialization they are null,
         /// and IsCurtainWallSettingsVisible is Collapsed.
@@ -200,17 +203,21 @@ namespace Ac.Revit.Framing4D.UI.ViewModels
             this.FrameHostType = frameHostType;
 
             // frameHostType must not be null. The 256x256 preview is scaled down to a 32x32
-            // bitmap, and types without a preview leave PreviewImage null.
+            // bitmap, and types without a preview leave PreviewImage null. The GDI handle and the
+            // preview are released once the bitmap source holds its copy.
             var preview = frameHostType.GetPreviewImage(new System.Drawing.Size(256, 256));
 
             if (preview != null)
             {
+                IntPtr hBitmap = preview.GetHbitmap();
                 this.PreviewImage =
                     System.Windows.Interop
-                    .Imaging.CreateBitmapSourceFromHBitmap(preview.GetHbitmap(),
+                    .Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                     IntPtr.Zero, System.Windows.Int32Rect.Empty,
                     System.Windows.Media.Imaging
                     .BitmapSizeOptions.FromWidthAndHeight(32, 32));
+                DeleteObject(hBitmap);
+                preview.Dispose();
             }
 
 

@@ -113,6 +113,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
         
         private void SetIsIsAllowedForSelection()
         {
+            // Frees every type first, so a type whose tab was removed is selectable again.
+            ConfigsByWallType.ForEachExt(x => x.SelectedTypes.Items.ForEachExt(y => y.IsAllowedForSelection = true));
             foreach (var mm in ConfigsByWallType)
             {
                 foreach (var item in mm.SelectedTypes.Items.Where(x => x.IsSelected))
