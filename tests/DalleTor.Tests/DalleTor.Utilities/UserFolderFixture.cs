@@ -36,6 +36,6 @@ namespace DalleTor.Tests.Utilities
     [CollectionDefinition(Name)]
     public class UserFolderCollection : ICollectionFixture<UserFolderFixture>
     {
-        public const string Name = "013 user folder and app domain";
+        public const string Name = "Utilities user folder and app domain";
     }
 }

@@ -43,7 +43,7 @@ namespace DalleTor.Tests.Framing4D
             "Classes\\Mark\\NumberingSetup\\View\\NumberingSetupTabTemplates.xaml", "TrussRT\\TrussMemberMark\\View\\TrussMemberMarkTabTemplates.xaml",
         };
 
-        private static readonly string Sources = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "007_DalleTorRevitFramingExtensions4D", "src");
+        private static readonly string Sources = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "DalleTor.Revit.FramingExtensions4D", "src");
 
         private static readonly XNamespace X = "http://schemas.microsoft.com/winfx/2006/xaml";
 
