@@ -90,17 +90,17 @@ namespace DalleTor.Revit.UValue.Load
             // The file name depends on the current region, so each region reads its own table.
             string materialFileName = "Materials." + region + ".txt";
 
-            string path2 = System.IO.Path.Combine(customLibrariesDirPath, materialFileName);
+            string materialFilePath = System.IO.Path.Combine(customLibrariesDirPath, materialFileName);
 
             // When the regional file is missing, the user may accept the generic ISO table from
             // the installed library or cancel.
-            if (!System.IO.File.Exists(path2))
+            if (!System.IO.File.Exists(materialFilePath))
             {
                 if (Progress.IsShown)
                 {
                     Progress.Hide();
                 }
-                DialogResult result = MessageBox.Show(string.Format(Localization.GetString("messageInitialFileWasNotFoundDefaultFileWillBeUsed"), path2), CurrentPackage.Package.DisplayName, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                DialogResult result = MessageBox.Show(string.Format(Localization.GetString("messageInitialFileWasNotFoundDefaultFileWillBeUsed"), materialFilePath), CurrentPackage.Package.DisplayName, MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
                 if (result != DialogResult.OK)
                 {
                     return false;
@@ -109,10 +109,10 @@ namespace DalleTor.Revit.UValue.Load
                 {
                     customLibrariesDirPath = System.IO.Path.Combine(LibraryUtilities.GetInstalledLibraryLocation(CurrentComponent.InstalledComponent?.LibraryLocation), units);
                     materialFileName = "Materials.ISO.txt";
-                    path2 = System.IO.Path.Combine(customLibrariesDirPath, materialFileName);
-                    if (!System.IO.File.Exists(path2))
+                    materialFilePath = System.IO.Path.Combine(customLibrariesDirPath, materialFileName);
+                    if (!System.IO.File.Exists(materialFilePath))
                     {
-                        MessageBox.Show(string.Format(Localization.GetString("messageDefaultFileNotFound"), path2), CurrentPackage.Package.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(string.Format(Localization.GetString("messageDefaultFileNotFound"), materialFilePath), CurrentPackage.Package.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return false;
                     }
                 }
@@ -126,7 +126,7 @@ namespace DalleTor.Revit.UValue.Load
                 Progress.Show();
             }
 
-            path = path2;
+            path = materialFilePath;
             List<Dictionary<string, object>> rows = DalleTor.Revit.UValue.Utils.CsvReader.ReadFromFile(path, requiredColumns);
             // An empty table is treated the same as an unreadable one and nothing is changed in
             // the model.
