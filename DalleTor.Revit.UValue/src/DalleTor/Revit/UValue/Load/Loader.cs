@@ -160,7 +160,7 @@ namespace DalleTor.Revit.UValue.Load
                 try
                 {
                     // Name lookup; when two materials share a name, the first one found is kept.
-                    Dictionary<string, Material> materialsN = new Dictionary<string, Material>();
+                    Dictionary<string, Material> materialsByName = new Dictionary<string, Material>();
 
                     IEnumerable<Element> materialsCollector = new FilteredElementCollector(docH.Doc).OfCategory(BuiltInCategory.OST_Materials).OfClass(typeof(Material));
 
@@ -174,9 +174,9 @@ namespace DalleTor.Revit.UValue.Load
                         if (material != null)
                         {
                             materialsList.Add(material);
-                            if (!materialsN.ContainsKey(elem.Name))
+                            if (!materialsByName.ContainsKey(elem.Name))
                             {
-                                materialsN.Add(elem.Name, material);
+                                materialsByName.Add(elem.Name, material);
                             }
                         }
                     }
@@ -215,7 +215,7 @@ namespace DalleTor.Revit.UValue.Load
 
                     // Keys are trimmed and lower-cased so that table ids match regardless of case
                     // and padding; a duplicate id keeps the first material and only warns.
-                    Dictionary<string, Material> materialsID = new Dictionary<string, Material>();
+                    Dictionary<string, Material> materialsById = new Dictionary<string, Material>();
                     foreach (Material material in materialsList)
                     {
                         try
@@ -227,9 +227,9 @@ namespace DalleTor.Revit.UValue.Load
                                 if (materialKey != null && materialKey.Trim() != "")
                                 {
                                     materialKey = materialKey.Trim().ToLower();
-                                    if (!materialsID.ContainsKey(materialKey))
+                                    if (!materialsById.ContainsKey(materialKey))
                                     {
-                                        materialsID[materialKey] = material;
+                                        materialsById[materialKey] = material;
                                     }
                                     else
                                     {
@@ -239,7 +239,7 @@ namespace DalleTor.Revit.UValue.Load
                                             progressShown = true;
                                             Progress.Hide();
                                         }
-                                        MessageBox.Show(string.Format(Localization.GetString("messageDublicateID"), materialKey, material.Name, materialsID[materialKey].Name), CurrentPackage.Package.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                        MessageBox.Show(string.Format(Localization.GetString("messageDublicateID"), materialKey, material.Name, materialsById[materialKey].Name), CurrentPackage.Package.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                         if (progressShown)
                                         {
                                             Progress.Show();
@@ -300,14 +300,14 @@ namespace DalleTor.Revit.UValue.Load
                             materialKey = materialKey.Trim().ToLower();
                             // Matching by id comes first, then by the combined name "Class -
                             // Name", and a new material is created only when neither matches.
-                            if (materialsID.ContainsKey(materialKey))
+                            if (materialsById.ContainsKey(materialKey))
                             {
-                                material = materialsID[materialKey];
+                                material = materialsById[materialKey];
                                 materialsUpdated++;
                             }
-                            else if (materialsN.ContainsKey(materialNewName))
+                            else if (materialsByName.ContainsKey(materialNewName))
                             {
-                                material = materialsN[materialNewName];
+                                material = materialsByName[materialNewName];
                                 materialsUpdated++;
                             }
                             else
@@ -341,11 +341,11 @@ namespace DalleTor.Revit.UValue.Load
 
                                     // Registering the new name stops a later row with the same
                                     // name from creating a second material.
-                                    if (!materialsN.ContainsKey(materialNewName))
+                                    if (!materialsByName.ContainsKey(materialNewName))
                                     {
                                         try
                                         {
-                                            materialsN.Add(materialNewName, material);
+                                            materialsByName.Add(materialNewName, material);
                                         }
                                         catch
                                         {
