@@ -42,12 +42,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.SpliSing
         {
             get
             {
-                var reuslt = new RelayCommandWithRS(o =>
+                return new RelayCommandWithRS(o =>
                 {
                     var win = (Window)o;
                     win.Close();
                 });
-                return reuslt;
             }
         }
 
