@@ -134,7 +134,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
             #endregion
 
             // add treeView item on top level, + it's tabs
-            TestInit();
+            InitTabs();
         }
         
         
@@ -142,7 +142,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
         /// Builds all nodes with their tabs, in display order, then applies visibility and the
         /// first image refresh.
         /// </summary>
-        private void TestInit()
+        private void InitTabs()
         {
             // needed tab providers
             var commonDimInViewTab = new CommonDimensioningInViewTabProvider();
