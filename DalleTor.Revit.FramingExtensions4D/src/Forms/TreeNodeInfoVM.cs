@@ -294,13 +294,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
                 {
                     // Only the first selected priority counts. With none selected, or a type that
                     // has no case below, the base image DimensionPrioritySide.png is used.
-                    var x = settings.DimesnionPrioritys.Priority.Find(p => p.IsSelected == true);                    
-                    if(x != null)
+                    var selectedPriority = settings.DimesnionPrioritys.Priority.Find(p => p.IsSelected == true);                    
+                    if(selectedPriority != null)
                     {                 
                         // The suffix is appended to the side image name. For example, Openings
                         // gives DimensionPrioritySideOO.png and Rebar gives
                         // DimensionPrioritySideRB.png.
-                        switch (x.Item)
+                        switch (selectedPriority.Item)
                         {
                             case Priority.DimensionableItemType.HostedElements:
                                 imageName += "HE";
