@@ -86,15 +86,15 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.InserdDetails
         /// when an equal group is already present, or when the current group is not a valid
         /// configuration group.
         /// </summary>
-        public void AddCurrentGroupToConfigGroups(SmartDetailsConfiguration duplicatedConfig)
+        public void AddCurrentGroupToConfigGroups(SmartDetailsConfiguration config)
         {
-            if (!(duplicatedConfig?.ConfigurationGroup?.Groups is null))
+            if (!(config?.ConfigurationGroup?.Groups is null))
             {
-                if (!(duplicatedConfig.ConfigurationGroup.Groups.Any(x=>x.IsEqualTo(CurrentGroup))))
+                if (!(config.ConfigurationGroup.Groups.Any(x=>x.IsEqualTo(CurrentGroup))))
                 {
                     if (CurrentGroup.IsValidConfigurationGroup())
                     {
-                        duplicatedConfig.ConfigurationGroup.Groups.Add(CurrentGroup);
+                        config.ConfigurationGroup.Groups.Add(CurrentGroup);
                     }
                 }
             }
