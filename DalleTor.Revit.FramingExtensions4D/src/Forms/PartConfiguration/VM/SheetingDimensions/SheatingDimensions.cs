@@ -134,18 +134,18 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Sheeting
         }
 
         /// <summary>
-        /// Accepts d1 by d2 in either orientation, with equality counting as a fit. Because both
+        /// Accepts length by width either way round, with equality counting as a fit. Because both
         /// orientations are tested, the flip state does not change the result. With Length 2500 and
         /// Width 1250, (1250, 2500) passes on the second test.
         /// </summary>
-        internal bool AllowsDimensions(double d1, double d2)
+        internal bool AllowsDimensions(double length, double width)
         {
-            if (DoubleUtilities.IsLessOrEqual(d1, Length) && DoubleUtilities.IsLessOrEqual(d2, Width))
+            if (DoubleUtilities.IsLessOrEqual(length, Length) && DoubleUtilities.IsLessOrEqual(width, Width))
             {
                 return true;
             }
 
-            if (DoubleUtilities.IsLessOrEqual(d1, Width) && DoubleUtilities.IsLessOrEqual(d2, Length))
+            if (DoubleUtilities.IsLessOrEqual(length, Width) && DoubleUtilities.IsLessOrEqual(width, Length))
             {
                 return true;
             }
