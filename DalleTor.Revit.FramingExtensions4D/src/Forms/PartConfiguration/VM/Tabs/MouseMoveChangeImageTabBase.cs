@@ -46,13 +46,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
         /// </summary>
         private string GetBaseImagePath()
         {
-            var clientSubFrameDir = "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images";
+            var imagesRootPath = "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\Images";
             
             // The NonSheathingParts root differs from the general root, so each branch replaces
             // its own prefix.
             if (BaseImagePath.Contains("NonSheathingParts"))
             {
-                clientSubFrameDir = "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images";
+                imagesRootPath = "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\Images";
                 // On non-wall hosts, "...Resources\\Images\\Tabs\\T\\" becomes
                 // "...Resources\\ImagesFloorWood\\Tabs\\T\\" for wood, or ImagesFloorMetal for
                 // steel.
@@ -60,11 +60,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
-                        return BaseImagePath.Replace(clientSubFrameDir, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\ImagesFloorMetal");
+                        return BaseImagePath.Replace(imagesRootPath, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\ImagesFloorMetal");
                     }
                     else
                     {
-                        return BaseImagePath.Replace(clientSubFrameDir, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\ImagesFloorWood");     
+                        return BaseImagePath.Replace(imagesRootPath, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\ImagesFloorWood");     
                     }
                 }
 
@@ -73,7 +73,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
                 // BaseImagePath as written.
                 if (GLOBAL_STATE.IsSteelTool())
                 {
-                    return BaseImagePath.Replace(clientSubFrameDir, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\ImagesM");
+                    return BaseImagePath.Replace(imagesRootPath, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\NonSheathingParts\\ImagesM");
                 }
             }
             else
@@ -82,17 +82,17 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
                 {
                     if (GLOBAL_STATE.IsSteelTool())
                     {
-                        return BaseImagePath.Replace(clientSubFrameDir, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\ImagesFloorMetal");
+                        return BaseImagePath.Replace(imagesRootPath, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\ImagesFloorMetal");
                     }
                     else
                     {
-                        return BaseImagePath.Replace(clientSubFrameDir, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\ImagesFloorWood");     
+                        return BaseImagePath.Replace(imagesRootPath, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\ImagesFloorWood");     
                     }
                 }
 
                 if (GLOBAL_STATE.IsSteelTool())
                 {
-                    return BaseImagePath.Replace(clientSubFrameDir, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\ImagesM");
+                    return BaseImagePath.Replace(imagesRootPath, "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\Resources\\ImagesM");
                 }
             }
 
