@@ -1040,13 +1040,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
 										// Double-tab opening rows hold further providers inside
 										// their parameter values. Only values that are this
 										// collection type are walked.
-										if (t is DoubleTabOpeningRuleParameterProviderBase ins)
+										if (t is DoubleTabOpeningRuleParameterProviderBase doubleTabProvider)
 										{
 											try
 											{
-												foreach (var t2 in ins.RuleParameters)
+												foreach (var ruleParameter in doubleTabProvider.RuleParameters)
 												{
-														var valueObject = t2.ValueObject as ObservableCollectionEx<IRuleParameterExtendedProvider>;
+														var valueObject = ruleParameter.ValueObject as ObservableCollectionEx<IRuleParameterExtendedProvider>;
 
 														if (valueObject != null)
 													{
