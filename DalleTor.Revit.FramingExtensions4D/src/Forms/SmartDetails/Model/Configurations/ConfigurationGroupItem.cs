@@ -18,12 +18,12 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model.Configurat
     public bool IsValidConfigurationGroup() => !IsEqualTo(GetNotAssignedItem());
 
     public override bool Equals(object obj) {
-      var param = obj as ConfigurationGroupItem;
+      var other = obj as ConfigurationGroupItem;
 
-      if(param is null)
+      if(other is null)
         return false;
 
-      return Id == param.Id;
+      return Id == other.Id;
     }
 
     /// <summary>
