@@ -36,7 +36,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp
 			IFramingToolDefinition currentToolDefinition,
 			FramingToolDefinition mainToolDefinition)
 		{
-			var durationAndLoacation = InitalizeAppDomain(
+			return InitalizeAppDomain(
 				doc,
 				currentToolDefinition.ParentFolderName,
 				currentToolDefinition.ToolFolderName,
@@ -45,8 +45,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp
 				currentToolDefinition.DisplayName,
 				mainToolDefinition.VersionMajor,
 				mainToolDefinition.DisplayName);
-
-			return durationAndLoacation;
 		}
 
 		/// <summary>
@@ -61,7 +59,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp
 			string componentDisplayName,
 			int versionMajor)
 		{
-			var durationAndLoacation = InitalizeAppDomain(
+			return InitalizeAppDomain(
 				doc,
 				PropRes.ApplicationData_ProductC56,
 				toolFolderName,
@@ -70,8 +68,6 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp
 				componentDisplayName,
 				versionMajor,
 				componentDisplayName);
-
-			return durationAndLoacation;
 		}
 
 
@@ -117,14 +113,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp
 				"20" + versionMajor,
 				mainToolDisplayName);
 
-			var dirs= ConfigurationRepositoryPathUtils.GetFramingToolsMainToolFolder();
+			var mainToolFolder = ConfigurationRepositoryPathUtils.GetFramingToolsMainToolFolder();
 
 			ConfigAppDomain.SetValue(
 				"ApplicationData_SubProductC56_HACK",
-				Path.Combine(dirs,"Workshop Configurations"));
+				Path.Combine(mainToolFolder,"Workshop Configurations"));
 
 			//Library Location and Type
-			var durationAndLoacation = LibraryUtilities.GetLibraryLocation(
+			var libraryLocation = LibraryUtilities.GetLibraryLocation(
 				doc.DisplayUnitSystem,
 				installedComponentLibraryLocation);
 
@@ -136,14 +132,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp
 			// "Lib\\".
 			ConfigAppDomain.SetValue(
 				"PelreLiaRevitBidExtentionsC56.LibraryPathFull",
-				durationAndLoacation + "\\");
+				libraryLocation + "\\");
 			ConfigAppDomain.SetValue(
 				"PelreLiaRevitBidExtentionsC56.LibraryPath",
 				installedComponentLibraryLocation + "\\");
 
 			new WpfStylesHack();//Must be called from this location
 
-			return durationAndLoacation;
+			return libraryLocation;
 		}
 
 		/// <summary>
@@ -280,9 +276,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp
 
 		public static FailureHandlingOptions GetFailureHandlingOptions(Transaction tr)
 		{
-			FailureHandlingOptions failOpt = InitFailureHandlingOptions(tr.GetFailureHandlingOptions());
-
-			return failOpt;
+			return InitFailureHandlingOptions(tr.GetFailureHandlingOptions());
 		}
 
 		public static FailureHandlingOptions InitFailureHandlingOptions(
