@@ -282,42 +282,42 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
         /// isAllTypesValid is only ever set to false, so a caller starts it at true and can share
         /// it across several calls.
         /// </summary>
-        public void CheckType(BeamTypesCahce materialTypes, StructuralMaterialType mt, ref string TypeUID,
+        public void CheckType(BeamTypesCahce beamCache, StructuralMaterialType materialType, ref string TypeUID,
             ref string TypeFamilyName, ref string TypeName, ref bool isAllTypesValid)
         {
             try
             {
-                FamilySymbol TempTopOuterPlateType;
+                FamilySymbol foundType;
 
                 // In this mode a found type refreshes the stored family and type names, not the
                 // UID. There is no family-name fallback, and isAllTypesValid is never cleared.
                 if (GLOBAL_SETTINGS.TEMPORARY_FIND_TYPES_BY_ID)
                 {
-                    TempTopOuterPlateType = materialTypes.FindType(TypeUID, TypeFamilyName, TypeName, mt, _typesFilter);
+                    foundType = beamCache.FindType(TypeUID, TypeFamilyName, TypeName, materialType, _typesFilter);
 
-                    if (TempTopOuterPlateType != null)
+                    if (foundType != null)
                     {
-                        TypeFamilyName = TempTopOuterPlateType.Family.Name;
-                        TypeName = TempTopOuterPlateType.Name;
+                        TypeFamilyName = foundType.Family.Name;
+                        TypeName = foundType.Name;
                     }
                 }
                 else
                 {
-                    TempTopOuterPlateType = materialTypes.FindType(TypeUID, TypeFamilyName, TypeName, mt, _typesFilter);
+                    foundType = beamCache.FindType(TypeUID, TypeFamilyName, TypeName, materialType, _typesFilter);
 
-                    if (TempTopOuterPlateType != null)
+                    if (foundType != null)
                     {
-                        TypeUID = TempTopOuterPlateType.UniqueId;
+                        TypeUID = foundType.UniqueId;
                     }
                     else
                     {
                         // The flag is cleared even when a same-family type is found, because the
                         // saved type itself no longer resolved.
-                        TempTopOuterPlateType = materialTypes.FindTypeByFamilyName(TypeFamilyName, mt, _typesFilter);
+                        foundType = beamCache.FindTypeByFamilyName(TypeFamilyName, materialType, _typesFilter);
 
-                        if (TempTopOuterPlateType != null)
+                        if (foundType != null)
                         {
-                            TypeUID = TempTopOuterPlateType.UniqueId;
+                            TypeUID = foundType.UniqueId;
                         }
 
                         isAllTypesValid = false;
