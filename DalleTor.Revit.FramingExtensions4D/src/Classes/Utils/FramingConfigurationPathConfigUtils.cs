@@ -38,21 +38,21 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
         /// </summary>
         public static string GetPathSettings()
         {
-            var pdfLegendFolder = ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsC56.SpecialFolderForUserSpecificFiles", "");
+            var userSpecificFolder = ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsC56.SpecialFolderForUserSpecificFiles", "");
 
-            if (string.IsNullOrEmpty(pdfLegendFolder))
+            if (string.IsNullOrEmpty(userSpecificFolder))
             {
                 return null;
             }
 
-            var settings = ConfigurePathsController.Create().SetDirectoryPath(pdfLegendFolder).GetActiveLocation();
+            var activeLocation = ConfigurePathsController.Create().SetDirectoryPath(userSpecificFolder).GetActiveLocation();
 
-            if (!InputOutputUtilities.DirectoryExists(settings))
+            if (!InputOutputUtilities.DirectoryExists(activeLocation))
             {
-                InputOutputUtilities.CreateDirectory(settings);
+                InputOutputUtilities.CreateDirectory(activeLocation);
             }
 
-            return settings;
+            return activeLocation;
         }
 
         /// <summary>
