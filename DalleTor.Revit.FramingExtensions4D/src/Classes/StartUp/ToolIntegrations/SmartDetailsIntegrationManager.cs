@@ -48,9 +48,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp.ToolIntegrations
 		{
 			try
 			{
-				// goTo becomes false only when neither the target folder nor the seed folder
+				// folderAvailable becomes false only when neither the target folder nor the seed folder
 				// exists. In that case nothing is registered.
-				var goTo = true;
+				var folderAvailable = true;
 
 				if (setStaticFieldsAndDirectories != null)
 				{
@@ -80,12 +80,12 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.StartUp.ToolIntegrations
 							newIsntancePath,
 							true);
 					}
-					else { goTo = false; }
+					else { folderAvailable = false; }
 				}
 
 
 				//Set Configuration
-				if (goTo)
+				if (folderAvailable)
 				{
 					pathConfig.ActivateOrAddNew(newIsntancePath);
 				}
