@@ -27,11 +27,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Framing.Update.TopBottomPla
 
             // Takes the first item whether or not it has a type definition; if that item has none,
             // null is returned without looking at later items.
-            var firstItemWithType = items.FirstOrDefault();
-            
-            var firstItemWithTypeDefinition = firstItemWithType?.TypeDefinition;
-
-            return firstItemWithTypeDefinition?.ToCommonTypeInfoBase();
+            return items.FirstOrDefault()?.TypeDefinition?.ToCommonTypeInfoBase();
         }
     }
 }
