@@ -24,7 +24,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop.SmartTags.TagOverl
         /// Named like the Revit accessor, so it has the same shape as the native tag member; the
         /// box is for the given view.
         /// </summary>
-        BoundingBoxXYZ get_BoundingBox(Autodesk.Revit.DB.View A_0);
+        BoundingBoxXYZ get_BoundingBox(Autodesk.Revit.DB.View view);
         Element GetElement();
     }
 }
