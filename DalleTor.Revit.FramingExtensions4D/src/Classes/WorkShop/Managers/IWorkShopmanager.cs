@@ -2,7 +2,7 @@ using DalleTor.Revit.FramingExtensions4D.Classes.DataClasses;
 using Autodesk.Revit.DB;
 using System.ComponentModel;
 
-namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop.Managers.xx
+namespace DalleTor.Revit.FramingExtensions4D.Classes.WorkShop.Managers
 {
     /// <summary>
     /// Owner of a named workshop configuration and its view settings.
