@@ -82,13 +82,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Utils
         /// </summary>
         public void FindAndSetType(
             FrameConfigurationInfo configuration,
-            RotatableConnectionBase commonTypeInfo,
+            RotatableConnectionBase rotatableConnection,
             BeamTypesCahce beamCache, 
             StructuralMaterialType materialType)
         {
             try
             {
-                IsAllLayeredTypesValid(commonTypeInfo.CustomConnection.Definition.Items, beamCache, materialType);
+                IsAllLayeredTypesValid(rotatableConnection.CustomConnection.Definition.Items, beamCache, materialType);
             }
             catch
             {
