@@ -179,8 +179,8 @@ namespace DalleTor.Utilities.AppDomainUtils
 
             // Only an existing file triggers the action. A missing file always returns this
             // unindexed path.
-            string t = isolatedFolder + "\\" + inputFileName;
-            if (File.Exists(t))
+            string filePath = isolatedFolder + "\\" + inputFileName;
+            if (File.Exists(filePath))
                 switch (fileExistsAction)
                 {
                     // The existing path is returned unchanged, which is how readers get the
@@ -189,7 +189,7 @@ namespace DalleTor.Utilities.AppDomainUtils
                         break;
 
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(t);
+                        InputOutputUtilities.DeleteFile(filePath);
                         break;
 
                     // Deletion is tried first. Only when it throws, for example on a locked file,
@@ -197,7 +197,7 @@ namespace DalleTor.Utilities.AppDomainUtils
                     case FileExistsAction.DeleteOrAddIndex:
                         try
                         {
-                            File.Delete(t);
+                            File.Delete(filePath);
                         }
                         catch (Exception)
                         {
@@ -208,10 +208,10 @@ namespace DalleTor.Utilities.AppDomainUtils
                             do
                             {
                                 string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + i.ToString() + Path.GetExtension(FileName);
-                                t = Path.Combine(isolatedFolder, filenameTemp);
+                                filePath = Path.Combine(isolatedFolder, filenameTemp);
                                 i++;
 
-                            } while (File.Exists(t));
+                            } while (File.Exists(filePath));
                         }
                         break;
 
@@ -222,13 +222,13 @@ namespace DalleTor.Utilities.AppDomainUtils
                         do
                         {
                             string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + j.ToString() + Path.GetExtension(FileName);
-                            t = Path.Combine(isolatedFolder, filenameTemp);
+                            filePath = Path.Combine(isolatedFolder, filenameTemp);
                             j++;
 
-                        } while (File.Exists(t));
+                        } while (File.Exists(filePath));
                         break;
                 }
-            return t;
+            return filePath;
         }
 
         /// <summary>
@@ -254,12 +254,12 @@ namespace DalleTor.Utilities.AppDomainUtils
                 }
             }
 
-            string t = Path.Combine(isolatedFolder, FileName);
-            if (File.Exists(t) && fileExistsAction == FileExistsAction.Delete)
+            string filePath = Path.Combine(isolatedFolder, FileName);
+            if (File.Exists(filePath) && fileExistsAction == FileExistsAction.Delete)
             {
-                InputOutputUtilities.DeleteFile(t);
+                InputOutputUtilities.DeleteFile(filePath);
             }
-            return t;
+            return filePath;
         }
 
         /// <summary>
@@ -286,19 +286,19 @@ namespace DalleTor.Utilities.AppDomainUtils
                 }
             }
 
-            string t = isolatedFolder + "\\" + FileName;
-            if (File.Exists(t))
+            string filePath = isolatedFolder + "\\" + FileName;
+            if (File.Exists(filePath))
                 switch (fileExistsAction)
                 {
                     case FileExistsAction.None:
                         break;
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(t);
+                        InputOutputUtilities.DeleteFile(filePath);
                         break;
                     case FileExistsAction.DeleteOrAddIndex:
                         try
                         {
-                            File.Delete(t);
+                            File.Delete(filePath);
                         }
                         catch (Exception)
                         {
@@ -306,10 +306,10 @@ namespace DalleTor.Utilities.AppDomainUtils
                             do
                             {
                                 string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + counter.ToString() + Path.GetExtension(FileName);
-                                t = Path.Combine(isolatedFolder, filenameTemp);
+                                filePath = Path.Combine(isolatedFolder, filenameTemp);
                                 counter++;
 
-                            } while (File.Exists(t));
+                            } while (File.Exists(filePath));
                         }
                         break;
                     case FileExistsAction.AddIndex:
@@ -317,13 +317,13 @@ namespace DalleTor.Utilities.AppDomainUtils
                         do
                         {
                             string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + num2.ToString() + Path.GetExtension(FileName);
-                            t = Path.Combine(isolatedFolder, filenameTemp);
+                            filePath = Path.Combine(isolatedFolder, filenameTemp);
                             num2++;
 
-                        } while (File.Exists(t));
+                        } while (File.Exists(filePath));
                         break;
                 }
-            return t;
+            return filePath;
         }
         
         /// <summary>
@@ -390,19 +390,19 @@ namespace DalleTor.Utilities.AppDomainUtils
                 }
             }
 
-            string t = isolatedFolder + "\\" + FileName;
-            if (File.Exists(t))
+            string filePath = isolatedFolder + "\\" + FileName;
+            if (File.Exists(filePath))
                 switch (fileExistsAction)
                 {
                     case FileExistsAction.None:
                         break;
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(t);
+                        InputOutputUtilities.DeleteFile(filePath);
                         break;
                     case FileExistsAction.DeleteOrAddIndex:
                         try
                         {
-                            File.Delete(t);
+                            File.Delete(filePath);
                         }
                         catch (Exception)
                         {
@@ -410,10 +410,10 @@ namespace DalleTor.Utilities.AppDomainUtils
                             do
                             {
                                 string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + counter.ToString() + Path.GetExtension(FileName);
-                                t = Path.Combine(isolatedFolder, filenameTemp);
+                                filePath = Path.Combine(isolatedFolder, filenameTemp);
                                 counter++;
 
-                            } while (File.Exists(t));
+                            } while (File.Exists(filePath));
                         }
                         break;
                     case FileExistsAction.AddIndex:
@@ -421,13 +421,13 @@ namespace DalleTor.Utilities.AppDomainUtils
                         do
                         {
                             string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + j.ToString() + Path.GetExtension(FileName);
-                            t = Path.Combine(isolatedFolder, filenameTemp);
+                            filePath = Path.Combine(isolatedFolder, filenameTemp);
                             j++;
 
-                        } while (File.Exists(t));
+                        } while (File.Exists(filePath));
                         break;
                 }
-            return t;
+            return filePath;
         }
         #endregion
 
@@ -534,19 +534,19 @@ namespace DalleTor.Utilities.AppDomainUtils
         public static string GetFullPath(string folder, string FileName, FileExistsAction fileExistsAction)
         {
             string isolatedFolder = folder;
-            string t = isolatedFolder + "\\" + FileName;
-            if (File.Exists(t))
+            string filePath = isolatedFolder + "\\" + FileName;
+            if (File.Exists(filePath))
                 switch (fileExistsAction)
                 {
                     case FileExistsAction.None:
                         break;
                     case FileExistsAction.Delete:
-                        InputOutputUtilities.DeleteFile(t);
+                        InputOutputUtilities.DeleteFile(filePath);
                         break;
                     case FileExistsAction.DeleteOrAddIndex:
                         try
                         {
-                            File.Delete(t);
+                            File.Delete(filePath);
                         }
                         catch (Exception)
                         {
@@ -554,10 +554,10 @@ namespace DalleTor.Utilities.AppDomainUtils
                             do
                             {
                                 string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + counter.ToString() + Path.GetExtension(FileName);
-                                t = Path.Combine(folder, filenameTemp);
+                                filePath = Path.Combine(folder, filenameTemp);
                                 counter++;
 
-                            } while (File.Exists(t));
+                            } while (File.Exists(filePath));
                         }
                         break;
                     case FileExistsAction.AddIndex:
@@ -565,13 +565,13 @@ namespace DalleTor.Utilities.AppDomainUtils
                         do
                         {
                             string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + num2.ToString() + Path.GetExtension(FileName);
-                            t = Path.Combine(folder, filenameTemp);
+                            filePath = Path.Combine(folder, filenameTemp);
                             num2++;
 
-                        } while (File.Exists(t));
+                        } while (File.Exists(filePath));
                         break;
                 }
-            return t;
+            return filePath;
         }
 
         /// <summary>
