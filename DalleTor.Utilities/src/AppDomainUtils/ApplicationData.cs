@@ -167,9 +167,9 @@ namespace DalleTor.Utilities.AppDomainUtils
                 // so a forward-slash path is treated as one segment.
                 string[] paths = productFolder.Split(new char[] { '\\' });
                 string isolatedFolderDynamic = appdata;
-                foreach (string d in paths)
+                foreach (string segment in paths)
                 {
-                    isolatedFolderDynamic = Path.Combine(isolatedFolderDynamic, d);
+                    isolatedFolderDynamic = Path.Combine(isolatedFolderDynamic, segment);
                     if (!Directory.Exists(isolatedFolderDynamic))
                     {
                         Directory.CreateDirectory(isolatedFolderDynamic);
@@ -313,12 +313,12 @@ namespace DalleTor.Utilities.AppDomainUtils
                         }
                         break;
                     case FileExistsAction.AddIndex:
-                        int num2 = 1;
+                        int index = 1;
                         do
                         {
-                            string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + num2.ToString() + Path.GetExtension(FileName);
+                            string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + index.ToString() + Path.GetExtension(FileName);
                             filePath = Path.Combine(isolatedFolder, filenameTemp);
-                            num2++;
+                            index++;
 
                         } while (File.Exists(filePath));
                         break;
@@ -561,12 +561,12 @@ namespace DalleTor.Utilities.AppDomainUtils
                         }
                         break;
                     case FileExistsAction.AddIndex:
-                        int num2 = 1;
+                        int index = 1;
                         do
                         {
-                            string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + num2.ToString() + Path.GetExtension(FileName);
+                            string filenameTemp = Path.GetFileNameWithoutExtension(FileName) + index.ToString() + Path.GetExtension(FileName);
                             filePath = Path.Combine(folder, filenameTemp);
-                            num2++;
+                            index++;
 
                         } while (File.Exists(filePath));
                         break;
