@@ -368,18 +368,18 @@ namespace DalleTor.Utilities.AppDomainUtils
         /// </summary>
         public static string GetFileNameInToolsFolder(string FileName, FileExistsAction fileExistsAction)
         {
-            string myDocuments  = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appdata      = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string product      = Resources.ApplicationData_ProductC56;
             product = ConfigAppDomain.GetValue("ApplicationData_ProductC56", product);
 
-            string isolatedFolder = Path.Combine(myDocuments, product);
+            string isolatedFolder = Path.Combine(appdata, product);
             //Because we don't know if xml file contains folders
             if (!Directory.Exists(isolatedFolder))
             {
                 // The product value itself may contain backslashes, so each of its levels is
                 // created in turn.
                 string[] paths = product.Split(new char[] { '\\' });
-                string isolatedFolderDynamic = myDocuments;
+                string isolatedFolderDynamic = appdata;
                 for (int i = 0; i <= paths.Length - 1; i++)
                 {
                     isolatedFolderDynamic = isolatedFolderDynamic + "\\" + paths[i];
