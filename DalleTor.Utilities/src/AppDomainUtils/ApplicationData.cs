@@ -58,9 +58,7 @@ namespace DalleTor.Utilities.AppDomainUtils
             subProduct         = ConfigAppDomain.GetValue("ApplicationData_SubProductC56_HACK", subProduct);
             
             var productFolder  = Path.Combine(product, subProduct);
-            var isolatedFolder = Path.Combine(appdata, productFolder);
-
-            return isolatedFolder;
+            return Path.Combine(appdata, productFolder);
 
         }
 
@@ -522,9 +520,7 @@ namespace DalleTor.Utilities.AppDomainUtils
             string appdata = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string isolatedFolder = Path.Combine(appdata, filefull);
 
-            string fullPath = GetFullPath(isolatedFolder, sFileName, FileExistsAction.None);
-
-            return fullPath;
+            return GetFullPath(isolatedFolder, sFileName, FileExistsAction.None);
         }
 
         /// <summary>
