@@ -83,12 +83,12 @@ internal partial class Module1
     /// bit 0 of the flags is set; otherwise the storage stays, for example when it belongs to an
     /// enclosing object. The original pointer is returned either way.
     /// </summary>
-    internal static unsafe void* DeleteIfcProductWrapper(global::IFCAPIProductWrapper* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcProductWrapper(global::IFCAPIProductWrapper* h, UInt32 flags)
     {
         nfa(h);
         // Only bit 0 is tested. A flag value of 2 runs cleanup but frees nothing, while a value of
         // 3 does both.
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             // The size passed to the deallocator must match the size of the native type as
             // allocated. Changing the native layout means changing this number too.
@@ -644,7 +644,7 @@ internal partial class Module1
     /// This is a release callback that deliberately does nothing, for values that own no native
     /// memory.
     /// </summary>
-    internal static unsafe void NoOpVoidRelease(void* A_0)
+    internal static unsafe void NoOpVoidRelease(void* value)
     {
     }
 
@@ -660,70 +660,70 @@ internal partial class Module1
     /// This follows the same pattern as the other deletes: cleanup always runs, and the memory is
     /// freed only when bit 0 is set.
     /// </summary>
-    internal static unsafe void* DeleteIfcTransformSetter(IFCAPITmpTrfSetter* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcTransformSetter(IFCAPITmpTrfSetter* h, UInt32 flags)
     {
         ntf(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 32UL);
         }
         return h;
     }
 
-    internal static unsafe void* DeleteIfcFamilyInstanceExtrusionExportResults(IFCFamilyInstanceExtrusionExportResults* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcFamilyInstanceExtrusionExportResults(IFCFamilyInstanceExtrusionExportResults* h, UInt32 flags)
     {
         nfr(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 48UL);
         }
         return h;
     }
 
-    internal static unsafe void* DeleteIfcLegacyStairOrRamp(IFCLegacyStairOrRamp* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcLegacyStairOrRamp(IFCLegacyStairOrRamp* h, UInt32 flags)
     {
         nfs(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 80UL);
         }
         return h;
     }
 
-    internal static unsafe void* DeleteHostObjectSubcomponentInfo(HostObjectSubcomponentInfo* h, UInt32 A_0)
+    internal static unsafe void* DeleteHostObjectSubcomponentInfo(HostObjectSubcomponentInfo* h, UInt32 flags)
     {
         nft(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 176UL);
         }
         return h;
     }
 
-    internal static unsafe void* DeleteRoofComponents(RoofComponents* h, UInt32 A_0)
+    internal static unsafe void* DeleteRoofComponents(RoofComponents* h, UInt32 flags)
     {
         nfu(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 64UL);
         }
         return h;
     }
 
-    internal static unsafe void* DeleteIfcOpeningData(IFCOpeningData* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcOpeningData(IFCOpeningData* h, UInt32 flags)
     {
         nfv(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 40UL);
         }
         return h;
     }
 
-    internal static unsafe void* DeleteIfcGeometryInfo(IFCAPIGeometryInfo* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcGeometryInfo(IFCAPIGeometryInfo* h, UInt32 flags)
     {
         nfw(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 96UL);
         }
@@ -812,20 +812,20 @@ internal partial class Module1
     /// The cleanup always runs. The block is freed with the stated size only when bit 0 of the
     /// flags is set.
     /// </summary>
-    internal static unsafe void* DeleteIfcExportBodyParams(IFCExportBodyParams* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcExportBodyParams(IFCExportBodyParams* h, UInt32 flags)
     {
         npe(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 160UL);
         }
         return h;
     }
 
-    internal static unsafe void* DeleteIfcLevelInfo(IFCLevelInfo* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcLevelInfo(IFCLevelInfo* h, UInt32 flags)
     {
         nfx(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 88UL);
         }
@@ -835,10 +835,10 @@ internal partial class Module1
     /// <summary>
     /// Cleanup happens first, then an optional free of the block when bit 0 is set.
     /// </summary>
-    internal static unsafe void* DeleteIfcConnectedWallData(IFCConnectedWallData* h, UInt32 A_0)
+    internal static unsafe void* DeleteIfcConnectedWallData(IFCConnectedWallData* h, UInt32 flags)
     {
         nnn(h);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete(h, 8UL);
         }
