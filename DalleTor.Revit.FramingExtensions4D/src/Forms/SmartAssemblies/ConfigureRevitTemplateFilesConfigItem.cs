@@ -59,7 +59,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartAssemblies
             // An exception from browsing or validation is swallowed, and FullPath stays as it was.
             try
             {
-                string path = xxUtils.BrowseForFile(FullPath);
+                string path = TemplateFileUtils.BrowseForFile(FullPath);
 
                 if(path != null)
                 {

@@ -6,7 +6,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartAssemblies
     /// <summary>
     /// File choosing for the Smart Assemblies settings.
     /// </summary>
-    public static class xxUtils
+    public static class TemplateFileUtils
     {
         /// <summary>
         /// Lets the user pick a Revit template, starting in the current file's folder; null when
