@@ -814,59 +814,59 @@ namespace DalleTor.Revit.SmartWalls.Core
                 // horizontal gap, non-structural horizontal gap.
                 try
                 {                
-                var forceOpen = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWAllowJoins"));
-                if (forceOpen != null)
+                var allowJoinsInfo = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWAllowJoins"));
+                if (allowJoinsInfo != null)
                 {
-                    infos.Remove(forceOpen);
+                    infos.Remove(allowJoinsInfo);
                 }
 
-                var forceClose = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistance"));
-                if (forceClose != null)
+                var gapDistanceInfo = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistance"));
+                if (gapDistanceInfo != null)
                 {
-                    infos.Remove(forceClose);
+                    infos.Remove(gapDistanceInfo);
                 }
 
-                var forceState = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistanceNonStructural"));
-                if (forceState != null)
+                var gapDistanceNonStructuralInfo = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistanceNonStructural"));
+                if (gapDistanceNonStructuralInfo != null)
                 {
-                    infos.Remove(forceState);
+                    infos.Remove(gapDistanceNonStructuralInfo);
                 }
 
-                var forceHorizontal = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistanceHorizontal"));
-                if (forceHorizontal != null)
+                var gapDistanceHorizontalInfo = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistanceHorizontal"));
+                if (gapDistanceHorizontalInfo != null)
                 {
-                    infos.Remove(forceHorizontal);
+                    infos.Remove(gapDistanceHorizontalInfo);
                 }
 
-                var forceNonHorizontal = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistanceNonStructuralHorizontal"));
-                if (forceNonHorizontal != null)
+                var gapDistanceNonStructuralHorizontalInfo = infos.Find(x => x.Name == Localization.GetString("globalCaptionSWGapDistanceNonStructuralHorizontal"));
+                if (gapDistanceNonStructuralHorizontalInfo != null)
                 {
-                    infos.Remove(forceNonHorizontal);
+                    infos.Remove(gapDistanceNonStructuralHorizontalInfo);
                 }
 
-                if (forceNonHorizontal != null)
+                if (gapDistanceNonStructuralHorizontalInfo != null)
                 {
-                    infos.Insert(0, forceNonHorizontal);
+                    infos.Insert(0, gapDistanceNonStructuralHorizontalInfo);
                 }
 
-                if (forceHorizontal != null)
+                if (gapDistanceHorizontalInfo != null)
                 {
-                    infos.Insert(0, forceHorizontal);
+                    infos.Insert(0, gapDistanceHorizontalInfo);
                 }
 
-                if (forceState != null)
+                if (gapDistanceNonStructuralInfo != null)
                 {
-                    infos.Insert(0, forceState);
+                    infos.Insert(0, gapDistanceNonStructuralInfo);
                 }
 
-                if (forceClose != null)
+                if (gapDistanceInfo != null)
                 {
-                    infos.Insert(0, forceClose);
+                    infos.Insert(0, gapDistanceInfo);
                 }
 
-                if (forceOpen != null)
+                if (allowJoinsInfo != null)
                 {
-                    infos.Insert(0, forceOpen);
+                    infos.Insert(0, allowJoinsInfo);
                 }
                 }
                 catch
