@@ -200,16 +200,16 @@ namespace DalleTor.Revit.SmartWalls.Core
                 // Start still wraps it.
                 doc.StartTransaction(Localization.GetString(action), new SplitWallsFailuresPreprocessor(),null);
 
-                IValueProvider<WallInfo, List<XYZ>> splitPointsByGridsPlanesProvider = new SplitPointsProvider(doc, spacingType);
+                IValueProvider<WallInfo, List<XYZ>> splitPointsProvider = new SplitPointsProvider(doc, spacingType);
 
                 // Boundary spacing replaces the default provider with one based on the top
                 // boundary; every other spacing type keeps the SplitPointsProvider.
                 if (spacingType == SpacingType.Boundary)
                 {
-                   splitPointsByGridsPlanesProvider = new SplitPointsByTopBoundaryProvider(doc, spacingType);
+                   splitPointsProvider = new SplitPointsByTopBoundaryProvider(doc, spacingType);
                 }
 
-                WallsSpliterBySpacingType spliter = new WallsSpliterBySpacingType(doc, splitPointsByGridsPlanesProvider);  
+                WallsSpliterBySpacingType spliter = new WallsSpliterBySpacingType(doc, splitPointsProvider);  
                 DalleTor.Revit.SmartWalls.Classes.SplitResult result = spliter.SplitWalls(walls, spacingType);
                 doc.CommitTransaction(result.Result != Autodesk.Revit.UI.Result.Succeeded);
                 ShowInvalidElementsReport(result);
@@ -371,9 +371,9 @@ namespace DalleTor.Revit.SmartWalls.Core
 
             DocumentContainer doc = new DocumentContainer(Core.uiApp);
 
-            SplitPointByCoreFacesProvider splitPointsByGridsPlanesProvider
+            SplitPointByCoreFacesProvider splitPointsProvider
                 = SplitPointByCoreFacesProvider.Construct(doc, wall, walls);
-            return SplitWallBySplitPointsProvider(doc, wall, splitPointsByGridsPlanesProvider);
+            return SplitWallBySplitPointsProvider(doc, wall, splitPointsProvider);
         }
 
         /// <summary>
@@ -416,10 +416,10 @@ namespace DalleTor.Revit.SmartWalls.Core
             }
 
             // Construct Provider
-            SplitPointByCoreFacesProvider splitPointsByGridsPlanesProvider
+            SplitPointByCoreFacesProvider splitPointsProvider
                 = SplitPointByCoreFacesProvider.Construct(doc, wall, references);
 
-            return SplitWallBySplitPointsProvider(doc, wall, splitPointsByGridsPlanesProvider);
+            return SplitWallBySplitPointsProvider(doc, wall, splitPointsProvider);
 
         }
 
@@ -427,15 +427,15 @@ namespace DalleTor.Revit.SmartWalls.Core
         /// Any exception while splitting rolls back the split, is shown and reported as Cancelled;
         /// a null provider is also Cancelled.
         /// </summary>
-        private Result SplitWallBySplitPointsProvider(DocumentContainer docH, Wall wall, IValueProvider<WallInfo, List<XYZ>> splitPointsByGridsPlanesProvider)
+        private Result SplitWallBySplitPointsProvider(DocumentContainer docH, Wall wall, IValueProvider<WallInfo, List<XYZ>> splitPointsProvider)
         {
             try
             {
-                if (splitPointsByGridsPlanesProvider != null)
+                if (splitPointsProvider != null)
                 {
                     docH.StartTransactionGroup(Localization.GetString(action));
                     docH.StartTransaction(Localization.GetString(action), new SplitWallsFailuresPreprocessor(), null);
-                    var spliter = new WallsSpliterBySpacingType(docH, splitPointsByGridsPlanesProvider);
+                    var spliter = new WallsSpliterBySpacingType(docH, splitPointsProvider);
                     // Only the one reference wall is split; the other walls or faces act only as
                     // the source of split points.
                     DalleTor.Revit.SmartWalls.Classes.SplitResult result = spliter.SplitWalls(new List<Wall>() {wall}, SpacingType.Unknown);
