@@ -341,9 +341,7 @@ namespace DalleTor.Revit.SmartWalls.Core
             // This older path runs the split directly through SplitManager, without the
             // transaction group that the new variants open.
             SplitManager splitManager = new DalleTor.Revit.SmartWalls.Classes.SplitWalls.SplitManager(new DocumentContainer(uiApp));
-            Result result = splitManager.SplitByCoreCenter(walls,wall);    
-
-            return result;
+            return splitManager.SplitByCoreCenter(walls,wall);
         }
 
         /// <summary>
@@ -671,10 +669,8 @@ namespace DalleTor.Revit.SmartWalls.Core
             exportDataForm.buttonCancel.Click -= new EventHandler(exportDataForm.buttonClose_Click);
             exportDataForm.buttonCancel.Click += new EventHandler(TypesConfigButtonCancel_Click);
 
-            var docs = m_alldocuments;
-
             exportDataForm.ShowDialog(uiApp,
-                docs,
+                m_alldocuments,
                 _allElements,
                 _selectedElements,
                 onlyParticularCategories,
@@ -726,8 +722,7 @@ namespace DalleTor.Revit.SmartWalls.Core
                     WallTypeGapInformation wallTypeGapInformation = row["GapInfo"] as WallTypeGapInformation;
                     // The allow-joins cell is cast directly to bool, so the column must hold
                     // booleans.
-                    bool @boolean = (bool)row[Localization.GetString("globalCaptionSWAllowJoins")];
-                    wallTypeGapInformation.AllowJoins = @boolean;
+                    wallTypeGapInformation.AllowJoins = (bool)row[Localization.GetString("globalCaptionSWAllowJoins")];
                     // Each distance is parsed separately, and a value that fails to convert keeps
                     // its previous setting instead of aborting the row.
                     try
@@ -1229,8 +1224,7 @@ namespace DalleTor.Revit.SmartWalls.Core
                 // is refused before the form is built.
                 if (!enableMultipleCategories)
                 {
-                    bool test = DalleTor.ElementUtils.SelectionUtils.IsMultipleCategoriesSelected(uiApp.ActiveUIDocument);
-                    if (test)
+                    if (DalleTor.ElementUtils.SelectionUtils.IsMultipleCategoriesSelected(uiApp.ActiveUIDocument))
                     {
                         DalleTor.Revit.Extentions.Utilities.MessageBoxUtilities.ShowMessage("messageMultipleCategoriesSelected", System.Windows.Forms.MessageBoxIcon.Exclamation);
                         return Result.Cancelled;
@@ -1246,8 +1240,7 @@ namespace DalleTor.Revit.SmartWalls.Core
                 (uiApp.ActiveUIDocument.Document.DisplayUnitSystem, LibraryUtilities.GetInstalledLibraryLocation(CurrentComponent.InstalledComponent?.LibraryLocation), false);
 
 
-                var form = new Revit.SmartWalls.UI.Controllers.Modify2MenuController();
-                modify2.FormController = form;
+                modify2.FormController = new Revit.SmartWalls.UI.Controllers.Modify2MenuController();
 
                 if (controllerMC != null)
                 {
