@@ -502,7 +502,7 @@ namespace DalleTor.Revit.SmartWalls.Core
             }
 
             // GET SELECTION
-            HashSet<ElementInfoCS> _selectedElements = new HashSet<ElementInfoCS>();
+            HashSet<ElementInfoCS> selectedElements = new HashSet<ElementInfoCS>();
 
             HashSet<ElementId> m_categoryids_selected = new HashSet<ElementId>();
             foreach (Element sel in DalleTor.ElementUtils.SelectionUtils.GetSelectionElements(uiApp.ActiveUIDocument))
@@ -520,14 +520,14 @@ namespace DalleTor.Revit.SmartWalls.Core
                     if (okType)
                     {
                         m_categoryids_selected.Add(sel.Category.Id);
-                        _selectedElements.Add(new ElementInfoCS(sel, true));
+                        selectedElements.Add(new ElementInfoCS(sel, true));
                     }
                 }
             }
 
             // If something was selected but no element qualified, the command is cancelled. An
             // empty selection goes on and shows all types.
-            if (_selectedElements.Count() == 0 && uiApp.ActiveUIDocument.Selection.GetElementIds().Count > 0)
+            if (selectedElements.Count() == 0 && uiApp.ActiveUIDocument.Selection.GetElementIds().Count > 0)
             {
                 return Autodesk.Revit.UI.Result.Cancelled;
             }
@@ -541,7 +541,7 @@ namespace DalleTor.Revit.SmartWalls.Core
             bool m_is_selection_type = false;
             // A selected element whose type id is -1 is an element type, so the browser then lists
             // types instead of instances.
-            foreach (ElementInfoCS e in _selectedElements)
+            foreach (ElementInfoCS e in selectedElements)
             {
                 if (DalleTor.Utilities.Extensions.ElementIdExtensions.IntOrLong(e.Element.GetTypeId()) == -1)
                 {
@@ -550,7 +550,7 @@ namespace DalleTor.Revit.SmartWalls.Core
 
             }
 
-            List<ElementInfoCS> _allElements = new List<ElementInfoCS>();
+            List<ElementInfoCS> allElements = new List<ElementInfoCS>();
             foreach (ElementId Id in m_categoryids_selected)
             {
                 foreach (Document m_document in m_alldocuments)
@@ -572,7 +572,7 @@ namespace DalleTor.Revit.SmartWalls.Core
                                 eleinfocs.ReadOnly = true;
                             }
 
-                            _allElements.Add(eleinfocs);
+                            allElements.Add(eleinfocs);
                         }
                     }
                     else
@@ -589,7 +589,7 @@ namespace DalleTor.Revit.SmartWalls.Core
                                 eleinfocs.ReadOnly = true;
                             }
 
-                            _allElements.Add(eleinfocs);
+                            allElements.Add(eleinfocs);
                         }
                     }
 
@@ -604,14 +604,14 @@ namespace DalleTor.Revit.SmartWalls.Core
             foreach (Element ele1 in compForm.Elements)
             {
                 ElementInfoCS eleinfocs = new ElementInfoCS(ele1, true);
-                _allElements.Add(eleinfocs);
+                allElements.Add(eleinfocs);
             }
 
             // Every collected element is also added to the selected set, so the browser opens with
             // everything selected.
-            foreach (ElementInfoCS element in _allElements)
+            foreach (ElementInfoCS element in allElements)
             {
-                _selectedElements.Add(element);
+                selectedElements.Add(element);
 
             }
 
@@ -655,9 +655,9 @@ namespace DalleTor.Revit.SmartWalls.Core
             // OPTIONS
             EventHandler callback = Callback;
             EventHandler callbackFill = CallbackfFill;
-            EventHandler selectMemaeters = SelectedParametersCallback;
+            EventHandler selectedParametersCallback = SelectedParametersCallback;
 
-            exportDataForm.elementBrowser2._smartWallsCallback = selectMemaeters;
+            exportDataForm.elementBrowser2._smartWallsCallback = selectedParametersCallback;
 
             short onlyParticularCategories = 0;
 
@@ -671,8 +671,8 @@ namespace DalleTor.Revit.SmartWalls.Core
 
             exportDataForm.ShowDialog(uiApp,
                 m_alldocuments,
-                _allElements,
-                _selectedElements,
+                allElements,
+                selectedElements,
                 onlyParticularCategories,
                 callback,
                 callbackFill);
