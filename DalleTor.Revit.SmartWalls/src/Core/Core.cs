@@ -70,8 +70,8 @@ namespace DalleTor.Revit.SmartWalls.Core
         private Autodesk.Revit.UI.Result ShowInterlockSplitModelessMenu()
         {
             ModelessMenuManager service = new ModelessMenuManager("B37A716A-E23C-40EE-8954-58B866411017");
-            var commandComander = new ModelessMenuCommandProvider();
-            var menuProvider = commandComander.GetInterlockSplitCommandProvider();
+            var modelessMenuCommandProvider = new ModelessMenuCommandProvider();
+            var menuProvider = modelessMenuCommandProvider.GetInterlockSplitCommandProvider();
 
             service.ShowModelessMenu(uiApp, menuProvider, Localization.GetString("cInterlockSplitMenu"));
 
@@ -139,8 +139,8 @@ namespace DalleTor.Revit.SmartWalls.Core
         private Autodesk.Revit.UI.Result ShowModelessMenu()
         {
             ModelessMenuManager service = new ModelessMenuManager("471B9B5D-D516-4368-B149-71DBA7FDA703");
-            var commandComander = new ModelessMenuCommandProvider();
-            var menuProvider = commandComander.GetCommandProvider();
+            var modelessMenuCommandProvider = new ModelessMenuCommandProvider();
+            var menuProvider = modelessMenuCommandProvider.GetCommandProvider();
 
             service.ShowModelessMenu(uiApp,menuProvider,Localization.GetString("menuTittleSplitWalls"));
             
