@@ -1426,14 +1426,14 @@ namespace DalleTor.Revit.SmartWalls.Core
             IEventAggregator eventAgregator = new EventAggregator();
             var repository = new HorizontalSplitSettingsBySpacingRepositoryProvider().Provide(eventAgregator);
 
-            var modifyReportViewModel = new SplitBySpacingSettingViewModel(eventAgregator, doc, repository);
+            var settingsViewModel = new SplitBySpacingSettingViewModel(eventAgregator, doc, repository);
 
-            var profileSplitingView = new SplitBySpacingSettingsWindow(true);
-            profileSplitingView.PanelSplitSpacingSizeLabel = Localization.GetString("labelPanelHeightSplitSpacing", "Panel Height/Split Spacing");
-            modifyReportViewModel.Close += profileSplitingView.CloseView;
-            profileSplitingView.DataContext = modifyReportViewModel;
-            profileSplitingView.Title = Localization.GetString("cHorizontalSplitSettings");
-            profileSplitingView.ShowDialog();
+            var settingsWindow = new SplitBySpacingSettingsWindow(true);
+            settingsWindow.PanelSplitSpacingSizeLabel = Localization.GetString("labelPanelHeightSplitSpacing", "Panel Height/Split Spacing");
+            settingsViewModel.Close += settingsWindow.CloseView;
+            settingsWindow.DataContext = settingsViewModel;
+            settingsWindow.Title = Localization.GetString("cHorizontalSplitSettings");
+            settingsWindow.ShowDialog();
 
             return Result.Cancelled;
         }
@@ -1451,14 +1451,14 @@ namespace DalleTor.Revit.SmartWalls.Core
             // settings.
             var repository = new HorizontalSplitSettingsBySpacingRepositoryProvider().Provide(eventAgregator);
 
-            var modifyReportViewModel = new SplitBySpacingSettingViewModel(eventAgregator, doc, repository);
+            var settingsViewModel = new SplitBySpacingSettingViewModel(eventAgregator, doc, repository);
 
-            var profileSplitingView = new SplitBySpacingSettingsWindow(true);
-            profileSplitingView.PanelSplitSpacingSizeLabel = Localization.GetString("labelPanelHeightSplitSpacing", "Panel Height/Split Spacing");
-            modifyReportViewModel.Close += profileSplitingView.CloseView;
-            profileSplitingView.DataContext = modifyReportViewModel;
-            profileSplitingView.Title = Localization.GetString("cHorizontalSplitSettings");
-            profileSplitingView.ShowDialog();
+            var settingsWindow = new SplitBySpacingSettingsWindow(true);
+            settingsWindow.PanelSplitSpacingSizeLabel = Localization.GetString("labelPanelHeightSplitSpacing", "Panel Height/Split Spacing");
+            settingsViewModel.Close += settingsWindow.CloseView;
+            settingsWindow.DataContext = settingsViewModel;
+            settingsWindow.Title = Localization.GetString("cHorizontalSplitSettings");
+            settingsWindow.ShowDialog();
 
             return Result.Cancelled;
         }
