@@ -1046,7 +1046,7 @@ namespace DalleTor.Revit.SmartWalls.Core
             return Result.Succeeded;
         }
 
-        private Autodesk.Revit.UI.Result ClickJoins2()
+        private Autodesk.Revit.UI.Result ClickJoinLengthen()
         {
             new WallJoinsManager(uiApp).ClickJoinsLenthen(null, uiApp);
             return Result.Succeeded;
@@ -1671,7 +1671,7 @@ namespace DalleTor.Revit.SmartWalls.Core
 
                   case "commandOnClickLengthen":
                       {
-                          this.Result = ClickJoins2();
+                          this.Result = ClickJoinLengthen();
                           break;
                       }
 
