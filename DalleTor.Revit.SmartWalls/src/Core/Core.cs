@@ -1557,7 +1557,7 @@ namespace DalleTor.Revit.SmartWalls.Core
                       {
                           tr.Start();
 
-                          var h = new WallTypeToDecomoseWallsConfig(uiApp.ActiveUIDocument.Document, typeof(WallType));
+                          var wallTypeConfig = new WallTypeToDecomoseWallsConfig(uiApp.ActiveUIDocument.Document, typeof(WallType));
 
                           var walls = DalleTor.ElementUtils.SelectionUtils.GetElementsFromSelection(uiApp.ActiveUIDocument);
 
@@ -1569,7 +1569,7 @@ namespace DalleTor.Revit.SmartWalls.Core
                           {
                               if(walls[0] is Wall)
                               {
-                                  match = h.FindInConfig((walls[0] as Wall).WallType);
+                                  match = wallTypeConfig.FindInConfig((walls[0] as Wall).WallType);
                               }
 
                              
@@ -1579,7 +1579,7 @@ namespace DalleTor.Revit.SmartWalls.Core
 
                      Revit.FramingUI.Forms.Config config = new Revit.FramingUI.Forms.Config(
                     uiApp.ActiveUIDocument.Document,
-                              h,
+                              wallTypeConfig,
                               match
                               );
                           config.SetTitle(Localization.GetString("cDecomposeWallsLinkConfig"));
