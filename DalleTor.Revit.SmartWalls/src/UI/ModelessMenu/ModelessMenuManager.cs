@@ -63,7 +63,7 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
 
                     //creation
                     Fmw = new ModelessMenuWindow(uiApp, commandProvider) { Title = caption.Replace(Environment.NewLine, " "), ModelessDomainName = this.ModelessDomainName };
-                    Fmw.Closed += fSA_Closed;
+                    Fmw.Closed += Fmw_Closed;
 
                     // All five host handlers are removed together in the Idling cleanup; adding
                     // one here without removing it there would leak it across reopenings.
@@ -85,7 +85,7 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
 
         #region Event Handlers
 
-        private void fSA_Closed(object sender, EventArgs e)
+        private void Fmw_Closed(object sender, EventArgs e)
         {
             Closed[ModelessDomainName] = true;
         }
@@ -207,18 +207,15 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
         {
             try
             {
-                // Names are reversed relative to their contents: currentView is the previous view
-                // and oldView the new one. The comparison is symmetric, so the result is
-                // unaffected.
-                var currentView = e.PreviousActiveView;
-                var oldView = e.CurrentActiveView;
+                var previousView = e.PreviousActiveView;
+                var currentView = e.CurrentActiveView;
 
-                if (currentView != null && oldView != null)
+                if (previousView != null && currentView != null)
                 {
+                    int previousDocHashCode = previousView.Document.GetHashCode();
                     int currentDocHashCode = currentView.Document.GetHashCode();
-                    int oldDocHashCode = oldView.Document.GetHashCode();
 
-                    if (currentDocHashCode != oldDocHashCode)
+                    if (previousDocHashCode != currentDocHashCode)
                     {
                         try
                         {
