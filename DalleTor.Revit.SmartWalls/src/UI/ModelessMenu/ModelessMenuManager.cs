@@ -79,7 +79,7 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
             }
             catch (Exception ex)
             {
-                FileLogigng.WriteLine("Unexpected error:", ex, 1);
+                FileLogigng.WriteLine("Unexpected error:", ex, LoggingLevel.ShowDialogAndWriteToEventsLog);
             }
         }
 
@@ -157,7 +157,7 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
             }
             catch (Exception ex)
             {
-                FileLogigng.WriteLine("Unexpected error:", ex, 1);
+                FileLogigng.WriteLine("Unexpected error:", ex, LoggingLevel.ShowDialogAndWriteToEventsLog);
             }
         }
 
