@@ -121,10 +121,10 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
         {
             // One shared width binding ties every item and separator to the list's width through
             // the converter.
-            Binding b = new Binding("ActualWidth");
-            b.Mode = BindingMode.OneWay;
-            b.Source = listViewCommands;
-            b.Converter = new ActualWidthCalculate();
+            Binding widthBinding = new Binding("ActualWidth");
+            widthBinding.Mode = BindingMode.OneWay;
+            widthBinding.Source = listViewCommands;
+            widthBinding.Converter = new ActualWidthCalculate();
 
             Thickness defaultThickness = new Thickness(-20, 3, -45, 3);
 
@@ -136,26 +136,26 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
                 if (command.Name == "--Separator--")
                 {
                     Separator separator = new Separator();
-                    separator.SetBinding(WidthProperty, b);
+                    separator.SetBinding(WidthProperty, widthBinding);
                     ManagerMenuItems.Add(separator);
                     continue;
                 }
 
-                AddMenuItem(command, defaultThickness, b);
+                AddMenuItem(command, defaultThickness, widthBinding);
 
             }
 
             _loaded = true;
         }
 
-        private void AddMenuItem(ActionCommandItem command, Thickness defaultThickness, Binding b)
+        private void AddMenuItem(ActionCommandItem command, Thickness defaultThickness, Binding widthBinding)
         {
             MenuItem menuItem = new MenuItem();
             menuItem.Name = command.Name;
             menuItem.Header = command.DisplayName;
             menuItem.ToolTip = new CustomTooltip(command.DisplayName, command.Tooltip);
             menuItem.Padding = defaultThickness;
-            menuItem.SetBinding(WidthProperty, b);
+            menuItem.SetBinding(WidthProperty, widthBinding);
             menuItem.Icon = command.Icon;
             menuItem.Click += (s, e) => { LaunchCommand(command.CommandActionCallback); };
             ManagerMenuItems.Add(menuItem);
