@@ -168,11 +168,11 @@ namespace DalleTor.Revit.SmartWalls.Applications
             docableMenuGroupIGaps.MenuItems.Add(cJoinWalls);
             docableMenu.MenuGroups.Add(docableMenuGroupIGaps);
 
-            DocableMenuGroup docableMenuGroupWindowGaps = new DocableMenuGroup();
-            docableMenuGroupWindowGaps.Definition.Text = Localization.GetString("docableMenuGroupSplit");
-            docableMenuGroupWindowGaps.MenuItems.Add(cShowModelessMenu);
-            docableMenuGroupWindowGaps.MenuItems.Add(cInterlockSplitMenu);
-            docableMenu.MenuGroups.Add(docableMenuGroupWindowGaps);
+            DocableMenuGroup docableMenuGroupSplit = new DocableMenuGroup();
+            docableMenuGroupSplit.Definition.Text = Localization.GetString("docableMenuGroupSplit");
+            docableMenuGroupSplit.MenuItems.Add(cShowModelessMenu);
+            docableMenuGroupSplit.MenuItems.Add(cInterlockSplitMenu);
+            docableMenu.MenuGroups.Add(docableMenuGroupSplit);
 
             // Follows the same flag as the ribbon so both menus offer the same gravity point
             // commands.
