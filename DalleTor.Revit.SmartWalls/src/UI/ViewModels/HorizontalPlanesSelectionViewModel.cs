@@ -204,9 +204,9 @@ namespace DalleTor.Revit.SmartWalls.UI.ViewModels
         {
             // Setting IsSelected on each item raises ItemPropertyChanged, which refreshes the OK
             // command once per item.
-            foreach (HorizontalPlaneViewModel m in AvailableItems)
+            foreach (HorizontalPlaneViewModel item in AvailableItems)
             {
-                m.IsSelected = true;
+                item.IsSelected = true;
             }
         }
         #endregion Check All
@@ -228,9 +228,9 @@ namespace DalleTor.Revit.SmartWalls.UI.ViewModels
         /// <param name="obj"></param>
         private void ExecuteCheckNoneCommand(object obj)
         {
-            foreach (HorizontalPlaneViewModel m in AvailableItems)
+            foreach (HorizontalPlaneViewModel item in AvailableItems)
             {
-                m.IsSelected = false;
+                item.IsSelected = false;
             }
         }
 
@@ -253,9 +253,9 @@ namespace DalleTor.Revit.SmartWalls.UI.ViewModels
         /// <param name="obj"></param>
         private void ExecuteInvertSelectionCommand(object obj)
         {
-            foreach (HorizontalPlaneViewModel m in AvailableItems)
+            foreach (HorizontalPlaneViewModel item in AvailableItems)
             {
-                m.IsSelected = !m.IsSelected;
+                item.IsSelected = !item.IsSelected;
             }
         }
 
