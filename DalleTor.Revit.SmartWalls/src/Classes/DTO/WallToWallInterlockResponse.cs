@@ -1,4 +1,0 @@
-
-namespace DalleTor.Revit.SmartWalls.Classes.DTO
-{
-}
