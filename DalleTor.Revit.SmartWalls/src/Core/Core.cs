@@ -556,40 +556,40 @@ namespace DalleTor.Revit.SmartWalls.Core
                 foreach (Document m_document in m_alldocuments)
                 {
 
-                    FilteredElementCollector fc1 = new FilteredElementCollector(m_document);
+                    FilteredElementCollector collector = new FilteredElementCollector(m_document);
 
                     if (m_is_selection_type == false)
                     {
-                        foreach (Element ele1 in fc1.OfCategoryId(Id).WhereElementIsNotElementType())
+                        foreach (Element element in collector.OfCategoryId(Id).WhereElementIsNotElementType())
                         {
-                            ElementInfoCS eleinfocs = new ElementInfoCS(ele1, true);
+                            ElementInfoCS elementInfo = new ElementInfoCS(element, true);
 
                             // Elements from a document whose path differs from the active one come
                             // from links and are marked read-only.
                             if (uiApp.ActiveUIDocument.Document.PathName != m_document.PathName)
                             {
                                 //editable is FALSE 
-                                eleinfocs.ReadOnly = true;
+                                elementInfo.ReadOnly = true;
                             }
 
-                            allElements.Add(eleinfocs);
+                            allElements.Add(elementInfo);
                         }
                     }
                     else
                     {
 
-                        foreach (Element ele1 in fc1.OfCategoryId(Id).WhereElementIsElementType())
+                        foreach (Element element in collector.OfCategoryId(Id).WhereElementIsElementType())
                         {
 
-                            ElementInfoCS eleinfocs = new ElementInfoCS(ele1, true);
+                            ElementInfoCS elementInfo = new ElementInfoCS(element, true);
 
                             if (uiApp.ActiveUIDocument.Document.PathName != m_document.PathName)
                             {
                                 //editable is FALSE 
-                                eleinfocs.ReadOnly = true;
+                                elementInfo.ReadOnly = true;
                             }
 
-                            allElements.Add(eleinfocs);
+                            allElements.Add(elementInfo);
                         }
                     }
 
@@ -601,10 +601,10 @@ namespace DalleTor.Revit.SmartWalls.Core
             var compForm = new SelectCategoryInhWall(uiApp);
             compForm.GetAllCategories();
 
-            foreach (Element ele1 in compForm.Elements)
+            foreach (Element element in compForm.Elements)
             {
-                ElementInfoCS eleinfocs = new ElementInfoCS(ele1, true);
-                allElements.Add(eleinfocs);
+                ElementInfoCS elementInfo = new ElementInfoCS(element, true);
+                allElements.Add(elementInfo);
             }
 
             // Every collected element is also added to the selected set, so the browser opens with
