@@ -20,6 +20,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
             TypesFilter typesFilter, bool extendEndsEnabled, Document doc, FormShowReason formShowReason, IEventAggregator eventAggregator)
         {
 
+            // Always false here: this path does not build a frame from a regular template.
             bool creatingFrameFromRegularTemplate = false;
 
             // The same configuration type read from the frame is passed here and again to the
@@ -29,26 +30,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
                 frame.GetConfigurationType(), frame);
             settingsVm.showReason = formShowReason;
             // The block view model edits the block from the creation settings themselves,
-            // alongside the settings view model built from them.
-            NoggingBlock block = settings.NoggingSettings.Block;
-            bool extendEnds = extendEndsEnabled;
-            StudType mark = StudType.HorAdditionalElementStud;
-            ConfigurationType configMode = frame.GetConfigurationType();
-            // Always false here: this path does not build a frame from a regular template.
-            bool creatingFrame = creatingFrameFromRegularTemplate;
-            TypesFilter filter = typesFilter;
-            Document doc1 = doc;
-            TypeOfNogging type = TypeOfNogging.MainNogging;
-            HorAdditionalElementVM elementVm = settingsVm;
-            // Null owner arguments plus GetNonExistingElementBelongs mark the block as belonging
-            // to no existing element.
-            var hoorAddNoggingVm = new NoggingBlockVm(null, null, block, extendEnds,
-                mark, configMode, creatingFrame, filter, doc1,
-                type, eventAggregator, KingSimpleAndCustomVm.GetNonExistingElementBelongs(), null, elementVm, null);
-
-
-            return hoorAddNoggingVm;
-
+            // alongside the settings view model built from them. Null owner arguments plus
+            // GetNonExistingElementBelongs mark the block as belonging to no existing element.
+            return new NoggingBlockVm(null, null, settings.NoggingSettings.Block, extendEndsEnabled,
+                StudType.HorAdditionalElementStud, frame.GetConfigurationType(), creatingFrameFromRegularTemplate, typesFilter, doc,
+                TypeOfNogging.MainNogging, eventAggregator, KingSimpleAndCustomVm.GetNonExistingElementBelongs(), null, settingsVm, null);
         }
     }
 }
