@@ -115,9 +115,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
         {
             // Frees every type first, so a type whose tab was removed is selectable again.
             ConfigsByWallType.ForEachExt(x => x.SelectedTypes.Items.ForEachExt(y => y.IsAllowedForSelection = true));
-            foreach (var mm in ConfigsByWallType)
+            foreach (var configVm in ConfigsByWallType)
             {
-                foreach (var item in mm.SelectedTypes.Items.Where(x => x.IsSelected))
+                foreach (var item in configVm.SelectedTypes.Items.Where(x => x.IsSelected))
                 {
                     SetIsSelectableForSameTypeInOtherTabs(item, false);
                 }
@@ -149,8 +149,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
 
         public TJoinInfoVM CreateVm(TConnectionConfigAndSelectedWallTypesVm tConnection)
         {
-            var w = new TJoinInfoVM(_typesFilter, _extendEndsIsEnabled, _eventAggregator);
-            w.CreateRuleParameters(
+            var viewModel = new TJoinInfoVM(_typesFilter, _extendEndsIsEnabled, _eventAggregator);
+            viewModel.CreateRuleParameters(
                 tConnection.Model,
                 tConnection,
                 _defaultsFrameInfo,
@@ -158,7 +158,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
                 _beamCache,
                 _defaultsFrameInfo.DefaultCommonFramingSettings.ConfigType,
                 _availableItemsRepository);
-            return w;
+            return viewModel;
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
         /// </summary>
         public void UpdateNames()
         {
-            var h = Localization.GetString("globalCaptionFrameHostType");
+            var hostTypeCaption = Localization.GetString("globalCaptionFrameHostType");
             
             for (int i = 0; i < ViewModels.Count; i++)
             {
@@ -178,11 +178,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
                 }
                 else
                 {
-                    var name = h;
-                    var rn = NoggingInfoVM.GetRomanNumberFromIndex(i);
-                    if (!string.IsNullOrWhiteSpace(rn))
+                    var name = hostTypeCaption;
+                    var romanNumber = NoggingInfoVM.GetRomanNumberFromIndex(i);
+                    if (!string.IsNullOrWhiteSpace(romanNumber))
                     {
-                        name = name + " " + rn;
+                        name = name + " " + romanNumber;
                     }
                     item.DisplayName = name;
                 }
@@ -199,19 +199,19 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
             try
             {
                 ViewModels[selectedTabIndex].UpdateFromRuleParameters();
-                var c = Model.ConfigsByWallType[selectedTabIndex];
+                var sourceConfig = Model.ConfigsByWallType[selectedTabIndex];
                 // A deep copy, so the new tab never shares state with its source.
-                var c2 = ObjectCopier.CloneXML(c);
+                var configCopy = ObjectCopier.CloneXML(sourceConfig);
                 // Clears the selections so the copy does not claim wall types that belong to the
                 // source tab.
-                c2.SelectedTypes.SelectedItems.Clear();
+                configCopy.SelectedTypes.SelectedItems.Clear();
                 // Only the default tab is protected from removal, so the copy must not inherit the
                 // flag.
-                c2.IsDefault = false;
-                Model.ConfigsByWallType.Add(c2);
-                var c3 = new TConnectionConfigAndSelectedWallTypesVm(c2, this._availableItemsRepository, _eventAggregator);
-                Add(CreateVm(c3));
-                ConfigsByWallType.Add(c3);
+                configCopy.IsDefault = false;
+                Model.ConfigsByWallType.Add(configCopy);
+                var configVm = new TConnectionConfigAndSelectedWallTypesVm(configCopy, this._availableItemsRepository, _eventAggregator);
+                Add(CreateVm(configVm));
+                ConfigsByWallType.Add(configVm);
                 UpdateNames();
                 SetIsIsAllowedForSelection();
             }
@@ -251,14 +251,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
         /// </summary>
         public RuleParameterProviderBase GetTabs()
         {
-            var tab1 = new PlatesDoubleTab(StudType.TJoinStud);
-            tab1.DisplayName = FramingLocalizationUtils.GetString("globalCaptionTConnection", "");
-            tab1.RuleParameters.Add(new RuleParameterExtended()
+            var tab = new PlatesDoubleTab(StudType.TJoinStud);
+            tab.DisplayName = FramingLocalizationUtils.GetString("globalCaptionTConnection", "");
+            tab.RuleParameters.Add(new RuleParameterExtended()
             {
                 ValueObject = ViewModels, //TJoinInfoVM
                 ToolTipDescription = "TabsInTab"
             });
-            return tab1;
+            return tab;
         }
 
         /// <summary>
