@@ -549,16 +549,16 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Split.Modify
                     var setRepository = new ModifySingePartOrSheathingConfigurationVmRepository<T>(partOrSheathingConfiguration);
                     // This list is a copy, so the edits below do not touch the shared repository's
                     // own list.
-                    var deserializedObj = repository.Configurations.ToList();
+                    var configurations = repository.Configurations.ToList();
                     var item = setRepository.GetDefaultConfig();
 
                     // Entries with the same name are removed before the edited item goes to the
                     // front. Index 0 is then the item being modified, and a saved copy does not
                     // appear twice. For example, with entries A, B and C, editing a configuration
                     // named B gives B, A, C.
-                    deserializedObj.RemoveAll(x => x.Item.ConfigurationName == item.Item.ConfigurationName);
-                    deserializedObj.Insert(0, item);
-                    setRepository.SetConfigurations = deserializedObj;
+                    configurations.RemoveAll(x => x.Item.ConfigurationName == item.Item.ConfigurationName);
+                    configurations.Insert(0, item);
+                    setRepository.SetConfigurations = configurations;
 
                     // The dialog result is a nullable bool. Only an explicit true applies the
                     // changes. False or null falls through to return null.
@@ -626,7 +626,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Split.Modify
 
             if (selectedElements.Count == 0)
             {
-                var promptedItem = _uiDoc.PromptUserToSelectInModel(ObjectType.Element, _selectionFilter, "globalCaptionSelectPart".GetString()) as Part;
+                var promptedItem = _uiDoc.PromptUserToSelectInModel(ObjectType.Element, _selectionFilter, "globalCaptionSelectPart".GetString());
 
                 if (promptedItem is Part partData)
                 {
