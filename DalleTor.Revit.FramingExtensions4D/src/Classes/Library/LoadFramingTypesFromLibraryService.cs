@@ -182,7 +182,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                     // down search all subdirectories.
                     var selectedItems = model.Items.ItemsEditable.Where(x => x.IsSelected);
 
-                    foreach (var x in selectedItems)
+                    foreach (var catalogue in selectedItems)
                     {
                         // Each catalogue gets its own transaction, so earlier catalogues stay
                         // committed and the loop goes on to the next when one throws; the failed
@@ -191,14 +191,14 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                         {
                             _transaction.Start();
 
-                            doc.LoadAllRFAFromLibrary(x.Item, true, categoriesNotFoundMessage,
+                            doc.LoadAllRFAFromLibrary(catalogue.Item, true, categoriesNotFoundMessage,
                                 AppDomainUtils.ConfigAppDomain.GetComponentDisplayName(),
                                 true, SearchOption.TopDirectoryOnly, model.OverwriteParameters, true);
 
                             _transaction.Commit();
 
                             // Schedules are copied after Commit, outside the transaction.
-                            _uiApp.ActiveUIDocument.DuplicateSchedulesFromLibrary(x.Item, SearchOption.TopDirectoryOnly);
+                            _uiApp.ActiveUIDocument.DuplicateSchedulesFromLibrary(catalogue.Item, SearchOption.TopDirectoryOnly);
                         }
                         catch (Exception ex)
                         {
@@ -214,7 +214,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                     var selectedItemsCustom = model.CustomItems.Items.Where(x => x.IsSelected);
 
 
-                    foreach (var x in selectedItemsCustom)
+                    foreach (var customFolder in selectedItemsCustom)
                     {
 
                         try
@@ -223,13 +223,13 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
 
 
 
-                            doc.LoadAllRFAFromLibrary(x.Item, true, categoriesNotFoundMessage,
+                            doc.LoadAllRFAFromLibrary(customFolder.Item, true, categoriesNotFoundMessage,
                                 AppDomainUtils.ConfigAppDomain.GetComponentDisplayName(),
                                 true, SearchOption.AllDirectories, model.OverwriteParameters, true);
 
                             // Only custom folders get shared parameters, and they are created in
                             // the same transaction as the load.
-                            FramingSharedParameterStartupCreator.CreateSharedParametersFromOstFiles(doc, x.Item);
+                            FramingSharedParameterStartupCreator.CreateSharedParametersFromOstFiles(doc, customFolder.Item);
 
                             _transaction.Commit();
                         }
@@ -245,7 +245,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
 
                         // Sits outside the try, so schedules are copied even when the load above
                         // failed.
-                        _uiApp.ActiveUIDocument.DuplicateSchedulesFromLibrary(x.Item, SearchOption.AllDirectories);
+                        _uiApp.ActiveUIDocument.DuplicateSchedulesFromLibrary(customFolder.Item, SearchOption.AllDirectories);
 
                     }
 
@@ -283,11 +283,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                 {
                     List<Tuple<string, string>> allWithGroupName = new();
 
-                    foreach (var x in subDirs)
+                    foreach (var subDir in subDirs)
                     {
-                        string groupName = Path.GetFileName(x);
+                        string groupName = Path.GetFileName(subDir);
 
-                        string[] subSubDirs = Directory.GetDirectories(x);
+                        string[] subSubDirs = Directory.GetDirectories(subDir);
 
                         // Each nested folder is labelled with its own name and grouped under its
                         // parent's name, e.g. Library\Wood\Walls shows "Walls" in group "Wood".
@@ -358,9 +358,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
         /// </summary>
         public static string GetPathToFamiyLibraryDatabase()
         {
-            string pathToFamiyLibraryDatabase =
-                Path.Combine(AppDomainUtils.ConfigAppDomain.GetComponentLibaryPathToMetricOrImperial(), "Library");
-            return pathToFamiyLibraryDatabase;
+            return Path.Combine(AppDomainUtils.ConfigAppDomain.GetComponentLibaryPathToMetricOrImperial(), "Library");
         }
     }
 }
