@@ -134,11 +134,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.BeamsFromModelL
 
                 // Uses the first matching stud; where studs overlap the earlier one in the list
                 // wins.
-                var str = studs.Find(s => s.CurrentSegment.SegmentLine.IsOnCurve(startPoint, tol));
-                if (str != null)
+                var start = studs.Find(s => s.CurrentSegment.SegmentLine.IsOnCurve(startPoint, tol));
+                if (start != null)
                 {
-                    nog.StartSegment = new LineBeamAndSegmentUID(str.CurrentSegment.SegmentLine,
-                        str.CurrentSegment.SegmentUID, null, StudType.VerticalStud)
+                    nog.StartSegment = new LineBeamAndSegmentUID(start.CurrentSegment.SegmentLine,
+                        start.CurrentSegment.SegmentUID, null, StudType.VerticalStud)
                     { BeamIndexInSegment = "0" };
 
                     nog.StartSegment.GetSegmentBeamAndRefreshInfo(_frameManager.FrameHost.Document, _frameManager);
