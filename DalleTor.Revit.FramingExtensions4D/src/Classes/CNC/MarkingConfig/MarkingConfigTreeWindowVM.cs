@@ -736,11 +736,11 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
             {
                 foreach (var treeNode in TreeNodes)
                 {
-                    foreach (var TabProvider in treeNode.TabsProvider)
+                    foreach (var tabProvider in treeNode.TabsProvider)
                     {
                         try
                         {
-                            TabProvider.GetType().GetMethod("RefreshTabImages").Invoke(TabProvider, new object[] { SAS });
+                            tabProvider.GetType().GetMethod("RefreshTabImages").Invoke(tabProvider, new object[] { SAS });
                         }
                         catch
                         {
