@@ -34,7 +34,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.BeamsFromModelL
 
             List<StartEndSegmentAndLine> studs = GetStuds(lines);
 
-            var studCreateData = new AdditionalStudFromLine(_frameManager);
+            var studBuilder = new AdditionalStudFromLine(_frameManager);
 
             FramingUpdater updater = FramingUpdater.GetUpdaterForFrame(_frameManager.FrameHost, _frameManager.Frame);
             AdditionalStudUpdater additionalStudUpdater = new AdditionalStudUpdater(_frameManager.FrameHost.Document);
@@ -45,7 +45,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.BeamsFromModelL
             foreach (var stud in studs)
             {
                 // Each stud is updated immediately, before noggings look up their end studs.
-                var createData = studCreateData.Add(stud);
+                var createData = studBuilder.Add(stud);
                 additionalStudUpdater.UpdateSingleAdditionalVerticalAdditionalElement(updater, createData,
                     _frameManager.Frame, _frameManager, openingBoxes, externalElementBoxes);
             }
