@@ -23,7 +23,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                 {
                     _browseCommand = new RelayCommand((x =>
                     {
-                        var browsedFolder = BrowseForFile();
+                        var browsedFolder = BrowseForFolder();
                         // Cancelling the browser leaves the row unchanged.
                         if (browsedFolder != null)
                         {
@@ -46,19 +46,19 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
         public string DisplayColumnCaption { get; set; }
 
 
-        private string BrowseForFile()
+        private string BrowseForFolder()
         {
-            FolderBrowserDialog openFileDialog = new FolderBrowserDialog();
+            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 
             // The browser starts at the current folder only if that folder still exists.
             if(Directory.Exists(Item))
             {
-                openFileDialog.SelectedPath = Item;
+                folderBrowserDialog.SelectedPath = Item;
             }
 
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                return openFileDialog.SelectedPath;
+                return folderBrowserDialog.SelectedPath;
             }
 
 
