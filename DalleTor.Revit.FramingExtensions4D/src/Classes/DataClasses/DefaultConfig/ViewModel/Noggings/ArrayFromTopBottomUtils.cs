@@ -2,24 +2,24 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
 {
     public static class ArrayFromTopBottomUtils
     {
-        public static bool IsFromTop(this ArrayFromTopBottom enu)
+        public static bool IsFromTop(this ArrayFromTopBottom arrayFrom)
         {
-            return enu == ArrayFromTopBottom.FromHigherElementInPairFromTop ||
-                   enu == ArrayFromTopBottom.FromTop;
+            return arrayFrom == ArrayFromTopBottom.FromHigherElementInPairFromTop ||
+                   arrayFrom == ArrayFromTopBottom.FromTop;
         }
 
-        public static bool IsFromBottom(this ArrayFromTopBottom enu)
+        public static bool IsFromBottom(this ArrayFromTopBottom arrayFrom)
         {
-            return enu == ArrayFromTopBottom.FromHigherElementInPairFromBottom ||
-                   enu == ArrayFromTopBottom.FromBottom;
+            return arrayFrom == ArrayFromTopBottom.FromHigherElementInPairFromBottom ||
+                   arrayFrom == ArrayFromTopBottom.FromBottom;
         }
 
         /// <summary>
         /// FromMiddle counts only here. IsFromTop and IsFromBottom both return false for it.
         /// </summary>
-        public static bool IsFromBottomWithCenter(this ArrayFromTopBottom enu)
+        public static bool IsFromBottomWithCenter(this ArrayFromTopBottom arrayFrom)
         {
-            return IsFromBottom(enu) || enu == ArrayFromTopBottom.FromMiddle;
+            return IsFromBottom(arrayFrom) || arrayFrom == ArrayFromTopBottom.FromMiddle;
         }
     }
 }
