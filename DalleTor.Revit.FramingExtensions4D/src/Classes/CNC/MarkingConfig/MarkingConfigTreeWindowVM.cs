@@ -240,7 +240,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
             }
 
             ObservableCollectionEx<ITreeViewTabProvider> rulesTab = new ObservableCollectionEx<ITreeViewTabProvider>();
-            // A fresh builder per node; the builder passed to InitTabs is not used here.
+            // A fresh builder per node; the builder made in InitTabs is not used here.
             MemberMarkingConfigTabBuilder tabBaseBuilder = new MemberMarkingConfigTabBuilder();
 
 
