@@ -38,10 +38,5 @@ namespace DalleTor.LoggingUtility
                 MessageBox.Show(text, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
-
-        public static void WriteLine(string message, Exception exception, int level)
-        {
-            WriteLine(message, exception, (LoggingLevel)level);
-        }
     }
 }
