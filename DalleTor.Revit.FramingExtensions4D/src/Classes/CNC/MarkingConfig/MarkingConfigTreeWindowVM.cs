@@ -356,13 +356,13 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
                     membersMarkingRules.MemberTypeIdNamingRuleVM = InitMemberTypesNamigRulesViewModel(membersMarkingRules.MemberTypeIdNamingRule, _availableNamingPartsByCategoriesVms, memberCategory);
 
-                    var typeNameTab = tabBaseBuilder
+                    var typeIdTab = tabBaseBuilder
                         .SetTagName("GeneralLabelByParametersConfigTab")
                         .SetDisplayName(FramingLocalizationUtils.GetString("labelTypeID", "Type ID"))
                         .SetDataContext(membersMarkingRules.MemberTypeIdNamingRuleVM)
                         .Build();
 
-                    rulesTab.Add(typeNameTab);
+                    rulesTab.Add(typeIdTab);
                 }
             }
 
