@@ -34,7 +34,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         private MarkingConfigUISettings _markingUiSettings;
          
         private Dictionary<MarkingUiCategory, FilteringBy3ViewModel<Element, Parameter, object>> _filteringVmsByCategories;
-        private Dictionary<MarkingUiCategory, List<ParamInfo>> _availableNamingPartsByCategoriesVms;
+        private Dictionary<MarkingUiCategory, List<ParamInfo>> _availableNamingPartsByCategories;
 
 
         public MarkingConfigVM SAS
@@ -66,7 +66,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
             _filteringVmsByCategories = filteringVmsByCategories;
 
-            _availableNamingPartsByCategoriesVms = availableNamingPartsByCategories;
+            _availableNamingPartsByCategories = availableNamingPartsByCategories;
             
             // InitTabs reads _markingUiSettings and the naming-part dictionary, so both must be
             // assigned before this call.
@@ -120,7 +120,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
             {
                 // When marks are named by parameters, the details node needs naming parts for its
                 // category; with the older marking it is shown regardless.
-                if (!_markingUiSettings.UseNamingRuleByParameterForMark() || _availableNamingPartsByCategoriesVms.IsNotEmptySequence(MarkingUiCategory.StructuralFramingDetails))
+                if (!_markingUiSettings.UseNamingRuleByParameterForMark() || _availableNamingPartsByCategories.IsNotEmptySequence(MarkingUiCategory.StructuralFramingDetails))
                 {
 
                     InitFrameMemberMarkingTab("DetailsMarkingSettings", Localization.GetString("globalCaptionWoodenDetails", "Wooden Details"), "WoodDetails", "CommonMarkingConfigTab", _sas.WoodenDetailsMarkingRules, MarkingUiCategory.StructuralFramingDetails);
@@ -151,7 +151,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
             ObservableCollectionEx<ITreeViewTabProvider> rulesTab = new ObservableCollectionEx<ITreeViewTabProvider>();
 
 
-            if (_availableNamingPartsByCategoriesVms != null)
+            if (_availableNamingPartsByCategories != null)
             {
 
                 if (_sas.FrameMarkingRules == null)
@@ -166,7 +166,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
                 // The frame view models always draw parameters from the HostFrame entry, so the
                 // dictionary must contain that key or the indexer in InitNamigRulesViewModel
                 // throws.
-                _sas.FrameMarkingRules.FrameNamingRuleVM = InitFrameNamigRulesViewModel(_sas.FrameMarkingRules.FrameNamingRule, _availableNamingPartsByCategoriesVms, MarkingUiCategory.HostFrame);
+                _sas.FrameMarkingRules.FrameNamingRuleVM = InitFrameNamigRulesViewModel(_sas.FrameMarkingRules.FrameNamingRule, _availableNamingPartsByCategories, MarkingUiCategory.HostFrame);
                 var namigTab = tabBaseBuilder
                     .SetTagName("MarkingByParametersConfigTab")
                     .SetDisplayName(FramingLocalizationUtils.GetString("labelJobName", "Job Name"))
@@ -183,7 +183,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
                         _sas.FrameMarkingRules.MarkNamingRule = new NamingRuleByParameter();
                     }
 
-                    _sas.FrameMarkingRules.MarkNamingRuleVM = InitFrameNamigRulesViewModel(_sas.FrameMarkingRules.MarkNamingRule, _availableNamingPartsByCategoriesVms, MarkingUiCategory.HostFrame);
+                    _sas.FrameMarkingRules.MarkNamingRuleVM = InitFrameNamigRulesViewModel(_sas.FrameMarkingRules.MarkNamingRule, _availableNamingPartsByCategories, MarkingUiCategory.HostFrame);
                     var bundleNamingTab = tabBaseBuilder
                       .SetTagName("MarkingByParametersConfigTab")
                       .SetDisplayName(FramingLocalizationUtils.GetString("labelBundleName", "Bundle Name"))
@@ -202,7 +202,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
                         _sas.FrameMarkingRules.ComponentNamingRule = new NamingRuleByParameter();
                     }
 
-                    _sas.FrameMarkingRules.ComponentNamingRuleVM = InitFrameNamigRulesViewModel(_sas.FrameMarkingRules.ComponentNamingRule, _availableNamingPartsByCategoriesVms, MarkingUiCategory.HostFrame);
+                    _sas.FrameMarkingRules.ComponentNamingRuleVM = InitFrameNamigRulesViewModel(_sas.FrameMarkingRules.ComponentNamingRule, _availableNamingPartsByCategories, MarkingUiCategory.HostFrame);
                     var componentNamingTab = tabBaseBuilder
                         .SetTagName("MarkingByParametersConfigTab")
                         .SetDisplayName(_markingUiSettings.FrameMarkingTabs.ComponentPanelNamingTabCaption)
@@ -261,7 +261,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
                 // Parameter-based marking needs naming parts for the category; if there are none,
                 // no mark tab is added at all, because the obsolete tab below is only used when
                 // parameter naming is off.
-                if (_markingUiSettings.MemberMarkingTabs[memberCategory].UseNamingRuleByParameterForMark && (_availableNamingPartsByCategoriesVms?.ContainsKey(memberCategory) ?? false))
+                if (_markingUiSettings.MemberMarkingTabs[memberCategory].UseNamingRuleByParameterForMark && (_availableNamingPartsByCategories?.ContainsKey(memberCategory) ?? false))
                 {
                     if (membersMarkingRules.MarkLabelNamingRule == null)
                     {
@@ -270,7 +270,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
                     // Default selection is looked up first by the full parameter id, then by exact
                     // name, then by a name containing the text.
-                    membersMarkingRules.MarkLabelNamingRuleVM = InitMarkNamigRulesViewModel(membersMarkingRules.MarkLabelNamingRule, _availableNamingPartsByCategoriesVms, memberCategory,
+                    membersMarkingRules.MarkLabelNamingRuleVM = InitMarkNamigRulesViewModel(membersMarkingRules.MarkLabelNamingRule, _availableNamingPartsByCategories, memberCategory,
                         new List<string>() { "FM SortMark-InstanceShared-af185362-8c74-4ef6-9e22-1f1ad8542c7a--1" },
                         new List<string>() { "FM SortMark" });
                     // The tab is bound to the whole rules object, not to MarkLabelNamingRuleVM, so
@@ -301,14 +301,14 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
             if (_markingUiSettings.MemberMarkingTabs[memberCategory].AddMaterialTab)
             {
-                if (_availableNamingPartsByCategoriesVms?.ContainsKey(memberCategory) ?? false)
+                if (_availableNamingPartsByCategories?.ContainsKey(memberCategory) ?? false)
                 {
                     if (membersMarkingRules.MaterialNamingRule == null)
                     {
                         membersMarkingRules.MaterialNamingRule = new NamingRuleByParameter();
                     }
 
-                    membersMarkingRules.MaterialNamingRuleVM = InitMaterialNamigRulesViewModel(membersMarkingRules.MaterialNamingRule, _availableNamingPartsByCategoriesVms, memberCategory);
+                    membersMarkingRules.MaterialNamingRuleVM = InitMaterialNamigRulesViewModel(membersMarkingRules.MaterialNamingRule, _availableNamingPartsByCategories, memberCategory);
 
                     var materialTab = tabBaseBuilder
                         .SetTagName("GeneralLabelByParametersConfigTab")
@@ -324,14 +324,14 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
             if (_markingUiSettings.MemberMarkingTabs[memberCategory].AddMemberTypeNameTab)
             {
-                if (_availableNamingPartsByCategoriesVms?.ContainsKey(memberCategory) ?? false)
+                if (_availableNamingPartsByCategories?.ContainsKey(memberCategory) ?? false)
                 {
                     if (membersMarkingRules.MemberTypeNamingRule == null)
                     {
                         membersMarkingRules.MemberTypeNamingRule = new NamingRuleByParameter();
                     }
 
-                    membersMarkingRules.MemberTypeNamingRuleVM = InitMemberTypesNamigRulesViewModel(membersMarkingRules.MemberTypeNamingRule, _availableNamingPartsByCategoriesVms, memberCategory);
+                    membersMarkingRules.MemberTypeNamingRuleVM = InitMemberTypesNamigRulesViewModel(membersMarkingRules.MemberTypeNamingRule, _availableNamingPartsByCategories, memberCategory);
 
                     var typeNameTab = tabBaseBuilder
                         .SetTagName("GeneralLabelByParametersConfigTab")
@@ -347,14 +347,14 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
             if (_markingUiSettings.MemberMarkingTabs[memberCategory].AddMemberTypeIdNameTab)
             {
-                if (_availableNamingPartsByCategoriesVms?.ContainsKey(memberCategory) ?? false)
+                if (_availableNamingPartsByCategories?.ContainsKey(memberCategory) ?? false)
                 {
                     if (membersMarkingRules.MemberTypeIdNamingRule == null)
                     {
                         membersMarkingRules.MemberTypeIdNamingRule = new NamingRuleByParameter();
                     }
 
-                    membersMarkingRules.MemberTypeIdNamingRuleVM = InitMemberTypesNamigRulesViewModel(membersMarkingRules.MemberTypeIdNamingRule, _availableNamingPartsByCategoriesVms, memberCategory);
+                    membersMarkingRules.MemberTypeIdNamingRuleVM = InitMemberTypesNamigRulesViewModel(membersMarkingRules.MemberTypeIdNamingRule, _availableNamingPartsByCategories, memberCategory);
 
                     var typeIdTab = tabBaseBuilder
                         .SetTagName("GeneralLabelByParametersConfigTab")
@@ -370,7 +370,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
 
             if (_markingUiSettings.MemberMarkingTabs[memberCategory].AddMaterialSpeciesNameTab)
             {
-                if (_availableNamingPartsByCategoriesVms?.ContainsKey(memberCategory) ?? false)
+                if (_availableNamingPartsByCategories?.ContainsKey(memberCategory) ?? false)
                 {
 
                     if (membersMarkingRules.MemberMaterialSpeciesNamingRule == null)
@@ -379,7 +379,7 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
                     }
 
                     membersMarkingRules.MemberMaterialSpeciesNamingRuleVM = InitMemberTypesNamigRulesViewModel(membersMarkingRules.MemberMaterialSpeciesNamingRule,
-                        _availableNamingPartsByCategoriesVms, memberCategory, "ALL_MODEL_TYPE_COMMENTS-Type--1--1010105");
+                        _availableNamingPartsByCategories, memberCategory, "ALL_MODEL_TYPE_COMMENTS-Type--1--1010105");
 
                     var speciesTab = tabBaseBuilder
                         .SetTagName("GeneralLabelByParametersConfigTab")
@@ -408,14 +408,14 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
             {
                 // As for the mark tab, parameter-based position marking needs naming parts for the
                 // category; without them no position tab is added.
-                if (_markingUiSettings.MemberMarkingTabs[memberCategory].UseNamingRuleByParameterForPositionMark && (_availableNamingPartsByCategoriesVms?.ContainsKey(memberCategory) ?? false))
+                if (_markingUiSettings.MemberMarkingTabs[memberCategory].UseNamingRuleByParameterForPositionMark && (_availableNamingPartsByCategories?.ContainsKey(memberCategory) ?? false))
                 {
                     if (membersMarkingRules.PositionMarkNamingRule == null)
                     {
                         membersMarkingRules.PositionMarkNamingRule = new NamingRuleByParameter();
                     }
 
-                    membersMarkingRules.PositionMarkNamingRuleVM = InitMarkNamigRulesViewModel(membersMarkingRules.PositionMarkNamingRule, _availableNamingPartsByCategoriesVms, memberCategory,
+                    membersMarkingRules.PositionMarkNamingRuleVM = InitMarkNamigRulesViewModel(membersMarkingRules.PositionMarkNamingRule, _availableNamingPartsByCategories, memberCategory,
                         new List<string>() { "FM SortMark-InstanceShared-af185362-8c74-4ef6-9e22-1f1ad8542c7a--1" },
                         new List<string>() { "FM SortMark" });
                     var positionMarkTab = tabBaseBuilder
@@ -569,10 +569,10 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         /// exception, for example a part with a null Name in the contains step, is swallowed and
         /// the view model is returned as it stands.
         /// </summary>
-        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitMarkNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategoriesVms,
+        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitMarkNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategories,
             MarkingUiCategory paramsCategory, List<string> defaultPartsIds, List<string> defaultNameOrContains)
         {
-            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategoriesVms, paramsCategory);
+            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategories, paramsCategory);
 
             try
             {
@@ -612,10 +612,10 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         /// Picks one default part for frame naming: the door-number or mark parameter, otherwise
         /// the first available part. Nothing is chosen only when no parts are available.
         /// </summary>
-        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitFrameNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategoriesVms,
+        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitFrameNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategories,
             MarkingUiCategory paramsCategory)
         {
-            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategoriesVms, paramsCategory);
+            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategories, paramsCategory);
 
             if (namigRulesVm.SelectedItems.IsNullOrEmptyIList())
             {
@@ -640,10 +640,10 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         /// containing "material", then any ElementId-valued parameter, then the first part. Name is
         /// lowered without a null check, so a part with a null Name throws here.
         /// </summary>
-        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitMaterialNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategoriesVms,
+        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitMaterialNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategories,
             MarkingUiCategory paramsCategory)
         {
-            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategoriesVms, paramsCategory);
+            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategories, paramsCategory);
 
             if (namigRulesVm.SelectedItems.IsNullOrEmptyIList())
             {
@@ -679,10 +679,10 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         /// With a default id given, a missing id falls back at once to the first available part, so
         /// the framing-member chain below is used only when no id is passed.
         /// </summary>
-        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitMemberTypesNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategoriesVms,
+        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitMemberTypesNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategories,
             MarkingUiCategory paramsCategory, string defaultSelectedParamId = null)
         {
-            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategoriesVms, paramsCategory);
+            var namigRulesVm = InitNamigRulesViewModel(namingRules, namingPartsByCategories, paramsCategory);
             if (namigRulesVm.SelectedItems.IsNullOrEmptyIList())
             {
                 DisplayModel<NamingPartParamInfo> defaultPart = null;
@@ -713,13 +713,13 @@ namespace  DalleTor.Revit.FramingExtensions4D.Classes.CNC.MarkingConfig
         /// <summary>
         /// Init Marking Rules view models
         /// </summary>
-        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategoriesVms,
+        private ListViewItemSelectionViewModel<NamingPartParamInfo> InitNamigRulesViewModel(NamingRuleByParameter namingRules, Dictionary<MarkingUiCategory, List<DalleTor.BimCore.Models.Parameters.ParamInfo>> namingPartsByCategories,
             MarkingUiCategory paramsCategory)
         {
             // Throws KeyNotFoundException when the category has no naming-part list, and
             // NullReferenceException when the dictionary is null; callers guard with ContainsKey
             // except the frame path.
-            return NamingRuleByParameter.InitNamigRulesViewModel(namingRules, namingPartsByCategoriesVms[paramsCategory]);
+            return NamingRuleByParameter.InitNamigRulesViewModel(namingRules, namingPartsByCategories[paramsCategory]);
         }
 
 
