@@ -45,8 +45,8 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Split.Modify
 
                 // This returns an empty list when the part is on no side. The layer is then null
                 // and the loop prompts again.
-                var layerAndParts = GetLayersAndPartsOnSameSide(partToModify);
-                var layer = layerAndParts.FirstOrDefault(x => x.Parts.Any(p => p.Id == partToModify.Id));
+                var sameSideLayersAndParts = GetLayersAndPartsOnSameSide(partToModify);
+                var layer = sameSideLayersAndParts.FirstOrDefault(x => x.Parts.Any(p => p.Id == partToModify.Id));
 
                 if (layer is not null)
                 {
@@ -57,7 +57,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Parts.Split.Modify
                     {
                         // _startJoinInfo and _endJoinInfo are read on the next line, after this
                         // call. Keep the two lines in this order.
-                        var partJoinInfo = GetPartJoinInfo(framingHost, layerAndParts, layer.IsInternalSheathing, layer, partToModify, true);
+                        var partJoinInfo = GetPartJoinInfo(framingHost, sameSideLayersAndParts, layer.IsInternalSheathing, layer, partToModify, true);
                         var partMetadata = new PartMetadata(layer.IsExternalSheathing, partJoinInfo.IsFirst, _startJoinInfo, _endJoinInfo);
                         // This returns null both when the dialog is cancelled and when building
                         // the configuration throws. Either way the whole command is cancelled, not
