@@ -68,9 +68,9 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
             // Subscribed before the tabs are built, so any selection change in any tab updates the
             // other tabs.
             eventAggregator.GetEvent<SelectedWallTypeItemIsSelectedChangedEvent>().Subscribe(ItemIsSelectedChanged);
-            foreach (var c in ConfigsByWallType)
+            foreach (var configVm in ConfigsByWallType)
             {
-                Add(CreateVm(c));
+                Add(CreateVm(configVm));
             }
             
             // Applies the one-tab-per-wall-type rule to the loaded state: a type already selected
