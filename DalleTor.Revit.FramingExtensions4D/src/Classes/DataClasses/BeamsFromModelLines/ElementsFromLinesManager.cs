@@ -64,11 +64,11 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.DataClasses.BeamsFromModelL
         {
             List<StartEndSegmentAndLine> result = new List<StartEndSegmentAndLine>();
 
-            var studsByLength = lines.Where(l =>
+            var verticalLines = lines.Where(l =>
                 VectorUtils.IsVectorsEqualAnySide(l.CurrentSegment.SegmentLine.Direction,
                     _frameManager.FramesVectors.BottomToTop));
             double tol = 0.1;
-            foreach (var l in studsByLength)
+            foreach (var l in verticalLines)
             {
                 Line line = l.CurrentSegment.SegmentLine;
                 var frameSegment=_frameManager.GetAdditionalVerticalFrameSegment(_frameManager.Frame, line.GetMiddlePointOfCurve());
