@@ -367,7 +367,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             // Tab order follows this list, so the inner corner tab is shown first in the L node.
             // The V list below uses the same order.
-            var lOuterCornerInnerTabsList =
+            var lConnectionTabList =
                 new ObservableCollectionEx<ITreeViewTabProvider>
                     {
                         lInnerCornerTab,
@@ -377,7 +377,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var lConnectionCaption = Localization.GetString("globalCaptionLConnection");
 
             var lConnectionNode = new TreeViewNodeProvider(lConnectionCaption,
-                lOuterCornerInnerTabsList, "LOutterCornerInner");
+                lConnectionTabList, "LOutterCornerInner");
 
             lConnectionNode.ImageResourceName = TreeImagesBasePathPartConf + "LConnectionTree.png";
             lConnectionNode.Data = partConfigurationVm.LConnectionSettings;
@@ -403,7 +403,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             vInnerCornerTab.Data = partConfigurationVm.VConnectionSettings.InnerCorner;
 
-            var vInnerCornerOuterTabList = new ObservableCollectionEx<ITreeViewTabProvider>
+            var vConnectionTabList = new ObservableCollectionEx<ITreeViewTabProvider>
                     {
                         vInnerCornerTab,
                         vOuterCornerTab
@@ -412,7 +412,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var vConnectionCaption = Localization.GetString("globalCaptionVConnectionTree");
 
             var vConnectionNode = new TreeViewNodeProvider(vConnectionCaption,
-                        vInnerCornerOuterTabList, "VOutterCornerInner");
+                        vConnectionTabList, "VOutterCornerInner");
 
             vConnectionNode.ImageResourceName = TreeImagesBasePathPartConf + "VConnectionTree.png";
             vConnectionNode.Data = partConfigurationVm.VConnectionSettings;
@@ -755,7 +755,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
 
             vInnerCornerInnerTab.Data = sheathingConfigVm.VConnectionSettings.InnerCornerInnerSheatingSettings;
 
-            var vInnerCornerOuterTabList = new ObservableCollectionEx<ITreeViewTabProvider>
+            var vConnectionTabList = new ObservableCollectionEx<ITreeViewTabProvider>
                     {
                         vOuterCornerInnerTab,
                         vInnerCornerInnerTab,
@@ -766,7 +766,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM
             var vConnectionCaption = Localization.GetString("globalCaptionVConnectionTree");
 
             var vConnectionNode = new TreeViewNodeProvider(vConnectionCaption,
-                        vInnerCornerOuterTabList, "VOutterCornerInner");
+                        vConnectionTabList, "VOutterCornerInner");
 
             vConnectionNode.ImageResourceName = TreeImagesBasePathSheathingConf + "VConnectionTree.png";
             vConnectionNode.Data = sheathingConfigVm.VConnectionSettings;
