@@ -1026,7 +1026,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms
 											if (t is NoggingInfoVM noggingInfo)
 											{
 												// Adds a Roman numeral for repeated nogging rows.
-												// The name suggests the first index gets no suffix.
+												// The first row gets no suffix.
 												t.DisplayName += NoggingInfoVM.GetRomanNumberFromIndexSkipFirst(noggingInfo.Index);
 
 											}

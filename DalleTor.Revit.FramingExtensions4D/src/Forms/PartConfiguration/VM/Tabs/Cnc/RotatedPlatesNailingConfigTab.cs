@@ -10,7 +10,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
         public RotatedPlatesNailingConfigTab()
             : base()
         {
-            // TAG identifies this tab and differs from the tab's class name.
+            // TAG identifies this tab and is the same as the tab's class name.
             TAG = "RotatedPlatesNailingConfigTab";
             BaseImagePath = "pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component" +
                             "\\Forms\\PartConfiguration\\Resources\\Images\\Tabs\\CNC\\";
