@@ -30,7 +30,7 @@ public static class TreeConfigWindowHelper
         ResourceDictionary TabTemplates = new ResourceDictionary()
         { Source = new Uri("pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\PartConfiguration\\View\\TabTemplates.xaml", UriKind.RelativeOrAbsolute) };
 
-        ResourceDictionary TabTemplatesBracing = new ResourceDictionary()
+        ResourceDictionary TabTemplatesSmartDetails = new ResourceDictionary()
         { Source = new Uri("pack://application:,,,/DalleTor.Revit.FramingExtensions4D;component\\Forms\\SmartDetails\\View\\TabTemplates.xaml", UriKind.RelativeOrAbsolute) };
 
         ResourceDictionary JoinTemplates = new ResourceDictionary()
@@ -58,7 +58,7 @@ public static class TreeConfigWindowHelper
         window.Resources.MergedDictionaries.Add(templates);
         window.Resources.MergedDictionaries.Add(configTemplates);
         window.Resources.MergedDictionaries.Add(TabTemplates);
-        window.Resources.MergedDictionaries.Add(TabTemplatesBracing);
+        window.Resources.MergedDictionaries.Add(TabTemplatesSmartDetails);
         window.Resources.MergedDictionaries.Add(JoinTemplates);
         window.Resources.MergedDictionaries.Add(tabTemplatesHip);
         window.Resources.MergedDictionaries.Add(tabTemplatesFra);
