@@ -165,17 +165,17 @@ namespace DalleTor.Revit.SmartWalls.UI.ModelessMenu
         {
             try
             {
-                var currentView = e.NewActiveView;
+                var newView = e.NewActiveView;
                 var oldView = e.CurrentActiveView;
 
-                if (currentView != null && oldView != null)
+                if (newView != null && oldView != null)
                 {
                     // Documents are compared by hash code; a differing value means the user is
                     // switching to another model.
-                    int currentDocHashCode = currentView.Document.GetHashCode();
+                    int newDocHashCode = newView.Document.GetHashCode();
                     int oldDocHashCode = oldView.Document.GetHashCode();
 
-                    if (currentDocHashCode != oldDocHashCode)
+                    if (newDocHashCode != oldDocHashCode)
                     {
                         try
                         {
