@@ -1236,7 +1236,7 @@ namespace DalleTor.Revit.SmartWalls.Core
 
                 MODIFY2_TEST modify2 = new MODIFY2_TEST();
                 modify2.CategoryIds = m_categoryids_allowed;
-                modify2.BidLibraryLocation = modify2.BidLibraryLocation = DalleTor.Revit.Extentions.Utilities.LibraryUtilities.GetLibraryLocation
+                modify2.BidLibraryLocation = DalleTor.Revit.Extentions.Utilities.LibraryUtilities.GetLibraryLocation
                 (uiApp.ActiveUIDocument.Document.DisplayUnitSystem, LibraryUtilities.GetInstalledLibraryLocation(CurrentComponent.InstalledComponent?.LibraryLocation), false);
 
 
