@@ -88,8 +88,7 @@ namespace DalleTor.Utilities.AppDomainUtils
             string product    = Resources.ApplicationData_ProductC56;
                    product    = ConfigAppDomain.GetValue("ApplicationData_ProductC56", product);
 
-            string tool       = toolName;
-            string toolFolder = Path.Combine(product, tool);
+            string toolFolder = Path.Combine(product, toolName);
 
             string result     = Path.Combine(appdata, toolFolder);
 
@@ -529,8 +528,7 @@ namespace DalleTor.Utilities.AppDomainUtils
         /// </summary>
         public static string GetFullPath(string folder, string FileName, FileExistsAction fileExistsAction)
         {
-            string isolatedFolder = folder;
-            string filePath = isolatedFolder + "\\" + FileName;
+            string filePath = folder + "\\" + FileName;
             if (File.Exists(filePath))
                 switch (fileExistsAction)
                 {
@@ -637,8 +635,7 @@ namespace DalleTor.Utilities.AppDomainUtils
         /// </summary>
         public static bool CheckWritePermissionsInApplicationDataFolder(string folder)
         {
-            string isolatedFolder = folder;
-            string fullPath = isolatedFolder + "\\" + "test_Permissions.txt";
+            string fullPath = folder + "\\" + "test_Permissions.txt";
             if (Directory.Exists(folder))
             {
                 try
