@@ -83,8 +83,6 @@ namespace DalleTor.Revit.UValue.Load
             }
 
             // get file name
-            string path = String.Empty;
-
             string region = DalleTor.Utilities.RegionUtils.GetRegionName("");
 
             // The file name depends on the current region, so each region reads its own table.
@@ -126,8 +124,7 @@ namespace DalleTor.Revit.UValue.Load
                 Progress.Show();
             }
 
-            path = materialFilePath;
-            List<Dictionary<string, object>> rows = DalleTor.Revit.UValue.Utils.CsvReader.ReadFromFile(path, requiredColumns);
+            List<Dictionary<string, object>> rows = DalleTor.Revit.UValue.Utils.CsvReader.ReadFromFile(materialFilePath, requiredColumns);
             // An empty table is treated the same as an unreadable one and nothing is changed in
             // the model.
             if (rows == null || rows.Count == 0)
@@ -136,7 +133,7 @@ namespace DalleTor.Revit.UValue.Load
                 {
                     Progress.Hide();
                 }
-                MessageBox.Show(Localization.GetString("messageErrorLoadingMaterialsConfigurationFile") + path + "'.", CurrentPackage.Package.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(Localization.GetString("messageErrorLoadingMaterialsConfigurationFile") + materialFilePath + "'.", CurrentPackage.Package.DisplayName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             else
