@@ -93,7 +93,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
         }
 
         //Private Methodss
-        private void CancelChanges(bool save)
+        private void AcceptOrRejectChanges(bool save)
         {
             if (save)
             {
@@ -107,7 +107,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
 
         private void Initialize()
         {
-            Close += CancelChanges;
+            Close += AcceptOrRejectChanges;
             SubscribeEvents();
             InitializeCommands();
         }
