@@ -295,10 +295,10 @@ namespace DalleTor.Revit.FramingExtensions4D.Classes.Library
                         allWithGroupName.AddRange(subSubDirs.Select(x => Tuple.Create(x, groupName)));
                     }
 
-                    allWithGroupName.ForEachExt(subDir =>
+                    allWithGroupName.ForEachExt(folderAndGroup =>
                     {
                         model.Items.ItemsEditable.Add(new MultiSelectItemModel<string>(false,
-                            Path.GetFileName(subDir.Item1), subDir.Item1, subDir.Item2));
+                            Path.GetFileName(folderAndGroup.Item1), folderAndGroup.Item1, folderAndGroup.Item2));
                     });
                 }
                 else
