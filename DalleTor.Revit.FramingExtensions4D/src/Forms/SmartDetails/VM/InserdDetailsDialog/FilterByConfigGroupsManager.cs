@@ -50,8 +50,7 @@ namespace DalleTor.Revit.FramingExtensions4D.Forms.SmartDetails.VM.InserdDetails
                     DataContext = this,
                 };
 
-                var mainGrid = form.gridForCustomControlsBeforeConfigurations;
-                mainGrid.Children.Add(configGroupControl);
+                form.gridForCustomControlsBeforeConfigurations.Children.Add(configGroupControl);
             }
             catch
             {
