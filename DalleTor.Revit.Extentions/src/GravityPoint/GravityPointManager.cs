@@ -6,6 +6,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Selection;
+using DalleTor.ElementUtils;
 
 namespace DalleTor.Revit.Extentions.GravityPoint
 {
@@ -86,21 +87,15 @@ namespace DalleTor.Revit.Extentions.GravityPoint
         public bool RetrieveOrPromptToGetSelectedElements()
         {
             UIDocument uiDoc = _uiApp.ActiveUIDocument;
-            _selectedElements = uiDoc.Selection.GetElementIds().Select(id => Doc.GetElement(id)).Where(IsAllowed).ToList();
+            _selectedElements = SelectionUtils.GetSelectionElements(uiDoc).Where(IsAllowed).ToList();
             if (_selectedElements.Count > 0)
             {
                 return true;
             }
 
-            try
-            {
-                _selectedElements = uiDoc.Selection.PickObjects(ObjectType.Element, new CategorySelectionFilter(AllowedSelectionCategories), Localization.GetString("messageSelectElements"))
-                    .Select(r => Doc.GetElement(r)).Where(e => e != null).ToList();
-            }
-            catch (Autodesk.Revit.Exceptions.OperationCanceledException)
-            {
-                return false;
-            }
+            // A cancelled pick gives no elements.
+            _selectedElements = SelectionUtils.PromptUserToSelectInModelMulti(uiDoc, ObjectType.Element, new CategorySelectionFilter(AllowedSelectionCategories), Localization.GetString("messageSelectElements"))
+                .Where(e => e != null).ToList();
 
             return _selectedElements.Count > 0;
         }
