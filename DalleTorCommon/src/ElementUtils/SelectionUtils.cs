@@ -10,7 +10,7 @@ namespace DalleTor.ElementUtils
     /// Reads and sets the selection of a document, and prompts the user to pick in the model; Esc
     /// ends a prompt.
     /// </summary>
-    public static partial class SelectionUtils
+    public static class SelectionUtils
     {
         public static void ClearSelection(this UIDocument uiDoc)
         {
